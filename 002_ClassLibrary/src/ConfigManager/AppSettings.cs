@@ -1,0 +1,27 @@
+using System.Configuration;
+
+namespace ClassLibrary.ConfigManager
+{
+    /// <summary> 系统参数保存和提取类 </summary>
+    public class AppSettings
+    {
+        public AppSettings()
+        {
+            
+        }
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="KeyName">键名</param>
+        /// <param name="KeyValue">键值</param>
+        public static void changeValue(string KeyName, string KeyValue)
+        {
+            System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings[KeyName].Value = KeyValue;
+            config.Save(ConfigurationSaveMode.Modified);
+            // Without this refresh, ConfigurationManager.AppSettings would keep returning the
+            // cached old value in this process.
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+    }
+}
