@@ -1,7 +1,7 @@
 using ClassLibrary;
 using System;
 using System.Windows.Forms;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using ClassLibrary.UserClass;
 using CALDERA.SystemManagePages;
 using System.IO.Ports;

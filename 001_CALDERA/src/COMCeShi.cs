@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Configuration;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using System.IO.Ports;
 using ClassLibrary.ZhuShuJu;
 using System.Text;

@@ -8,7 +8,7 @@ using ClassLibrary;
 using System.Data.SqlClient;
 using System.Windows.Forms.DataVisualization.Charting;
 using ClassLibrary.UserClass;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Diagnostics;
 
 namespace CALDERA

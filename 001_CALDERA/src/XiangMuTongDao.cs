@@ -1,6 +1,6 @@
 using ClassLibrary;
 using ClassLibrary.UserClass;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,7 +1,7 @@
 using ClassLibrary;
 using ClassLibrary.UserClass;
 using System;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Data;

@@ -11,7 +11,7 @@ using System.Data;
 using ClassLibrary.UserClass;
 using ClassLibrary.SystemClass;
 
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using OutlookControls;
 
 namespace ClassLibrary.SystemClass
@@ -101,13 +101,6 @@ namespace ClassLibrary.SystemClass
                 dockPaneStripSkin.ToolWindowGradient = toolWindowGradient;
                 dockPanelSkin.DockPaneStripSkin = dockPaneStripSkin;
 
-                SplitterStripSkin splitterStripSkin = new SplitterStripSkin();
-                DockPanelGradient gradient = new DockPanelGradient();
-                gradient.EndColor = Color.FromArgb(101, 147, 207);
-                gradient.LinearGradientMode = LinearGradientMode.Vertical;
-                gradient.StartColor = Color.FromArgb(101, 147, 207);
-                splitterStripSkin.SplitterGradient = gradient;
-                dockPanelSkin.SplitterStripSkin = splitterStripSkin;
 
                 return dockPanelSkin;
             }
@@ -118,7 +111,7 @@ namespace ClassLibrary.SystemClass
         /// Must be assigned before any loading starts, because RunProgress writes ProgressBarValue
         /// after every created row.
         /// </summary>
-        public static ProgressBar ProgressBar { get; set; }
+        public static System.Windows.Forms.ProgressBar ProgressBar { get; set; }
         public static bool ProgressBarVisible
         {
             get
@@ -596,8 +589,8 @@ namespace ClassLibrary.SystemClass
                     string FullName = typeof(DockPanel).AssemblyQualifiedName;
                     string AssemblyInfo = FullName.Substring(FullName.IndexOf(","));
                     // The type name is resolved inside the assembly that contains DockPanel, so
-                    // FunType must be a class in the DockControls namespace.
-                    Type propertyType = Type.GetType("DockControls." + Convert.ToString(drDockControl["FunType"]) + AssemblyInfo);
+                    // FunType must be a class in DockPanel's namespace.
+                    Type propertyType = Type.GetType(typeof(DockPanel).Namespace + "." + Convert.ToString(drDockControl["FunType"]) + AssemblyInfo);
                     //创建类的实例
                     DockControl = (Control)Activator.CreateInstance(propertyType);
                     //设置名称标签
@@ -695,7 +688,11 @@ namespace ClassLibrary.SystemClass
                     //设置皮肤
                     if (propertyType == typeof(DockPanel))
                     {
-                        ((DockPanel)DockControl).Skin = DockPanelSkin;
+                        // The skin belongs to the panel's theme, which keeps the skin object
+                        // it was made with, so its parts are replaced.
+                        DockPanelSkin skin = DockPanelSkin;
+                        ((DockPanel)DockControl).Theme.Skin.AutoHideStripSkin = skin.AutoHideStripSkin;
+                        ((DockPanel)DockControl).Theme.Skin.DockPaneStripSkin = skin.DockPaneStripSkin;
                     }
                     SetProperty(DockControl, drDockControl["FunConfig"]);
                     Parent.Controls.Add(DockControl);

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ClassLibrary.UserClass;
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 using System.IO;
 
 namespace ClassLibrary.SystemClass

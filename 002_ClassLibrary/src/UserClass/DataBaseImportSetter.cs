@@ -14,7 +14,7 @@ namespace ClassLibrary.UserClass
     /// </summary>
     public class DataBaseImportSetter:Window
     {
-        Excel.ExcelReader ExcelReader { get; set; }
+        ExcelReader ExcelReader { get; set; }
 
         DataBaseVersion DBVersion { get; set; }
         string DBTable { get; set; }
@@ -249,7 +249,7 @@ namespace ClassLibrary.UserClass
             if (filedialog.ShowDialog() == DialogResult.OK)
             {
                 this.txtExcel.Text = filedialog.SafeFileName;
-                this.ExcelReader = new Excel.ExcelReader(filedialog.FileName);
+                this.ExcelReader = new ExcelReader(filedialog.FileName);
                 this.cboSheet.Items.Clear();
                 this.cboSheet.Items.AddRange(this.ExcelReader.Sheets);
                 // A new workbook makes earlier mappings meaningless, so every mapping is cleared
@@ -428,16 +428,16 @@ namespace ClassLibrary.UserClass
                         switch (SqlDbTypeHelper.GetTypeOfSqlDbType(ConvertToSqlDbType(row.Cells["类型"].Value)))
                         {
                             case TypeOfSqlDbType.BaseType:
-                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value));
+                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), null);
                                 break;
                             case TypeOfSqlDbType.VarType:
-                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), Convert.ToInt32(row.Cells["长度"].Value));
+                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), Convert.ToInt32(row.Cells["长度"].Value), null);
                                 break;
                             case TypeOfSqlDbType.DecType:
-                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), Convert.ToByte(row.Cells["精度"].Value), Convert.ToByte(row.Cells["小数位数"].Value));
+                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), Convert.ToByte(row.Cells["精度"].Value), Convert.ToByte(row.Cells["小数位数"].Value), null);
                                 break;
                             default:
-                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value));
+                                parameterbuilder.AddParameter(parametername, ConvertToSqlDbType(row.Cells["类型"].Value), null);
                                 break;
                         }
                     }

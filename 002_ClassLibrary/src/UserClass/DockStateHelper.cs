@@ -1,4 +1,4 @@
-using ClassLibrary.DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace ClassLibrary.UserClass
 {

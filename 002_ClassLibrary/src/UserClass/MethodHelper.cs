@@ -53,7 +53,7 @@ namespace ClassLibrary.UserClass
         /// </summary>
         /// <param name="target">目标方法</param>
         /// <returns></returns>
-        public static MethodInfo[] GetInstanceMethods(object target)
+        public static MethodInfo[] GetInstanceMethods(this object target)
         {
             BindingFlags bflag = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             return target.GetType().GetMethods(bflag);

@@ -11,7 +11,7 @@ namespace ClassLibrary.UserClass
     /// <summary>
     /// 创建鼠标拖动树节点的样式
     /// </summary>
-    public static class TreeViewDragHelper
+    public static partial class TreeViewDragHelper
     {
         /// <summary>
         /// Lets a worker thread marshal the node expansion back onto the tree's UI thread through

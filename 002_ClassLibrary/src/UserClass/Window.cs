@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using ClassLibrary.SystemClass;
 
-using DockControls;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace ClassLibrary.UserClass
 {
