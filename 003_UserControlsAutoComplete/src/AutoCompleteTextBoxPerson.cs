@@ -181,7 +181,7 @@ namespace UserControls.AutoComplete
                             case SearchRange.无家庭:
                                 return "where (PerID like @Keyword and HID is null)";
                             default:
-                                return "where (1<>1";
+                                return "where (1<>1)";
                         }
                     case SearchField.身份证号:
                         switch (range)

@@ -225,7 +225,7 @@ namespace UserControls.AutoComplete
 						case SearchRange.全部: return "where (PerID like @Keyword)";
 						case SearchRange.有家庭: return "where (PerID like @Keyword and HID is not null)";
 						case SearchRange.无家庭: return "where (PerID like @Keyword and HID is null)";
-						default: return "where (1<>1";
+						default: return "where (1<>1)";
 					}
 				case SearchField.身份证号:
 					switch (range)

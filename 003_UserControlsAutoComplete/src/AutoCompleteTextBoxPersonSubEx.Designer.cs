@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dictionary = ClassLibrary.Dictionary;
 
 namespace UserControls.AutoComplete
 {

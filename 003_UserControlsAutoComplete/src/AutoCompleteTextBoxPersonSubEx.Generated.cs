@@ -17,7 +17,7 @@ namespace UserControls.AutoComplete
 			// _searchField
 			// 
 			this._searchField.Anchor = System.Windows.Forms.AnchorStyles.Left;
-			this._searchField.Dictionary = global::ClassLibrary.Dictionary.检索字段;
+			this._searchField.Dictionary = global::UserControls.AutoComplete.Dictionary.检索字段;
 			this._searchField.DropDownAutoSuitWidth = false;
 			this._searchField.Location = new System.Drawing.Point(0, 0);
 			this._searchField.Name = "_searchField";
