@@ -1,9 +1,9 @@
 using ClassLibrary;
+using ConfigManager = ClassLibrary.ConfigManager;
 using System;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ClassLibrary.UserClass;
-using CALDERA.SystemManagePages;
 using System.IO.Ports;
 using System.Linq;
 
@@ -597,7 +597,7 @@ namespace CALDERA
         #region 数据处理
         private void MenuItemPingHuaQuXianDuoXiangShi_Click(object sender, EventArgs e)
         {
-            PingHuaQuXianDuoXiangShi childform = new PingHuaQuXianDuoXiangShi();
+            QuXianChuLi childform = new QuXianChuLi();
             childform.MdiParent = this;
             childform.Show();
         }

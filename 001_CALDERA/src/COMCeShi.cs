@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Configuration;
 using WeifenLuo.WinFormsUI.Docking;
 using System.IO.Ports;
-using ClassLibrary.ZhuShuJu;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Globalization;

@@ -1,6 +1,5 @@
 using ClassLibrary;
-using ClassLibrary.UserControls;
-using ClassLibrary.WMB;
+using ConfigManager = ClassLibrary.ConfigManager;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -14,9 +13,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DataProcessMethod;
-using FuJian;
-using static ClassLibrary.UserControls.xUTable;
 
 namespace CALDERA
 {

@@ -1,4 +1,3 @@
-using CALDERA.Utilits.CommonEnums;
 
 namespace CALDERA
 {

@@ -108,7 +108,7 @@ namespace CALDERA
             }
             catch (System.Exception ex)
             {
-                ClassLibrary.UserClass.SystemMessageManager.ShowSystemMessage(ex.Message.ToString());
+                SystemMessageManager.ShowSystemMessage(ex.Message.ToString());
             }
         }
         /// <summary>
@@ -366,7 +366,7 @@ namespace CALDERA
             catch (System.Exception ex)
             {
                 YuYanBao.YuYanBaoNeiRong(dt, "MenuItemShuJuKuSheZhi");
-                ClassLibrary.UserClass.SystemMessageManager.ShowSystemMessage(ex.Message.ToString());
+                SystemMessageManager.ShowSystemMessage(ex.Message.ToString());
             }
         }
 
@@ -504,7 +504,7 @@ namespace CALDERA
 
                 if (this.txtXiangMuMingCheng.Text == "")
                 {
-                    ClassLibrary.UserClass.SystemMessageManager.ShowSystemMessage(TXFZName);//请输入项目名称！
+                    SystemMessageManager.ShowSystemMessage(TXFZName);//请输入项目名称！
                     return;
                 }
                 int IsHave = 0;
@@ -606,7 +606,7 @@ namespace CALDERA
                 }
                 sql += " )  commit ";
                 ClassLibrary.UserClass.SqlCommandExecuter.ExecuteQuery(sql, paras.ToArray());
-                ClassLibrary.UserClass.SystemMessageManager.ShowSystemMessage(BaoCunChengGong);//保存成功
+                SystemMessageManager.ShowSystemMessage(BaoCunChengGong);//保存成功
                 this.DialogResult = DialogResult.OK;
             }
             catch

@@ -1,6 +1,5 @@
 using ClassLibrary;
 using ClassLibrary.UserClass;
-using ClassLibrary.UserHelper;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ClassLibrary;
-using ClassLibrary.Modle;
 using System.Data.SqlClient;
 using ClassLibrary.UserClass;
 
