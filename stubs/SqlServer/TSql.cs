@@ -219,6 +219,7 @@ namespace SqlServerStandIn
                     if (f == "convert")
                     {
                         int c = Close(t, i + 1), comma = i + 2;
+                        if (t[comma + 1].Is("(")) comma = Close(t, comma + 1);
                         while (comma < c && !t[comma].Is(",")) comma++;
                         if (comma >= c) throw new SqlError(102, "Incorrect syntax near ')'.");
                         string type = SqliteType(t[i + 2].Text);

@@ -252,8 +252,12 @@ namespace SqlServerStandIn
                 w.Done(0xFE, 0x02, 0, null);
                 return;
             }
+            // Parameters may come by position (FreeTDS): they take the names that @params declares.
+            var declared = args.Count > 1 ? System.Text.RegularExpressions.Regex.Matches(args[1].value.Value as string ?? "", @"(?:^|,)\s*(@[\w#$@]+)")
+                .Select(x => x.Groups[1].Value.ToLowerInvariant()).ToList() : new List<string>();
             var ps = new Dictionary<string, Param>();
-            foreach (var (name, value) in args.Skip(2)) ps[name] = value;
+            for (int i = 2; i < args.Count; i++)
+                ps[args[i].name != "" ? args[i].name : i - 2 < declared.Count ? declared[i - 2] : "@p" + (i - 1)] = args[i].value;
             var outcome = engine.Run(args[0].value.Value as string ?? "", ps);
             Write(w, outcome, true);
             w.ReturnStatus(outcome.OfType<SqlError>().Any() ? -6 : 0);
