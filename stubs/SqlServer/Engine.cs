@@ -149,6 +149,10 @@ namespace SqlServerStandIn
             {
                 Fail(outcome, Map(e), startCount);
             }
+            catch (Exception e) when (e is InvalidOperationException || e is ArgumentException || e is FormatException)
+            {
+                Fail(outcome, new SqlError(50000, e.Message), startCount);
+            }
             return outcome;
         }
 
@@ -270,6 +274,8 @@ namespace SqlServerStandIn
         {
             var col = rs.Columns[i];
             var values = rs.Rows.Select(row => row[i]).Where(v => !(v is DBNull)).ToList();
+            // A NOT NULL column still gives NULL from the outer side of a join.
+            if (values.Count < rs.Rows.Count) col.Nullable = true;
             if (col.Type == null)
             {
                 if (values.Count > 0 && values.All(v => v is long)) col.Type = values.All(v => (long)v >= int.MinValue && (long)v <= int.MaxValue) ? "int" : "bigint";
