@@ -94,7 +94,7 @@ namespace ClassLibrary
         public static string SystemMailPassword { get { string value; SystemConfigManager.GetSystemMailPassword(out value); return value; } }
         public static string SystemMailNick { get { string value; SystemConfigManager.GetSystemMailNick(out value); return value; } }
         public static int SystemMailTimeout { get { int value; SystemConfigManager.GetSystemMailTimeout(out value); return value; } }
-        public static MailPriority SystemMailPriority { get { MailPriority value; SystemConfigManager.GetSystemMailNick(out value); return value; } }
+        public static MailPriority SystemMailPriority { get { MailPriority value; SystemConfigManager.GetSystemMailPriority(out value); return value; } }
         public static MidpointRounding SystemRoundStyle { get { MidpointRounding value; SystemConfigManager.GetSystemRoundStyle(out value); return value; } }
         public static int SystemRoundMid { get { int value; SystemConfigManager.GetSystemRoundMid(out value); return value; } }
         public static int SystemRoundDigit { get { int value; SystemConfigManager.GetSystemRoundDigit(out value); return value; } }

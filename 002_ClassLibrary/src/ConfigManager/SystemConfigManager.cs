@@ -596,10 +596,8 @@ namespace ClassLibrary.ConfigManager
         /// </summary>
         /// <param name="outSystemMailPriority">返回系统邮件:优先级</param>
         /// <returns>布尔值(true:正常,false:失败)</returns>
-        public static bool GetSystemMailNick(out MailPriority outSystemMailPriority)
+        public static bool GetSystemMailPriority(out MailPriority outSystemMailPriority)
         {
-            // Despite its name this overload returns the mail priority; it is told apart from the
-            // string overload only by its out parameter type.
             outSystemMailPriority = defaultSystemMailPriority;
             if (Enabled)
             {

@@ -173,18 +173,8 @@ namespace ClassLibrary.SystemClass
                                         // 更新值
                                         string updateSql = string.Format( "update {0} set {1}=@1 where {2}=@0" ,
                                             this.SystemConfigTableName , this.SystemConfigTableStruct[1] , this.SystemConfigTableStruct[0] );
-                                        try
-                                        {
-                                            // Binds @0 as the key and @1 as the new value. If the
-                                            // update fails, the error is ignored and the row is
-                                            // read again.
-                                            SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
-                                            continue;
-                                        }
-                                        catch
-                                        {
-                                            continue;
-                                        }
+                                        SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
+                                        continue;
                                     }
                                     else
                                         throw new Exception("默认值必须为\"是\"或\"否\"!");
@@ -215,11 +205,7 @@ namespace ClassLibrary.SystemClass
                                     // 更新值
                                     string updateSql = string.Format( "update {0} set {1}=@1 where {2}=@0" ,
                                         this.SystemConfigTableName , this.SystemConfigTableStruct[1] , this.SystemConfigTableStruct[0] );
-                                    try
-                                    {
-                                        SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
-                                    }
-                                    catch { }
+                                    SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
                                     continue;
                                 }
                             }
@@ -236,15 +222,8 @@ namespace ClassLibrary.SystemClass
                                     string insertSql = string.Format( "insert into {0}({1}) values({2})" ,
                                         this.SystemConfigTableName , colNames , spb.GetParametersName() );
                                     // 插入
-                                    try
-                                    {
-                                        SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
-                                        continue;
-                                    }
-                                    catch
-                                    {
-                                        continue;
-                                    }
+                                    SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
+                                    continue;
                                 }
                                 else
                                     throw new Exception("默认值必须为\"是\"或\"否\"!");
@@ -265,12 +244,7 @@ namespace ClassLibrary.SystemClass
                                 string insertSql = string.Format( "insert into {0}({1}) values({2})" ,
                                        this.SystemConfigTableName , colNames , spb.GetParametersName() );
                                 // 插入
-                                try
-                                {
-                                    // An insert failure is ignored and the loop selects again.
-                                    SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
-                                }
-                                catch { }
+                                SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
                             }
                         }
                     }
@@ -348,15 +322,8 @@ namespace ClassLibrary.SystemClass
                                         // 更新值
                                         string updateSql = string.Format( "update {0} set {1}=@1 where {2}=@0" ,
                                             this.SystemConfigTableName , this.SystemConfigTableStruct[1] , this.SystemConfigTableStruct[0] );
-                                        try
-                                        {
-                                            SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
-                                            continue;
-                                        }
-                                        catch
-                                        {
-                                            continue;
-                                        }
+                                        SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
+                                        continue;
                                     }
                                     else
                                         return false;
@@ -384,11 +351,7 @@ namespace ClassLibrary.SystemClass
                                     // 更新值
                                     string updateSql = string.Format( "update {0} set {1}=@1 where {2}=@0" ,
                                         this.SystemConfigTableName , this.SystemConfigTableStruct[1] , this.SystemConfigTableStruct[0] );
-                                    try
-                                    {
-                                        SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
-                                    }
-                                    catch { }
+                                    SqlCommandExecuter.ExecuteCommand( updateSql , this.SystemSqlConnection , spb.GetParameters( new int[] { 0 , 1 } ) );
                                     continue;
                                 }
                             }
@@ -403,15 +366,8 @@ namespace ClassLibrary.SystemClass
                                     string insertSql = string.Format( "insert into {0}({1}) values({2})" ,
                                         this.SystemConfigTableName , colNames , spb.GetParametersName() );
                                     // 插入
-                                    try
-                                    {
-                                        SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
-                                        continue;
-                                    }
-                                    catch
-                                    {
-                                        continue;
-                                    }
+                                    SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
+                                    continue;
                                 }
                                 else
                                     return false;
@@ -432,11 +388,7 @@ namespace ClassLibrary.SystemClass
                                 string insertSql = string.Format( "insert into {0}({1}) values({2})" ,
                                        this.SystemConfigTableName , colNames , spb.GetParametersName() );
                                 // 插入
-                                try
-                                {
-                                    SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
-                                }
-                                catch { }
+                                SqlCommandExecuter.ExecuteCommand( insertSql , this.SystemSqlConnection , spb.Parameters );
                             }
                         }
                     }

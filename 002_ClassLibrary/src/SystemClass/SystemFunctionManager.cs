@@ -688,8 +688,10 @@ namespace ClassLibrary.SystemClass
                     //设置皮肤
                     if (propertyType == typeof(DockPanel))
                     {
-                        // The skin belongs to the panel's theme, which keeps the skin object
-                        // it was made with, so its parts are replaced.
+                        // A DockPanel shows no window without a theme. The skin belongs to the
+                        // theme, which keeps the skin object it was made with, so its parts are
+                        // replaced.
+                        ((DockPanel)DockControl).Theme = new VS2005Theme();
                         DockPanelSkin skin = DockPanelSkin;
                         ((DockPanel)DockControl).Theme.Skin.AutoHideStripSkin = skin.AutoHideStripSkin;
                         ((DockPanel)DockControl).Theme.Skin.DockPaneStripSkin = skin.DockPaneStripSkin;
@@ -697,7 +699,10 @@ namespace ClassLibrary.SystemClass
                     SetProperty(DockControl, drDockControl["FunConfig"]);
                     Parent.Controls.Add(DockControl);
                     //防止第一次打开子窗体有标题栏时卡死
-                    ((DockPanel)DockControl).DefaultFloatWindowSize = new Size((int)(((DockPanel)DockControl).Size.Width * 0.6M), (int)(((DockPanel)DockControl).Size.Height * 0.6M));
+                    if (propertyType == typeof(DockPanel))
+                    {
+                        ((DockPanel)DockControl).DefaultFloatWindowSize = new Size((int)(((DockPanel)DockControl).Size.Width * 0.6M), (int)(((DockPanel)DockControl).Size.Height * 0.6M));
+                    }
                 }
                 catch (Exception ex)
                 {

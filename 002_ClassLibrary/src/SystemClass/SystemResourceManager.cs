@@ -22,6 +22,8 @@ namespace ClassLibrary.SystemClass
 
         private static string defaultSystemResourceAssemblyNamespace;
 
+        private static List<System.Drawing.Text.PrivateFontCollection> FontCollections = new List<System.Drawing.Text.PrivateFontCollection>();
+
         /// <summary>
         /// Loads the resource assembly once, from the path configured in Globalspace. A failure
         /// here makes every later use of this class throw TypeInitializationException.
@@ -137,12 +139,10 @@ namespace ClassLibrary.SystemClass
                         dict.Add(fonts.Families[index].Name, fonts.Families[index]);
                     }
 
-                    fonts.Dispose();
-                    fontPtrHandle.Free();
-                    fontByte = null;
+                    // The families read the collection and the pinned bytes for as long as they
+                    // are used, so both are kept.
+                    FontCollections.Add(fonts);
                     stream.Close();
-
-                    GC.Collect();
                 }
             }
 

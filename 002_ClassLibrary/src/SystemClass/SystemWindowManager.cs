@@ -34,7 +34,7 @@ namespace ClassLibrary.SystemClass
                 {
                     if (frm.GetType().FullName == form.GetType().FullName)
                     {
-                        frm.Focus();
+                        frm.Activate();
                         // The form passed in is disposed when a duplicate exists. Once false comes
                         // back from this path, the caller must not use that form again.
                         form.Dispose();
@@ -80,7 +80,7 @@ namespace ClassLibrary.SystemClass
                 {
                     if (frm.GetType().FullName == window)
                     {
-                        frm.Focus();
+                        frm.Activate();
                         return false;
                     }
                 }
@@ -467,9 +467,7 @@ namespace ClassLibrary.SystemClass
                 for (int i = Globalspace.SystemDockPanel.Contents.Count() - 1; i >= 0; i--)
                 {
                     DockContent frm = (DockContent)Globalspace.SystemDockPanel.Contents.ElementAt(i);
-                    // Windows are compared by exact type. Every other instance of the same type
-                    // therefore stays open too, not only the form passed in.
-                    if (frm.GetType() != form.GetType())
+                    if (frm != form)
                     {
                         frm.DockHandler.Close();
                     }
@@ -480,7 +478,7 @@ namespace ClassLibrary.SystemClass
                 for (int i = Globalspace.SystemMdiClient.MdiChildren.Count() - 1; i >= 0; i--)
                 {
                     System.Windows.Forms.Form frm = Globalspace.SystemMdiClient.MdiChildren.ElementAt(i);
-                    if (frm.GetType() != form.GetType())
+                    if (frm != form)
                     {
                         frm.Close();
                     }

@@ -5,8 +5,8 @@ using ClassLibrary.SystemClass;
 namespace ClassLibrary.UserClass
 {
     /// <summary>
-    /// Converts between paths relative to the application base directory and absolute paths. Every
-    /// result uses backslashes.
+    /// Converts between paths relative to the application base directory and absolute paths. Absolute
+    /// paths use the system's directory separator, relative ones backslashes.
     /// </summary>
     public static class FilePathHelper
     {
@@ -33,8 +33,8 @@ namespace ClassLibrary.UserClass
             try
             {
                 // Path.Combine returns RelativePath unchanged if it is already rooted. Forward
-                // slashes are then turned into backslashes.
-                return Path.Combine(BasePath, RelativePath).Replace('/', '\\');
+                // slashes are then turned into the system's separator.
+                return Path.Combine(BasePath, RelativePath).Replace('/', Path.DirectorySeparatorChar);
             }
             catch (Exception e)
             {
@@ -69,7 +69,7 @@ namespace ClassLibrary.UserClass
             AbsolutePath = string.Empty;
             try
             {
-                AbsolutePath = Path.Combine(BasePath, RelativePath).Replace('/', '\\');
+                AbsolutePath = Path.Combine(BasePath, RelativePath).Replace('/', Path.DirectorySeparatorChar);
                 return true;
             }
             catch (Exception e)
@@ -101,7 +101,7 @@ namespace ClassLibrary.UserClass
             // Same as GetAbsolutePath, but failures are silent and return an empty string.
             try
             {
-                return Path.Combine(BasePath, RelativePath).Replace('/', '\\');
+                return Path.Combine(BasePath, RelativePath).Replace('/', Path.DirectorySeparatorChar);
             }
             catch
             {
@@ -133,7 +133,7 @@ namespace ClassLibrary.UserClass
             AbsolutePath = string.Empty;
             try
             {
-                AbsolutePath = Path.Combine(BasePath, RelativePath).Replace('/', '\\');
+                AbsolutePath = Path.Combine(BasePath, RelativePath).Replace('/', Path.DirectorySeparatorChar);
                 return true;
             }
             catch
