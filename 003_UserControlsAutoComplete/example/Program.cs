@@ -15,7 +15,7 @@ static class Program
     [STAThread]
     static void Main()
     {
-        form = new Form { Text = "UserControls.AutoComplete", ClientSize = new Size(780, 600) };
+        form = new Form { Text = "UserControls.AutoComplete", ClientSize = new Size(1050, 600) };
         status = new Label { Dock = DockStyle.Bottom, Height = 24 };
         form.Controls.Add(status);
 
