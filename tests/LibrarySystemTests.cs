@@ -13,7 +13,7 @@ namespace CALDERA.Tests
         public void ConnectionStringsComeFromAppConfigTheOledbOneDecrypted()
         {
             Assert.Equal("Data Source=127.0.0.1,11433;Initial Catalog=CALDERA;User ID=sa;Password=caldera", SystemSqlConnectionStringManager.GetSystemSqlConnectionString());
-            Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=CALDERA.xls;Extended Properties=Excel 8.0", SystemOledbConnectionStringManager.GetSystemOledbConnectionString());
+            Assert.Equal("Driver=FreeTDS;Server=127.0.0.1;Port=11433;Database=CALDERA;Uid=sa;Pwd=caldera;TDS_Version=7.4;ClientCharset=UTF-8", SystemOledbConnectionStringManager.GetSystemOledbConnectionString());
         }
 
         [Fact]
