@@ -9,11 +9,13 @@
  *                                        and the curve rebuilt from order + 1 coefficients
  *   FitOneGaussian/ConstructGaussian     Levenberg-Marquardt fit of
  *                                        a0 + a1.exp(-(t - mean)^2 / (2.sigma^2)), t = 0..n-1,
+ *                                        from a peak start and a dip start, the better kept,
  *                                        and the curve rebuilt from the parameters
  *
  * Gaussian parameter slots: p[2] = a0 (offset), p[3] = a1 (amplitude), p[4] = mean (centre),
  * p[5] = sigma (width); p[0] and p[1] are reserved and set to 0. FitOneGaussian returns the number
- * of iterations (>= 0) on success, -1 for bad arguments and -2 when the fit gives no finite result.
+ * of iterations of the kept descent (>= 0) on success, -1 for bad arguments and -2 when the fit
+ * gives no finite result.
  * On x86-64 Linux there is one calling convention, so GM.cs's StdCall and Cdecl entries both fit.
  *
  * Build: gcc -shared -fPIC -O2 -o libGMResource.so GMResource.c -lm
@@ -156,30 +158,13 @@ static int solve4(double m[4][4], double v[4], double x[4])
     return 1;
 }
 
-/* Fits one Gaussian over t = 0..Points-1; parameters into Fitted_parameters[2..5]. */
-int FitOneGaussian(int Gaussians, int Points, const double *y, double *Fitted_parameters)
+/* Levenberg-Marquardt descent of sum_squares from q (offset, amplitude, mean, sigma), in place;
+ * returns the iterations taken and leaves the final sum of squares in *err. */
+static int descend(double q[4], const double *y, int n, double *err)
 {
-    if (Gaussians != 1 || Points < 4 || !y || !Fitted_parameters)
-        return -1;
-    int n = Points, edge = n / 20 > 0 ? n / 20 : 1;
-    /* Start: offset from the two ends, peak at the largest departure from it, width from the
-     * number of points beyond half that departure (the full width at half maximum). */
-    double base = 0.0;
-    for (int t = 0; t < edge; t++)
-        base += y[t] + y[n - 1 - t];
-    base /= 2 * edge;
-    int top = 0;
-    for (int t = 1; t < n; t++)
-        if (fabs(y[t] - base) > fabs(y[top] - base))
-            top = t;
-    double amp = y[top] - base;
-    int wide = 0;
-    for (int t = 0; t < n; t++)
-        if ((y[t] - base) * amp > 0.5 * amp * amp)
-            wide++;
-    double q[4] = {base, amp, top, wide > 2 ? wide / 2.3548 : 1.0};
-    double err = sum_squares(q, y, n), lambda = 1e-3;
+    double lambda = 1e-3;
     int it;
+    *err = sum_squares(q, y, n);
     for (it = 0; it < 500; it++) {
         double jtj[4][4] = {{0}}, jtr[4] = {0};
         for (int t = 0; t < n; t++) {
@@ -203,10 +188,10 @@ int FitOneGaussian(int Gaussians, int Points, const double *y, double *Fitted_pa
                 for (int i = 0; i < 4; i++)
                     trial[i] = q[i] + step[i];
                 double trial_err = trial[3] != 0.0 ? sum_squares(trial, y, n) : NAN;
-                if (trial_err <= err) {
-                    better = err - trial_err > 1e-12 * (err + 1e-300);
-                    memcpy(q, trial, sizeof q);
-                    err = trial_err;
+                if (trial_err <= *err) {
+                    better = *err - trial_err > 1e-12 * (*err + 1e-300);
+                    memcpy(q, trial, 4 * sizeof *q);
+                    *err = trial_err;
                     lambda = lambda / 10 > 1e-12 ? lambda / 10 : 1e-12;
                     break;
                 }
@@ -216,14 +201,56 @@ int FitOneGaussian(int Gaussians, int Points, const double *y, double *Fitted_pa
         if (!better)
             break;
     }
-    q[3] = fabs(q[3]);
+    return it;
+}
+
+/* Fits one Gaussian over t = 0..Points-1; parameters into Fitted_parameters[2..5]. The descent
+ * starts twice, from a peak at the highest point and from a dip at the lowest, and keeps the
+ * smaller sum of squares: on a step or a slope either shape can fit, and one start alone may
+ * stop in the worse of the two. */
+int FitOneGaussian(int Gaussians, int Points, const double *y, double *Fitted_parameters)
+{
+    if (Gaussians != 1 || Points < 4 || !y || !Fitted_parameters)
+        return -1;
+    int n = Points, edge = n / 20 > 0 ? n / 20 : 1;
+    /* Start: offset from the two ends, amplitude from it to the extreme point, width from the
+     * number of points beyond half that departure (the full width at half maximum). */
+    double base = 0.0;
+    for (int t = 0; t < edge; t++)
+        base += y[t] + y[n - 1 - t];
+    base /= 2 * edge;
+    int hi = 0, lo = 0;
+    for (int t = 1; t < n; t++) {
+        if (y[t] > y[hi])
+            hi = t;
+        if (y[t] < y[lo])
+            lo = t;
+    }
+    double best[4], best_err = NAN;
+    int iterations = 0;
+    for (int s = 0; s < 2; s++) {
+        int top = s == 0 ? hi : lo;
+        double amp = y[top] - base;
+        int wide = 0;
+        for (int t = 0; t < n; t++)
+            if ((y[t] - base) * amp > 0.5 * amp * amp)
+                wide++;
+        double q[4] = {base, amp, top, wide > 2 ? wide / 2.3548 : 1.0}, err;
+        int it = descend(q, y, n, &err);
+        if (s == 0 || isnan(best_err) || err < best_err) {
+            memcpy(best, q, sizeof best);
+            best_err = err;
+            iterations = it;
+        }
+    }
+    best[3] = fabs(best[3]);
     for (int i = 0; i < 4; i++)
-        if (!isfinite(q[i]))
+        if (!isfinite(best[i]))
             return -2;
     Fitted_parameters[0] = 0.0;
     Fitted_parameters[1] = 0.0;
-    memcpy(Fitted_parameters + 2, q, sizeof q);
-    return it;
+    memcpy(Fitted_parameters + 2, best, sizeof best);
+    return iterations;
 }
 
 /* ConstructedFunction[t] = a0 + a1.exp(-(t - mean)^2 / (2.sigma^2)) for t = 0..Points-1. */
