@@ -105,6 +105,7 @@ namespace CALDERA
             #endregion 
             //串口接收到数据的事件响应
             com1.DataReceived += new SerialDataReceivedEventHandler(JieShouComShuJu1);
+            com1.PollDataReceived();
         }
         #region 读数
         /// <summary>

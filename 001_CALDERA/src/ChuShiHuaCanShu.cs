@@ -1,4 +1,5 @@
 using ClassLibrary;
+using ClassLibrary.UserClass;
 using ConfigManager = ClassLibrary.ConfigManager;
 using System;
 using System.Collections.Specialized;
@@ -478,6 +479,7 @@ namespace CALDERA
             // The second OpenCOMAll inside StartConnectionTest therefore does not attach the
             // handler twice.
             com1.DataReceived += new SerialDataReceivedEventHandler(JieShouComShuJu1);
+            com1.PollDataReceived();
         }
 
 

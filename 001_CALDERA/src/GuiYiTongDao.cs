@@ -357,6 +357,7 @@ namespace CALDERA
                 this.com1.RtsEnable = false;
             }
             this.com1.DataReceived += new SerialDataReceivedEventHandler(JieShouComShuJu1);
+            this.com1.PollDataReceived();
         }
 
         private void JieShouComShuJu1(object sender, SerialDataReceivedEventArgs ee)

@@ -837,6 +837,7 @@ namespace CALDERA
             // The handler is added every time the port is set up; each open must be matched by a
             // removal, or readings get handled twice.
             com1.DataReceived += new SerialDataReceivedEventHandler(JieShouComShuJu1);
+            com1.PollDataReceived();
         }
         #endregion
 
