@@ -45,6 +45,10 @@ namespace CALDERA.Tests
         public void ConnectionTestShowsTheDeviceItsTemperatureAndStoresItsSettings()
         {
             string port = ConfigurationManager.AppSettings["SERIALPORT"].Split(',')[1];
+            // The form stores the settings through the library's AppSettings.changeValue, in the
+            // file that OpenExeConfiguration opens; the test puts the old value back.
+            Func<string> stored = () => ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["SERIALPORT"].Value;
+            string before = stored();
             var form = new ChuShiHuaCanShu();
             form.Show();
             try
@@ -56,11 +60,12 @@ namespace CALDERA.Tests
                 Assert.Contains("OK will use a 16 channel device on " + port, label.Text);
                 Assert.Equal("关闭", ((Button)Get(form, "btn_LianJie")).Text);
                 double.Parse(((TextBox)Get(form, "txtDangQianWenDu")).Text, System.Globalization.CultureInfo.InvariantCulture);
-                Assert.Equal(new[] { "37.0", "16", "2" }, ConfigurationManager.AppSettings["SERIALPORT"].Split(',').Skip(7).Take(3));
+                Assert.Equal(new[] { "37.0", "16", "2" }, stored().Split(',').Skip(7).Take(3));
             }
             finally
             {
                 form.Close();
+                ClassLibrary.ConfigManager.AppSettings.changeValue("SERIALPORT", before);
             }
         }
 
