@@ -205,7 +205,7 @@ namespace ClassLibrary.UserClass
         private void DataBaseImportSetter_Load(object sender, EventArgs e)
         {
             this.SetButtonImage();
-            DataGridViewStyleHelper.SetGridStyle(this.dgvwColumns);
+            DataGridViewStyleHelper.SetGridStyle(this.dgvwColumns, "Excel列");
             // Only these two versions load a structure; any other version leaves the grid empty.
             if (this.DBVersion == DataBaseVersion.SqlServer2000)
             {

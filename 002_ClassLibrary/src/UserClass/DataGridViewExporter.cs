@@ -120,7 +120,7 @@ namespace ClassLibrary.UserClass
                                 tempStr = tempStr + "<head>\r\n";
                                 // The output is an HTML table saved with an .xls extension, which
                                 // Excel opens as a sheet.
-                                tempStr = tempStr + "    <meta http-equiv=\"Content-Type\" content=\"text/html;charset=gb2312\">\r\n";
+                                tempStr = tempStr + "    <meta http-equiv=\"Content-Type\" content=\"text/html;charset=" + fileStreamWriter.Encoding.WebName + "\">\r\n";
                                 tempStr = tempStr + "</head>\r\n";
                                 tempStr = tempStr + "<body>\r\n";
                                 tempStr = tempStr + "    <table border=\"1\">";

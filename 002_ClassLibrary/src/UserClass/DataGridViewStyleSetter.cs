@@ -611,9 +611,9 @@ namespace ClassLibrary.UserClass
         private void DataGridViewStyleSaver_Load(object sender, EventArgs e)
         {
             //表格设置
-            DataGridViewStyleHelper.SetGridStyle(dgvwColumn);
+            DataGridViewStyleHelper.SetGridStyle(dgvwColumn, "ColumnText", "ColumnVisible", "ColumnWidth", "ColumnDisplayIndex", "ColumnAlignment", "ColumnFormat", "ColumnNote");
             //表格监视
-            DataGridViewInputNumberHelper.SetInputUnsignedIntOnly(dgvwColumn, 4, "ColumnWidth", "ColumnDisplayIndex");
+            DataGridViewInputNumberHelper.SetInputUnsignedIntOnly(dgvwColumn, 4, new[] { "ColumnWidth", "ColumnDisplayIndex" });
             //设置界面
             SetButtonImage();
             //数据加载

@@ -202,7 +202,7 @@ namespace ClassLibrary.UserClass
                     // In any other mode, the detail rows of the chosen rule give absolute offsets,
                     // selected by the standard weight.
                     string strIDD = dataTable.Rows[0]["ID"].ToString();
-                    System.Data.DataTable dataTable2 = SqlCommandExecuter.ExecuteQuery("select top 1 ShiJiCong,ShiJiDao,FanWeiCong,FanWeiDao from DB_JiChu_YuSheFanWeiMingXi where FID=@FID and ShiJiCong>= @BiaoZhunZhongLiang and ShiJiDao<=@BiaoZhunZhongLiang",
+                    System.Data.DataTable dataTable2 = SqlCommandExecuter.ExecuteQuery("select top 1 ShiJiCong,ShiJiDao,FanWeiCong,FanWeiDao from DB_JiChu_YuSheFanWeiMingXi where FID=@FID and ShiJiCong<= @BiaoZhunZhongLiang and ShiJiDao>=@BiaoZhunZhongLiang",
                         new SqlParameter[]
                         {
                             new SqlParameter("@FID", strIDD),

@@ -115,9 +115,7 @@ namespace ClassLibrary.UserClass
                 {
                     try
                     {
-                        // Binds to the OdbcCommand overload with no extra parameters, as in the
-                        // first overload.
-                        obj = ExecuteScalarOdbc(odbcCmd);
+                        obj = odbcCmd.ExecuteScalar();
                     }
                     catch (Exception ex) { throw ex; }
                 }
@@ -316,7 +314,7 @@ namespace ClassLibrary.UserClass
                 {
                     try
                     {
-                        obj = ExecuteScalarOdbc(odbcCmd);
+                        obj = odbcCmd.ExecuteScalar();
                     }
                     catch (Exception ex) { throw ex; }
                 }
@@ -417,7 +415,7 @@ namespace ClassLibrary.UserClass
                 {
                     try
                     {
-                        obj = ExecuteScalarOdbc(odbcCmd);
+                        obj = odbcCmd.ExecuteScalar();
                     }
                     catch (Exception ex) { throw ex; }
                 }
@@ -520,7 +518,7 @@ namespace ClassLibrary.UserClass
                 if (odbcConn.State == ConnectionState.Closed) odbcConn.Open();
                 try
                 {
-                    objResult = ExecuteScalarOdbc(odbcCmd);
+                    objResult = odbcCmd.ExecuteScalar();
                     return true;
                 }
                 catch { return false; }
@@ -606,7 +604,7 @@ namespace ClassLibrary.UserClass
                 if (odbcConn.State == ConnectionState.Closed) odbcConn.Open();
                 try
                 {
-                    objResult = ExecuteScalarOdbc(odbcCmd);
+                    objResult = odbcCmd.ExecuteScalar();
                     return true;
                 }
                 catch { return false; }
@@ -696,7 +694,7 @@ namespace ClassLibrary.UserClass
                 if (odbcConn.State == ConnectionState.Closed) odbcConn.Open();
                 try
                 {
-                    objResult = ExecuteScalarOdbc(odbcCmd);
+                    objResult = odbcCmd.ExecuteScalar();
                     return true;
                 }
                 catch { return false; }
@@ -794,7 +792,7 @@ namespace ClassLibrary.UserClass
                 if (odbcConn.State == ConnectionState.Closed) odbcConn.Open();
                 try
                 {
-                    objResult = ExecuteScalarOdbc(odbcCmd);
+                    objResult = odbcCmd.ExecuteScalar();
                     return true;
                 }
                 catch { return false; }

@@ -17,7 +17,7 @@ namespace ClassLibrary.UserClass
         /// These static values are read once, when the type is first used. Later changes to
         /// Globalspace do not reach this class.
         /// </summary>
-        private static string defaultConnectionString = Globalspace.SystemSqlConnectionString;
+        private static string defaultConnectionString = Globalspace.SystemOledbConnectionString;
         private static int defaultCommandTimeout = Globalspace.SystemSqlCommandTimeout;
 
         private OdbcConnection OdbcConn { get; set; }

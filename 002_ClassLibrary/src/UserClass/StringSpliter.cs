@@ -156,7 +156,7 @@ namespace ClassLibrary.UserClass
         /// </summary>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool Init(DataTable dtOutput)
+        public bool Init(out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -212,7 +212,7 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool SplitAllString(string strInput, DataTable dtOutput)
+        public bool SplitAllString(string strInput, out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -318,7 +318,7 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool SplitLineString(string strInput, DataTable dtOutput)
+        public bool SplitLineString(string strInput, out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -434,8 +434,9 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool ByteSplitstring(string strInput, DataTable dtOutput)
+        public bool ByteSplitstring(string strInput, out DataTable dtOutput)
         {
+            dtOutput = null;
             try
             {
                 int pointer = 0;
