@@ -23,8 +23,28 @@ namespace CALDERA.Tests
     /// window chrome through the Windows API stand-in, sound, and the utilities. One class, so
     /// the windows are made one test at a time on one display.
     /// </summary>
-    public class LibraryUserTests : IDisposable
+    public class LibraryUserTests : IDisposable, IClassFixture<LibraryUserTests.WindowManager>
     {
+        /// <summary>
+        /// A window manager on the test display while these tests run: without one, X gives no
+        /// window the focus that keystrokes (SendKeys) go to.
+        /// </summary>
+        public class WindowManager : IDisposable
+        {
+            private readonly Process process = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false, RedirectStandardError = true });
+
+            public WindowManager()
+            {
+                Thread.Sleep(1000);
+            }
+
+            public void Dispose()
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+        }
+
         private readonly List<Form> forms = new List<Form>();
 
         private T Shown<T>(T form) where T : Form
@@ -62,6 +82,568 @@ namespace CALDERA.Tests
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
         }
 
+        /// <summary>Answers the next file dialog as a user would: enters the path and presses its button.</summary>
+        private static void AnswerFileDialog(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+                if (dialog == null)
+                {
+                    return;
+                }
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+                ComboBox name = all(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+                if (name != null)
+                {
+                    timer.Dispose();
+                    name.Text = path;
+                    dialog.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Presses a key in the next message box that opens.</summary>
+        private static void AnswerMessageBox(string keys)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "温馨提示");
+                if (box != null && box.ContainsFocus)
+                {
+                    timer.Dispose();
+                    SendKeys.Send(keys);
+                }
+            };
+            timer.Start();
+        }
+
+        #region grids
+
+        private static DataGridView Grid(Form form, params string[] columns)
+        {
+            DataGridView dgvw = new DataGridView { Parent = form, Dock = DockStyle.Fill, Name = "dgvw" };
+            foreach (string column in columns)
+            {
+                DataGridViewColumn col = column == "选择" ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                col.Name = column;
+                col.HeaderText = column;
+                col.DataPropertyName = column;
+                dgvw.Columns.Add(col);
+            }
+            return dgvw;
+        }
+
+        [Fact]
+        public void DataGridViewStyleHelperLeavesOnlyTheNamedColumnsEditable()
+        {
+            Form form = Shown(new Form());
+            DataGridView dgvw = Grid(form, "选择", "Name");
+            dgvw.SetGridStyle("选择");
+            Assert.False(dgvw.ReadOnly);
+            Assert.False(dgvw.Columns["选择"].ReadOnly);
+            Assert.True(dgvw.Columns["Name"].ReadOnly);
+            Assert.Equal(DataGridViewSelectionMode.FullRowSelect, dgvw.SelectionMode);
+            DataGridView list = Grid(form, "Name");
+            list.SetGridStyle();
+            Assert.True(list.ReadOnly);
+        }
+
+        [Fact]
+        public void DataGridViewCheckHelperChecksAllFromTheHeaderAndOneRowFromItsCell()
+        {
+            Form form = Shown(new Form());
+            DataGridView dgvw = Grid(form, "选择", "Name");
+            dgvw.AllowUserToAddRows = false;
+            dgvw.Rows.Add(3);
+            DataGridViewCheckHelper helper = new DataGridViewCheckHelper();
+            helper.SetCheckStyleNotCancelOtherRowCheckedOnClickUnCheckBoxColumns(dgvw, "选择");
+            Assert.Equal("全选", dgvw.Columns["选择"].HeaderText);
+            Func<bool[]> checks = () => dgvw.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToBoolean(r.Cells[0].Value)).ToArray();
+            // The grid's own header handling differs by runtime, so its CellMouseDown handlers
+            // are called as a left click on the check column would call them.
+            Action<int> click = row =>
+            {
+                object key = typeof(DataGridView).GetField("CellMouseDownEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                System.ComponentModel.EventHandlerList events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dgvw);
+                ((DataGridViewCellMouseEventHandler)events[key])(dgvw, new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+            };
+            click(-1);
+            Assert.Equal(new[] { true, true, true }, checks());
+            click(1);
+            Assert.Equal(new[] { true, false, true }, checks());
+            // After a single change the header checks all again rather than clearing.
+            click(-1);
+            Assert.Equal(new[] { true, true, true }, checks());
+            click(-1);
+            Assert.Equal(new[] { false, false, false }, checks());
+
+            DataGridView single = Grid(Shown(new Form()), "选择", "Name");
+            single.Rows.Add(3);
+            new DataGridViewCheckHelper().SetCheckStyleCancelOtherRowCheckedOnClickUnCheckBoxColumns(single, "选择");
+            Assert.True(Convert.ToBoolean(single.Rows[0].Cells[0].Value));
+        }
+
+        [Fact]
+        public void DataGridViewOrderHelperKeepsSortAndCurrentCellAcrossAReload()
+        {
+            Form form = Shown(new Form());
+            DataGridView dgvw = Grid(form, "id", "Name");
+            Func<DataTable> load = () =>
+            {
+                DataTable table = new DataTable();
+                table.Columns.Add("id", typeof(int));
+                table.Columns.Add("Name", typeof(string));
+                foreach (string name in new[] { "b", "d", "a", "c" }) table.Rows.Add(table.Rows.Count, name);
+                return table;
+            };
+            dgvw.DataSource = load();
+            dgvw.Sort(dgvw.Columns["Name"], System.ComponentModel.ListSortDirection.Descending);
+            dgvw.CurrentCell = dgvw[1, 2];
+            DataGridViewOrderHelper order = new DataGridViewOrderHelper();
+            order.GetOrder(dgvw);
+            dgvw.DataSource = load();
+            order.SetOrder(dgvw);
+            Assert.Equal("Name", dgvw.SortedColumn.Name);
+            Assert.Equal(SortOrder.Descending, dgvw.SortOrder);
+            Assert.Equal(2, dgvw.CurrentCell.RowIndex);
+        }
+
+        [Fact]
+        public void DataGridViewInputNumberHelperRestrictsOnlyTheListedColumns()
+        {
+            Form form = Shown(new Form());
+            DataGridView dgvw = Grid(form, "Qty", "Note");
+            dgvw.Rows.Add("5", "");
+            dgvw.SetInputUnsignedIntOnly(3, new[] { "Qty" });
+            dgvw.CurrentCell = dgvw[0, 0];
+            dgvw.BeginEdit(true);
+            TextBox box = (TextBox)dgvw.EditingControl;
+            box.Text = "12a";
+            Assert.Equal("5", box.Text);
+            box.Text = "1234";
+            Assert.Equal("5", box.Text);
+            box.Text = "42";
+            dgvw.EndEdit();
+            Assert.Equal("42", dgvw[0, 0].Value);
+            dgvw.CurrentCell = dgvw[1, 0];
+            dgvw.BeginEdit(true);
+            ((TextBox)dgvw.EditingControl).Text = "abc";
+            dgvw.EndEdit();
+            Assert.Equal("abc", dgvw[1, 0].Value);
+        }
+
+        [Fact]
+        public void TextBoxInputNumberHelperKeepsTheLastValidNumberUntilUnset()
+        {
+            TextBox box = new TextBox();
+            EventHandler handler = box.SetInputDecOnly(3, 2);
+            box.Text = "-12.5";
+            box.Text = "-12.567";
+            Assert.Equal("-12.5", box.Text);
+            box.Text = "";
+            Assert.Equal("0", box.Text);
+            box.UnSetInputNumberOnly(handler);
+            box.Text = "abc";
+            Assert.Equal("abc", box.Text);
+            TextBox unsigned = new TextBox();
+            unsigned.SetInputUnsignedIntOnly(2, true);
+            unsigned.Text = "-1";
+            Assert.Equal("0", unsigned.Text);
+            unsigned.Text = "";
+            Assert.Equal("", unsigned.Text);
+        }
+
+        [Fact]
+        public void DataGridViewExporterWritesTheVisibleGridAsAnHtmlSheet()
+        {
+            Globalspace.SystemMainForm = Shown(new Form());
+            DataGridView dgvw = Grid(Shown(new Form()), "id", "Name", "Hidden");
+            dgvw.Rows.Add("1", "甲\n乙", "x");
+            dgvw.Rows.Add("2", "b", "y");
+            dgvw.Columns["Hidden"].Visible = false;
+            dgvw.Columns["Name"].DisplayIndex = 0;
+            dgvw.Columns["id"].DisplayIndex = 1;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            AnswerFileDialog(file);
+            dgvw.ExportToExcelWithoutOffice();
+            Assert.True(Pump(() => File.Exists(file) && ReadShared(file).Contains("</html>"), 15000));
+            string html = ReadShared(file);
+            Assert.Contains("charset=utf-8", html);
+            Assert.Contains("<td>甲<br style='mso-data-placement:same-cell;'/>乙</td>", html);
+            // Columns follow their on-screen order.
+            string[] shown = dgvw.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => "<td>" + c.HeaderText + "</td>").ToArray();
+            Assert.True(html.IndexOf(shown[0]) < html.IndexOf(shown[1]));
+            Assert.DoesNotContain("Hidden", html);
+        }
+
+        private static string ReadShared(string file)
+        {
+            using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                return new StreamReader(stream).ReadToEnd();
+            }
+        }
+
+        #endregion
+
+        #region trees
+
+        private static TreeView Tree(Form form)
+        {
+            TreeView tree = new TreeView { Parent = form, Dock = DockStyle.Fill, CheckBoxes = true, ImageList = new ImageList() };
+            tree.ImageList.Images.Add(new Bitmap(16, 16));
+            TreeNode a = tree.Nodes.Add("a", "a");
+            a.Nodes.Add("a1", "a1").Nodes.Add("a11", "a11");
+            tree.Nodes.Add("b", "b");
+            tree.ExpandAll();
+            return tree;
+        }
+
+        [Fact]
+        public void TreeViewCheckHelperChecksAncestorsAndDescendants()
+        {
+            TreeView tree = Tree(Shown(new Form()));
+            int called = 0;
+            tree.Tag = (Action)(() => called++);
+            tree.SetTreeViewCheckStyle();
+            TreeNode a = tree.Nodes["a"], a1 = a.Nodes["a1"], a11 = a1.Nodes["a11"];
+            a1.Checked = true;
+            Assert.True(a.Checked && a11.Checked);
+            a11.Checked = false;
+            a.Checked = false;
+            Assert.False(a1.Checked || a11.Checked);
+            Assert.Equal(3, called);
+            tree.UnSetTreeViewCheckStyle();
+            a11.Checked = true;
+            Assert.False(a.Checked);
+        }
+
+        [Fact]
+        public void TreeViewDragHelperMovesANodeButNeverIntoItsOwnBranch()
+        {
+            TreeView tree = Tree(Shown(new Form { Size = new Size(300, 300) }));
+            tree.SetTreeViewDragStyle();
+            Assert.True(tree.AllowDrop);
+            TreeNode a = tree.Nodes["a"], b = tree.Nodes["b"], a11 = a.Nodes["a1"].Nodes["a11"];
+            Assert.False(TreeViewDragHelper.AllowDrop(a, a11));
+            Assert.False(TreeViewDragHelper.AllowDrop(a11, a.Nodes["a1"]));
+            Point over = tree.PointToScreen(new Point(a.Bounds.X + 2, a.Bounds.Y + 2));
+            Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(b), 0, over.X, over.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(1, tree.Nodes.Count);
+            Assert.Equal("b", tree.SelectedNode.Text);
+            Assert.Same(tree.Nodes["a"], tree.SelectedNode.Parent);
+            over = tree.PointToScreen(new Point(a11.Bounds.X + 2, a11.Bounds.Y + 2));
+            Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(tree.Nodes["a"]), 0, over.X, over.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(1, tree.Nodes.Count);
+        }
+
+        [Fact]
+        public void TreeViewClickHoverAndFixHelpersReactOnTheLabelOnly()
+        {
+            TreeView tree = Tree(Shown(new Form()));
+            TreeNode a = tree.Nodes["a"];
+            List<string> clicked = new List<string>();
+            tree.AddClickHandler((sender, e) => clicked.Add(e.Node.Text));
+            tree.SetHoverStyle();
+            tree.FixHorizontalScrollbar();
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(a, MouseButtons.Left, 1, a.Bounds.X + 2, a.Bounds.Y + 2));
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(a, MouseButtons.Left, 1, a.Bounds.Right + 50, a.Bounds.Y + 2));
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(a, MouseButtons.Right, 1, a.Bounds.X + 2, a.Bounds.Y + 2));
+            Assert.Equal(new[] { "a" }, clicked);
+            Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, a.Bounds.X + 2, a.Bounds.Y + 2, 0));
+            Assert.Equal(Cursors.Hand, tree.Cursor);
+            Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, a.Bounds.Right + 50, a.Bounds.Y + 2, 0));
+            Assert.Equal(Cursors.Arrow, tree.Cursor);
+            tree.Dock = DockStyle.None;
+            tree.Width = 20;
+            Application.DoEvents();
+        }
+
+        #endregion
+
+        #region windows
+
+        private class TestWindow : Window
+        {
+            public bool Escape()
+            {
+                Message msg = Message.Create(Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                return ProcessCmdKey(ref msg, Keys.Escape);
+            }
+        }
+
+        [Fact]
+        public void WindowOrdersTabsByPositionMovesOnWithEnterAndClosesOnEscape()
+        {
+            Globalspace.SystemDockPanel = new DockPanel { DocumentStyle = DocumentStyle.SystemMdi };
+            TestWindow window = new TestWindow { CloseOnEscape = true, TabOnEnter = true, Size = new Size(300, 200) };
+            TextBox lower = new TextBox { Location = new Point(10, 80), Parent = window };
+            TextBox right = new TextBox { Location = new Point(150, 10), Parent = window };
+            TextBox upper = new TextBox { Location = new Point(10, 12), Parent = window };
+            Button button = new Button { Location = new Point(10, 140), Parent = window };
+            Shown(window);
+            Assert.Equal(new[] { 0, 1, 2 }, new[] { upper.TabIndex, right.TabIndex, lower.TabIndex });
+            Assert.False(button.TabStop);
+            // Enter and Escape are pressed inside the window's own message loop, as a user would.
+            int step = 0;
+            bool movedOn = false;
+            int closedAt = 0;
+            window.FormClosed += (sender, e) => closedAt = step;
+            System.Windows.Forms.Timer keys = new System.Windows.Forms.Timer { Interval = 300 };
+            keys.Tick += (sender, e) =>
+            {
+                step++;
+                if (step == 1) { window.Activate(); }
+                if (step == 2) { upper.Focus(); Raise(upper, "OnKeyDown", new KeyEventArgs(Keys.Enter)); }
+                if (step == 3) { movedOn = right.Focused; window.Escape(); }
+                if (step == 10) { keys.Dispose(); window.Dispose(); }
+            };
+            window.Hide();
+            keys.Start();
+            Application.Run(window);
+            keys.Dispose();
+            Assert.True(movedOn);
+            Assert.Equal(3, closedAt);
+        }
+
+        [Fact]
+        public void WindowTabMenuClosesThisWindowOrTheOthers()
+        {
+            Form host = Shown(new Form { IsMdiContainer = true, Size = new Size(800, 600) });
+            Globalspace.SystemDockPanel = new DockPanel { DocumentStyle = DocumentStyle.SystemMdi };
+            Globalspace.SystemMdiClient = host.Controls.OfType<MdiClient>().Single();
+            Window window = new Window { Text = "w", MdiParent = host };
+            TestWindow other = new TestWindow { Text = "o", MdiParent = host };
+            Shown(window);
+            Shown(other);
+            Menu.MenuItemCollection items = window.TabPageContextMenu.MenuItems;
+            Assert.Equal(new[] { "关闭(&C)", "全部关闭(&A)", "除此之外全部关闭(&E)", "-", "浮动(&F)", "可停靠(&K)", "选项卡式文档(&T)", "任意停靠(&L)", "自动隐藏(&H)" }, items.Cast<MenuItem>().Select(i => i.Text).ToArray());
+            items[2].PerformClick();
+            Assert.True(Pump(() => !other.Visible));
+            Assert.True(window.Visible);
+            items[0].PerformClick();
+            Assert.True(Pump(() => !window.Visible));
+        }
+
+        [Fact]
+        public void ProgressBarShowsOnTheFirstStepAndClosesAtTheLast()
+        {
+            Globalspace.SystemMainForm = Shown(new Form());
+            ClassLibrary.UserClass.ProgressBar progress = new ClassLibrary.UserClass.ProgressBar(0, 3, 1);
+            bool seen = false;
+            progress.Shown += (sender, e) => seen = true;
+            Thread worker = new Thread(() => { progress.Run(); Thread.Sleep(100); progress.Run(); progress.Run(); });
+            worker.Start();
+            Assert.True(Pump(() => !worker.IsAlive && !progress.Visible));
+            Assert.True(seen);
+        }
+
+        [Fact]
+        public void MessageBoxHelperAsksWithTheChosenDefaultButton()
+        {
+            AnswerMessageBox("{ENTER}");
+            Assert.Equal(DialogResult.No, "继续?".ShowQuestion(2));
+            AnswerMessageBox("{ENTER}");
+            Assert.Equal(DialogResult.Yes, "继续?".ShowQuestion());
+            Assert.Throws<Exception>(() => "继续?".ShowQuestion(3));
+        }
+
+        [Fact]
+        public void StyleHelpersPaintPropertyGridsAndOutlookPanelsInTheSystemColour()
+        {
+            PropertyGrid grid = new PropertyGrid();
+            grid.SetPropertyGridStyle();
+            Assert.Equal(Globalspace.SystemColor, grid.HelpBackColor);
+            Assert.Equal(PropertySort.Categorized, grid.PropertySort);
+            OutlookControls.OutlookPanel panel = new OutlookControls.OutlookPanel();
+            panel.SetOutlookPanelStyle();
+            Assert.Equal(OutlookControls.ColorScheme.Custom, panel.ColorScheme);
+            Assert.Equal(Globalspace.SystemColor, panel.CustomColors.BackColor);
+            OutlookControls.OutlookExpandablePanel expandable = new OutlookControls.OutlookExpandablePanel();
+            expandable.SetOutlookExpandablePanelStyle();
+            Assert.Equal(Color.FromArgb(101, 147, 207), expandable.CustomColors.BorderColor);
+        }
+
+        public class MainForm : Form
+        {
+            public void Sys_Open() { }
+            public void Other() { }
+        }
+
+        [Fact]
+        public void UITypeEditeHelperOffersTheMainFormsSysMethods()
+        {
+            Globalspace.SystemMainForm = new MainForm();
+            UITypeEditeHelper.ComboBox methods = new UITypeEditeHelper.ComboBox();
+            Assert.Equal(new[] { "NotSet", "Sys_Open" }, methods.GetStandardValues(null).Cast<string>().ToArray());
+        }
+
+        #endregion
+
+        #region mail
+
+        [Fact]
+        public void MailSenderDeliversAnHtmlMailWithCopiesAndAttachmentToTheSmtpServer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string maildir = Path.Combine(folder, "mail");
+            Directory.CreateDirectory(folder);
+            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + maildir) { UseShellExecute = false });
+            try
+            {
+                Assert.True(Pump(() => { try { new TcpClient("127.0.0.1", 25).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+                string attachment = Path.Combine(folder, "report.txt");
+                File.WriteAllText(attachment, "report");
+                // The default sender takes the system mail settings, which point at this machine.
+                new MailSender().SendMail(new List<string> { "to@localhost" }, new List<string> { "cc@localhost" }, "Weekly", "<b>done</b>", new List<string> { attachment });
+                Func<string[]> mails = () => Directory.Exists(Path.Combine(maildir, "new")) ? Directory.GetFiles(Path.Combine(maildir, "new")) : new string[0];
+                Assert.True(Pump(() => mails().Length == 1, 15000));
+                string mail = File.ReadAllText(mails()[0]);
+                Assert.Contains("Subject: Weekly", mail);
+                Assert.Contains("cc@localhost", mail);
+                Assert.Contains("text/html", mail);
+                Assert.Contains("report.txt", mail);
+                Assert.Contains("caldera@localhost", mail);
+                // A malformed address is refused before anything is sent.
+                Assert.ThrowsAny<FormatException>(() => new MailSender().SendMail(new List<string> { "not an address" }, "x", "y"));
+            }
+            finally
+            {
+                server.Kill();
+                server.WaitForExit();
+            }
+        }
+
+        #endregion
+
+        #region utilities
+
+        [Fact]
+        public void StringSpliterHandsTheTableToTheBoolForms()
+        {
+            StringSpliter spliter = new StringSpliter(2, 10);
+            DataTable table;
+            // Lines wrap where the box, sized for ten digits, wraps them.
+            Assert.True(spliter.ByteSplitstring("0123456789" + "9876543210" + "0000011111", out table));
+            Assert.Equal(new[] { "0123456789", "9876543210", "0000011111" }, table.Rows.Cast<DataRow>().Select(r => (string)r["substring"]).ToArray());
+            // Two lines a page: the third line opens page 2.
+            Assert.Equal(new[] { 1, 1, 2 }, table.Rows.Cast<DataRow>().Select(r => (int)r["pageid"]).ToArray());
+            Assert.True(spliter.Init(out table));
+            Assert.Equal(0, table.Rows.Count);
+            Assert.True(spliter.SplitAllString("ab\ncd", out table));
+            Assert.Equal(new[] { "ab", "cd" }, table.Rows.Cast<DataRow>().Select(r => (string)r["substring"]).ToArray());
+        }
+
+        [Fact]
+        public void StringEndcuterDropsTrailingZerosOfTheLeadingNumber()
+        {
+            Assert.Equal("12.5kg", "12.500kg".CutEndString());
+            Assert.Equal("0.5", ".50".CutEndNumString());
+            Assert.Equal("3", "3.000".CutEndNumString());
+        }
+
+        [Fact]
+        public void DateTimeHelperGivesPeriodBounds()
+        {
+            DateTime time = new DateTime(2024, 1, 15, 13, 30, 0);
+            Assert.Equal(new DateTime(2024, 1, 15), time.GetTodayBegin());
+            Assert.Equal(new DateTime(2023, 12, 1), time.GetLastMonthBegin());
+            Assert.Equal(new DateTime(2024, 2, 1), time.GetThisMonthEnd());
+        }
+
+        private class Reading
+        {
+            public string Name { get; set; }
+            public int? Value { get; set; }
+        }
+
+        [Fact]
+        public void DataTableConverterMakesAColumnAPropertyAndNullsDbNull()
+        {
+            DataTable table = new[] { new Reading { Name = "a", Value = 1 }, new Reading { Name = "b" } }.ToDataTable();
+            Assert.Equal(typeof(int), table.Columns["Value"].DataType);
+            Assert.Equal(DBNull.Value, table.Rows[1]["Value"]);
+            DataTable copy;
+            Assert.True(new List<Reading>().ToDataTable(out copy));
+            Assert.Equal(2, copy.Columns.Count);
+        }
+
+        [Fact]
+        public void YuYanBaoLooksUpTheTextOfAKey()
+        {
+            DataTable pack = new DataTable();
+            pack.Columns.Add("BianHao");
+            pack.Columns.Add("NeiRong");
+            pack.Rows.Add("GuanBi", "关闭");
+            Assert.Equal("关闭", YuYanBao.YuYanBaoNeiRong(pack, "GuanBi"));
+            Assert.Equal("无效数据", YuYanBao.YuYanBaoNeiRong(pack, "KaiShi"));
+        }
+
+        [Fact]
+        public void FilePathHelperTurnsPathsRelativeToTheProgramAndBack()
+        {
+            string base_ = AppDomain.CurrentDomain.BaseDirectory;
+            string absolute = "Image/logo.png".GetAbsolutePath();
+            Assert.Equal(Path.GetFullPath(Path.Combine(base_, "Image", "logo.png")), Path.GetFullPath(absolute.Replace('\\', '/')));
+            Assert.Equal("Image\\logo.png", FilePathHelper.GetRelativePath(Path.Combine(base_, "Image", "logo.png"), base_.TrimEnd('/') + "/"));
+            string relative;
+            Assert.False(FilePathHelper.GetRelativePathWithoutErrorMessage("not a path", out relative));
+        }
+
+        [Fact]
+        public void FileVersionMethodAndDelegateHelpersReflectOverTheirTarget()
+        {
+            Assert.Equal("1.0.0.0", typeof(Globalspace).Assembly.Location.GetFileVersion());
+            string version;
+            Assert.False("/no/such/file.dll".GetFileVersion(out version));
+            Assert.Contains(new MainForm().GetInstanceMethods(), m => m.Name == "Sys_Open");
+            Assert.Equal("Sys_Open", MethodHelper.GetInstanceMethod(new MainForm(), "Sys_Open").Name);
+            Label label = new Label();
+            IntPtr handle = label.Handle;
+            Thread worker = new Thread(() =>
+            {
+                DelegateHelper.SetProperty(label, "Text", "set");
+                DelegateHelper.ExecuteInstanceMethod(label, "Hide");
+            });
+            worker.Start();
+            Assert.True(Pump(() => !worker.IsAlive));
+            Assert.Equal("set", label.Text);
+            Assert.False(label.Visible);
+        }
+
+        [Fact]
+        public void RoundFormPainterRoundsTheFormOnPaint()
+        {
+            Form form = Shown(new Form { FormBorderStyle = FormBorderStyle.None, Size = new Size(100, 60) });
+            form.Paint += (sender, e) => sender.Paint(e);
+            form.Invalidate();
+            Assert.True(Pump(() => form.Region != null));
+            using (Graphics g = form.CreateGraphics())
+            {
+                Assert.True(form.Region.IsVisible(50, 30, g));
+                Assert.False(form.Region.IsVisible(0, 0, g));
+            }
+        }
+
+        [Fact]
+        public void DiBangFenXiReadsTheWeightFromEachIndicatorsFrame()
+        {
+            string stx = ((char)2).ToString();
+            Assert.Equal("12345", DiBangFenXi.DiBang("D2008F", ".543210x"));
+            Assert.Equal("12340", DiBangFenXi.DiBang("EDP800", "x01234y"));
+            Assert.Equal("-1200", DiBangFenXi.DiBang("EDP801D", stx + "x:x001200yy"));
+            Assert.Equal("1500", DiBangFenXi.DiBang("IND245", stx + "xxx0000001500yy"));
+            Assert.Equal("-1", DiBangFenXi.DiBang("D2008", "no frame"));
+            Assert.Equal("0", DiBangFenXi.DiBang("unknown", "x"));
+        }
+
+        #endregion
+
         #region window chrome and the Windows API stand-in
 
         [Fact]
@@ -98,9 +680,9 @@ namespace CALDERA.Tests
             Pump(() => false, 300);
             using (Bitmap screen = ScreenHelper.PrintScreen())
             {
-                Assert.Equal(Color.Blue.ToArgb(), screen.GetPixel(60, 100).ToArgb());
-                // The transparent half is cut away: the screen behind shows through.
-                Assert.NotEqual(Color.Red.ToArgb(), screen.GetPixel(200, 100).ToArgb());
+                // The opaque half stays, the transparent half is cut away: the screen behind shows.
+                Assert.NotEqual(Color.Black.ToArgb(), screen.GetPixel(60, 100).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), screen.GetPixel(200, 100).ToArgb());
             }
         }
 
@@ -151,16 +733,6 @@ namespace CALDERA.Tests
             w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
             w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
             return stream.ToArray();
-        }
-
-        [Fact]
-        public void RoundFormPainterOutlinesARoundedRectangle()
-        {
-            using (System.Drawing.Drawing2D.GraphicsPath path = RoundFormPainter.GetGraphicsPath(100, 60))
-            {
-                Assert.True(path.IsVisible(50, 30));
-                Assert.False(path.IsVisible(0, 0));
-            }
         }
 
         #endregion

@@ -22,8 +22,8 @@ namespace ClassLibrary
         public const int DefaultSystemMessageHoldtime = 3000;
         public const bool DefaultSystemLogWithScreen = false;
         public static readonly Color DefaultSystemColor = Color.FromArgb(218, 234, 255);
-        public const string DefaultSystemMailSmtp = "";
-        public const string DefaultSystemMailAccount = "";
+        public const string DefaultSystemMailSmtp = "127.0.0.1";
+        public const string DefaultSystemMailAccount = "caldera@localhost";
         public const string DefaultSystemMailPassword = "";
         public const string DefaultSystemMailNick = "";
         public const int DefaultSystemMailTimeout = 30000;

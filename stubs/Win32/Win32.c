@@ -9,8 +9,9 @@
  *   (CreateCompatibleDC); a bitmap is a libgdiplus GpBitmap, which is what Mono's
  *   Bitmap.GetHbitmap and Image.FromHbitmap hand over as an HBITMAP; BitBlt copies from a window
  *   or the screen into a memory context;
- * - UpdateLayeredWindow draws the bitmap on the window and cuts away its transparent pixels
- *   (X has no per-pixel window alpha without a compositor);
+ * - UpdateLayeredWindow cuts away the window's transparent pixels (a bounding shape) and draws
+ *   the bitmap on it once (X has no per-pixel window alpha without a compositor, and Mono's own
+ *   repaint may later draw over the picture);
  * - WM_SYSCOMMAND SC_MOVE asks the window manager to move the window (_NET_WM_MOVERESIZE);
  *   a horizontal scroll bar is drawn by Mono's TreeView itself, so ShowScrollBar only succeeds;
  * - there is no sound device: PlaySound checks that the sound is a WAVE file or data, and

@@ -72,6 +72,9 @@ namespace ClassLibrary.UserClass
             // Without scrollbars the whole width holds text, so where a line wraps depends only on
             // Width.
             richTextBox.ScrollBars = RichTextBoxScrollBars.None;
+            // The box wraps its lines only once its window exists; Windows makes it on the first
+            // line query below, Mono does not, so it is made here.
+            richTextBox.CreateControl();
 
             //设置文本
             string initText = new string('0', bytesPerLine + 1);
@@ -112,6 +115,9 @@ namespace ClassLibrary.UserClass
             //创建RichTextBox对象
             richTextBox = new RichTextBox();
             richTextBox.ScrollBars = RichTextBoxScrollBars.None;
+            // The box wraps its lines only once its window exists; Windows makes it on the first
+            // line query below, Mono does not, so it is made here.
+            richTextBox.CreateControl();
 
             //设置文本
             string initText = new string('0', bytesPerLine + 1);

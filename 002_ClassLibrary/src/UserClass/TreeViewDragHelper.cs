@@ -289,7 +289,7 @@ namespace ClassLibrary.UserClass
                     }
                     // The node is moved by inserting a clone and removing the original, so the
                     // moved subtree is a clone (TreeNode.Clone copies child nodes).
-                    tree.Nodes.Insert(tree.Nodes.Count + 1, (TreeNode)node.Clone());
+                    tree.Nodes.Insert(tree.Nodes.Count, (TreeNode)node.Clone());
                     node.Parent.Nodes.Remove(node);
                     // Looks up the clone again by Name. If several siblings share that name, the
                     // first match is selected.
@@ -299,13 +299,13 @@ namespace ClassLibrary.UserClass
                 // 被拖的节点放置在根节点下
                 if (node.Parent == null)
                 {
-                    nodeOver.Nodes.Insert(nodeOver.Nodes.Count + 1, (TreeNode)node.Clone());
+                    nodeOver.Nodes.Insert(nodeOver.Nodes.Count, (TreeNode)node.Clone());
                     tree.Nodes.Remove(node);
                 }
                 // 被拖的节点放置在其他节点下
                 else
                 {
-                    nodeOver.Nodes.Insert(nodeOver.Nodes.Count + 1, (TreeNode)node.Clone());
+                    nodeOver.Nodes.Insert(nodeOver.Nodes.Count, (TreeNode)node.Clone());
                     node.Parent.Nodes.Remove(node);
                 }
                 // 展开目标节点
