@@ -72,6 +72,9 @@ namespace ClassLibrary.UserClass
             // Without scrollbars the whole width holds text, so where a line wraps depends only on
             // Width.
             richTextBox.ScrollBars = RichTextBoxScrollBars.None;
+            // The box wraps its lines only once its window exists; Windows makes it on the first
+            // line query below, Mono does not, so it is made here.
+            richTextBox.CreateControl();
 
             //设置文本
             string initText = new string('0', bytesPerLine + 1);
@@ -112,6 +115,9 @@ namespace ClassLibrary.UserClass
             //创建RichTextBox对象
             richTextBox = new RichTextBox();
             richTextBox.ScrollBars = RichTextBoxScrollBars.None;
+            // The box wraps its lines only once its window exists; Windows makes it on the first
+            // line query below, Mono does not, so it is made here.
+            richTextBox.CreateControl();
 
             //设置文本
             string initText = new string('0', bytesPerLine + 1);
@@ -156,7 +162,7 @@ namespace ClassLibrary.UserClass
         /// </summary>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool Init(DataTable dtOutput)
+        public bool Init(out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -212,7 +218,7 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool SplitAllString(string strInput, DataTable dtOutput)
+        public bool SplitAllString(string strInput, out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -318,7 +324,7 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool SplitLineString(string strInput, DataTable dtOutput)
+        public bool SplitLineString(string strInput, out DataTable dtOutput)
         {
             dtOutput = null;
             try
@@ -434,8 +440,9 @@ namespace ClassLibrary.UserClass
         /// <param name="strInput">输入字符串</param>
         /// <param name="dtOutput">输出结果</param>
         /// <returns></returns>
-        public bool ByteSplitstring(string strInput, DataTable dtOutput)
+        public bool ByteSplitstring(string strInput, out DataTable dtOutput)
         {
+            dtOutput = null;
             try
             {
                 int pointer = 0;
