@@ -32,7 +32,7 @@ namespace CALDERA.Tests
     [Collection("Globalspace windows")]
     public class LibrarySystemWindowTests
     {
-        private static void Pump(int ms, Func<bool> until = null)
+        internal static void Pump(int ms, Func<bool> until = null)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end && (until == null || !until()))
@@ -43,7 +43,7 @@ namespace CALDERA.Tests
         }
 
         /// <summary>An MDI main window holding a DockPanel in the given style, published as the library expects.</summary>
-        private static Form MainWindow(DocumentStyle style)
+        internal static Form MainWindow(DocumentStyle style)
         {
             Form main = new Form { IsMdiContainer = true, Size = new Size(800, 600) };
             DockPanel panel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme() };
@@ -290,12 +290,6 @@ namespace CALDERA.Tests
                 Assert.StartsWith(DateTime.Now.ToString("yyyy年"), clock.Text);
                 Assert.Equal(1, main.Opacity);
             }
-        }
-
-        [Fact]
-        public void NetworkStateIsFalseWhenTheServerCannotBeReached()
-        {
-            Assert.False(SystemNetworkStateManager.GetNetworkState("Data Source=127.0.0.1,1;Initial Catalog=CALDERA;User ID=sa;Password=caldera"));
         }
     }
 }

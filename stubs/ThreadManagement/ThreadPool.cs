@@ -69,11 +69,10 @@ namespace ThreadManagement
             lock (queue)
             {
                 queue.Enqueue(item);
-                if (idleThreads > 0)
-                {
-                    Monitor.Pulse(queue);
-                }
-                else if (threads < startInfo.MaxWorkerThreads)
+                // A woken idle thread counts as idle until it takes its item, so a new thread is
+                // started whenever more items wait than idle threads can take.
+                Monitor.Pulse(queue);
+                if (queue.Count > idleThreads && threads < startInfo.MaxWorkerThreads)
                 {
                     threads++;
                     new Thread(Work) { IsBackground = true, Name = "ThreadManagement.ThreadPool" }.Start();
