@@ -146,7 +146,7 @@ namespace CALDERA.Tests
         }
 
         // Its trees' scroll-bar helper calls user32 on every resize: it needs the Windows API stand-in (stubs/Win32).
-        [Fact(Skip = "needs the Windows API stand-in stubs/Win32")]
+        [Fact]
         public void CustomFunctionSidebarShowsTheUsersPanelsAndRunsGrantedFunctions()
         {
             int uid = Globalspace.UID;

@@ -1,5 +1,6 @@
 using Xunit;
 
 // The program, the library and their tests share Globalspace, the open forms and the stand-ins'
-// database, so the test classes run one after another.
+// database, and Mono's Windows Forms is not safe for windows made on several threads at once, so
+// the test classes run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
