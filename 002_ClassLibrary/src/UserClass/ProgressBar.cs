@@ -163,9 +163,9 @@ namespace ClassLibrary.UserClass
             if (pgbProgress.Value + pgbProgress.Step >= pgbProgress.Maximum)
             {
                 pgbProgress.Value = pgbProgress.Maximum;
-                // Waiting until the form is visible avoids closing it before ShowDialog has opened
-                // it.
-                while (!this.Visible)
+                // Waiting until the form is visible and its window made avoids closing it before
+                // ShowDialog has opened it (Mono sets Visible before it maps the window).
+                while (!this.Visible || !this.IsHandleCreated)
                 {
                     Thread.Sleep(1);//等待直至自身显示
                 }
@@ -194,7 +194,7 @@ namespace ClassLibrary.UserClass
             });
             Globalspace.SystemThreadPool.QueueWorkItem(() =>
             {
-                while (!this.Visible)
+                while (!this.Visible || !this.IsHandleCreated)
                 {
                     Thread.Sleep(1);//等待直至自身显示
                 }
