@@ -29,7 +29,7 @@ namespace CALDERA.Tests
             Assert.Equal("暂停", YuYanBao.YuYanBaoNeiRong(zh, "ZanTing"));
             Assert.Equal("No", YuYanBao.YuYanBaoNeiRong(en, "Fou"));
             int.Parse(YuYanBao.YuYanBaoNeiRong(zh, "ZiHao"));
-            Assert.Equal(32, SqlCommandExecuter.ExecuteQuery("select XuHao, TongDaoMingCheng,YanSe,XianDuan ,KuanDu ,JianGe ,XDanWei ,XCong  ,XDao ,YDanWei ,YCong ,YDao  from BD_JC_TongDao  ").Rows.Count);
+            Assert.Equal(64, SqlCommandExecuter.ExecuteQuery("select XuHao, TongDaoMingCheng,YanSe,XianDuan ,KuanDu ,JianGe ,XDanWei ,XCong  ,XDao ,YDanWei ,YCong ,YDao  from BD_JC_TongDao  ").Rows.Count);
         }
 
         [Fact]

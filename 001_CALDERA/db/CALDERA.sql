@@ -1,7 +1,7 @@
 -- CALDERA database: every table that the program (001_CALDERA), its library (002_ClassLibrary)
 -- and its controls (003_UserControlsAutoComplete) read or write, and the rows that no screen
 -- creates: the language pack BD_JC_YuYanBao (every BianHao the forms look up, Chinese and English)
--- and the default channel table BD_JC_TongDao (one row per channel, 32).
+-- and the default channel table BD_JC_TongDao (one row per channel, up to 64).
 -- On SQL Server: create database CALDERA collate Chinese_PRC_CI_AS, then run this script in it.
 -- The SQL Server stand-in (stubs/SqlServer) runs it when it creates its database file.
 
@@ -569,8 +569,7 @@ insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'DDLO
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'DDLTwo',N'归一列',N'电导率二',N'Conductivity 2')
 GO
 
--- Default channels, one per channel that the project window shows (four pages of eight charts,
--- a 37-column reading table), in channel order.
+-- Default channels, one per channel of the largest device (64), in channel order.
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'1',N'CH1',N'#FF0000',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'2',N'CH2',N'#8B0000',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'3',N'CH3',N'#C71585',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
@@ -603,4 +602,36 @@ insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,Jian
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'30',N'CH30',N'#800080',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'31',N'CH31',N'#9932CC',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
 insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'32',N'CH32',N'#8A2BE2',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'33',N'CH33',N'#8B4513',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'34',N'CH34',N'#D2691E',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'35',N'CH35',N'#BC8F8F',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'36',N'CH36',N'#FF4500',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'37',N'CH37',N'#FF8C00',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'38',N'CH38',N'#FFD700',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'39',N'CH39',N'#FFFF00',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'40',N'CH40',N'#008080',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'41',N'CH41',N'#2F4F4F',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'42',N'CH42',N'#9ACD32',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'43',N'CH43',N'#00008B',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'44',N'CH44',N'#4169E1',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'45',N'CH45',N'#1E90FF',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'46',N'CH46',N'#00BFFF',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'47',N'CH47',N'#87CEFA',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'48',N'CH48',N'#5F9EA0',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'49',N'CH49',N'#FF0000',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'50',N'CH50',N'#8B0000',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'51',N'CH51',N'#C71585',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'52',N'CH52',N'#FF00FF',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'53',N'CH53',N'#4B0082',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'54',N'CH54',N'#800080',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'55',N'CH55',N'#9932CC',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'56',N'CH56',N'#8A2BE2',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'57',N'CH57',N'#8B4513',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'58',N'CH58',N'#D2691E',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'59',N'CH59',N'#BC8F8F',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'60',N'CH60',N'#FF4500',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'61',N'CH61',N'#FF8C00',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'62',N'CH62',N'#FFD700',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'63',N'CH63',N'#FFFF00',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
+insert into dbo.BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao) values (N'64',N'CH64',N'#008080',N'1',N'2',N'10',N'min',N'0',N'100',N'V',N'0',N'5')
 GO

@@ -456,10 +456,9 @@ namespace CALDERA
         private void CALDERAMain_Load(object sender, EventArgs e)
         {
             JiaZaiYuYanBao();
-            // Only the "fix" setting clears this flag. Every "auto" branch leaves it true,
-            // including the one that adopts a single detected port, so the device settings window
-            // still opens.
-            bool flag1 = true;
+            // The device settings window opens unless a port is settled: "fix", a single
+            // detected port adopted, or the configured port among several.
+            bool flag1 = false;
             // ToLower lets "Auto" or "FIX" in the setting match these lowercase cases. Any other
             // value goes to default.
             switch (Globalspace.ChoosePort.ToLower())

@@ -203,6 +203,7 @@ namespace CALDERA
             this.ShowIcon = false;
             this.Text = "COMCeShi";
             this.Load += new System.EventHandler(this.COMCeShi_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.COMCeShi_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

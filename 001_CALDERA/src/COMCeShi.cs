@@ -68,6 +68,13 @@ namespace CALDERA
         private void COMCeShi_Load(object sender, EventArgs e)
         {
         }
+        /// <summary>
+        /// 关闭窗体时关闭串口, so the device settings and the project window can open it again.
+        /// </summary>
+        private void COMCeShi_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            GuanBiCOM1();
+        }
         private void ChuShiHuaCOM1()
         {
             #region 串口设置预加载

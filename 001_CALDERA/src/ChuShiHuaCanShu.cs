@@ -563,7 +563,7 @@ namespace CALDERA
                     break;
                 // For five or more heatblocks, only the first four readings are shown, because the
                 // dialog has four heatblock boxes.
-                case 45:
+                case 46:
                     numrds = 40;
                     numhb = 5;
                     tbRdHb1.Text = arr[41];
@@ -854,7 +854,7 @@ namespace CALDERA
                         strMaxChan = loopvar.ToString();
                         Globalspace.SetMaxChan(strMaxChan);
                         strMaxHb = nheatblock.ToString();
-                        Globalspace.SetMaxChan(strMaxHb);
+                        Globalspace.SetMaxHb(strMaxHb);
                         Double value;
                         if (Double.TryParse(tbHb1.Text, out value) && value > 0.0 && value < 100.0)
                         {

@@ -83,6 +83,8 @@ namespace CALDERA
                 DataTable list_YW_XMDH = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XMCanShu where XiangMuCode=@XiangMuCode  order by Convert(int,CiShu)", new SqlParameter("@XiangMuCode", strXiangMuBianHao ?? ""));
                 txtXiangMuMingCheng.Text = strXiangMuMingCheng;
                 txtTongDaoMingCheng.Text = strTongDaoMingCheng;
+                // The language pack comes first: init titles the chart with ShuJuHuiZong.
+                JiaZaiYuYanBao();
                 init();
                 SelectedPoints = new double[list_YW_XMDH.Rows.Count];
                 ChuShiPoints = new double[list_YW_XMDH.Rows.Count];
@@ -93,7 +95,6 @@ namespace CALDERA
                     ChuShiPoints[i] = a;
                 }
                 HuiTu();
-                JiaZaiYuYanBao();
             }
             catch
             {
@@ -818,12 +819,12 @@ namespace CALDERA
             sqla += " insert into BD_YW_YSTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime) values (@TongDaoID,@XiangMuMingCheng,@TongDaoMingCheng,getdate()) ";
             sqla += " insert into BD_YW_YSTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
 
-            // Indices 0 through the start value are written as zero. This pads the curve back to
+            // Indices below the start value are written as zero. This pads the curve back to
             // its original time position, so the saved series has ConstructedFunc.Length + start
-            // rows.
+            // rows, ConstructedFunc[0] at the start index.
             for (int i = 0; i < ConstructedFunc.Length+pinghengid; i++)
             {
-                if (i <= pinghengid)
+                if (i < pinghengid)
                 {
                     double x = 0;
                     sqla += " select @TongDaoID,'"+i.ToString()+"',\t'" + x.ToString() + "' union all ";

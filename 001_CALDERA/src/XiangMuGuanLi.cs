@@ -312,9 +312,9 @@ namespace CALDERA
             {
                 this.txtXiangMuMingCheng.Text = "";
                 this.txtMuBanMingCheng.Text = "";
-                // Reset reuses the load path, so the language pack is applied again. Because that
-                // path adds items each time, the combo gains a duplicate yes/no pair on every
-                // reset.
+                // Reset reuses the load path, so the language pack is applied again. That path
+                // adds the yes/no items, so the old pair is cleared first.
+                this.cmbShiFouQiYong.Items.Clear();
                 XiangMuGuanLi_Load(null, null);
             }
             catch
@@ -652,8 +652,8 @@ namespace CALDERA
 
         /// <summary>
         /// Exports one project's samples to CSV. Each BD_YW_XMCanShu row is a '*'-separated sample,
-        /// with channel values first and temperature as the last item. Rows are ordered by
-        /// AddDateTime.
+        /// with channel values first, then the temperature and any heat blocks. Rows are ordered
+        /// by AddDateTime.
         /// </summary>
         private void DaoChuStripButton_Click(object sender, System.EventArgs e)
         {
@@ -723,7 +723,7 @@ namespace CALDERA
                         break;
 
                     case 0x29:
-                    case 0x2d:
+                    case 0x2e:
                         chanel = 40;
                         break;
 
@@ -766,9 +766,9 @@ namespace CALDERA
                     // Relative time is (row number) × CaiJiPinLv. For CaiJiPinLv 5, the rows read
                     // 5, 10, 15 and so on, starting from one interval rather than zero.
                     row["System time"] = ((i + 1) * valuesforsingletime).ToString();
-                    // The last item is always taken as temperature. In the longer layouts, the
-                    // extra items between the channels and the last item are not exported.
-                    row["Temperature"] = words[words.Length - 1];
+                    // The temperature follows the channels; in the longer layouts the heat-block
+                    // items after it are not exported.
+                    row["Temperature"] = words[chanel];
                     // Math.Min guards against a later sample with fewer items than the first.
                     // Missing channels are left empty.
                     for (int j = 1; j <= Math.Min(chanel, words.Length - 1); j++)
@@ -947,7 +947,7 @@ namespace CALDERA
                         break;
 
                     case 0x29:
-                    case 0x2d:
+                    case 0x2e:
                         chanel = 40;
                         break;
 

@@ -297,7 +297,7 @@ namespace CALDERA
 
             for (int i = 0; i < dgv1.Rows.Count; i++)
             {
-                dgv1.Rows[i].Cells["CheckBox"].Value = "False";
+                dgv1.Rows[i].Cells["CheckBox"].Value = false;
             }
 
             
@@ -306,7 +306,7 @@ namespace CALDERA
             // 3.
             for (int i = cong - 1; i < dao; i++)
             {
-                dgv1.Rows[i].Cells["CheckBox"].Value = "True";
+                dgv1.Rows[i].Cells["CheckBox"].Value = true;
             }
         }
 

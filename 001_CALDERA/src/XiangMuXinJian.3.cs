@@ -368,9 +368,9 @@ namespace CALDERA
                         chartHuiZong.Series[r].ChartType = SeriesChartType.Spline;
                         chartHuiZong.Series[r].Points.Clear();
                     }
-                    // For a finished project the Y axis is fixed to the stored YCong to YDao
-                    // range. Otherwise it is reset to automatic scaling.
-                    if (XMShiFouJieShu)
+                    // For a finished project the Y axis is fixed to the YCong to YDao range once
+                    // set. Otherwise it is reset to automatic scaling.
+                    if (XMShiFouJieShu && XiangMuXinJian.YCong != null)
                     {
                         chartHuiZong.ChartAreas[0].AxisY.Minimum = Convert.ToDouble(XiangMuXinJian.YCong);
                         chartHuiZong.ChartAreas[0].AxisY.Maximum = Convert.ToDouble(XiangMuXinJian.YDao);

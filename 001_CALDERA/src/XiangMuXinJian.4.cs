@@ -909,7 +909,7 @@ namespace CALDERA
                         case 41:
                             ch = 40;
                             break;
-                        case 45:
+                        case 46:
                             ch = 40;
                             heatblock = 5;
                             break;
@@ -986,8 +986,8 @@ namespace CALDERA
             {
                 datarow[i.ToString()] = strstr[i];
             }
-            // The last field is shown as the live temperature.
-            txtShiShiWenDu.Text = strstr[strstr.Length - 1];
+            // The temperature follows the ch channel fields; heat blocks come after it.
+            txtShiShiWenDu.Text = strstr[ch];
 
             string savesql = @" insert into BD_YW_XMCanShu (XiangMuCode,CiShu,CanShuZhi ,AddDateTime) values (@XiangMuCode,@CiShu,@CanShuZhi,getdate())";
             SqlParameter[] saveParameters = new SqlParameter[]
@@ -1037,162 +1037,210 @@ namespace CALDERA
                 //判断是否打开项目管理
                 if (xiangMuGuanLi.ShowDialog() == DialogResult.OK)
                 {
-                    //加载项目的时候关闭新建项目的串口
-                    if (com1.IsOpen)
-                    {
-                        com1.Close();
+                    JiaZaiXiangMu(xiangMuGuanLi.txtXiangMuCode);
+                }
+            }
+            catch (Exception Ex)
+            {
 
-                        com1.DataReceived -= new SerialDataReceivedEventHandler(JieShouComShuJu1);
-                    }
+            }
+        }
 
-                    //获取项目编码值
+        /// <summary>
+        /// 新建: XinJianXiangMu creates the project and its channel rows, which load as 打开 loads
+        /// a picked one.
+        /// </summary>
+        private void newToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (KZButton.Text == "Pause" || KZButton.Text == "暂停")
+                {
+                    SystemMessageManager.ShowSystemMessage(TingZhiTS);
+                    return;
+                }
+                XinJianXiangMu xinJianXiangMu = new XinJianXiangMu();
+                if (xinJianXiangMu.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(xinJianXiangMu.XiangMuCode))
+                {
+                    JiaZaiXiangMu(xinJianXiangMu.XiangMuCode);
+                }
+            }
+            catch (Exception Ex)
+            {
+                SystemMessageManager.ShowSystemMessage(Ex.Message);
+            }
+        }
 
-                    string strxm = xiangMuGuanLi.txtXiangMuCode;
+        private void TuiChuStripButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
 
-                    // An empty project code from the dialog leaves the current project unchanged,
-                    // although the serial port has already been closed above.
-                    if (strxm == "")
-                    {
-                        return;
-                    }
+        /// <summary>
+        /// 加载项目: the project's channels, settings and stored readings, on page 1.
+        /// </summary>
+        private void JiaZaiXiangMu(string strxm)
+        {
+            try
+            {
+                //加载项目的时候关闭新建项目的串口
+                if (com1.IsOpen)
+                {
+                    com1.Close();
 
-
-
-                    //取项目通道设置值
-                    string sqltest = @"select   ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode";
-
-                    //文本框显示项目编码
-                    txtId.Text = strxm;
-                    //通道shezhi
-                    dtTDSheZhi = SqlCommandExecuter.ExecuteQuery(sqltest, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
-
-                    //通道个数    先给通道个数赋值根据项目里设置的来确定
-                    TongDaoShu = dtTDSheZhi.Rows.Count;
-
-                    dgv1.DataSource = dtTDSheZhi;
-
-                    //比较曲线
-                    TongDaoSuo(dtTDSheZhi);
-
-
-                    //取通道设置值
-
-                    string sqlcombo = @"select   ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode and ShiFouQiYong='True'";
-
-                    DataTable dcombo = SqlCommandExecuter.ExecuteQuery(sqlcombo, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
-
-                    cmbCanBiTongDao.DataSource = dcombo;
-
-                    cmbCanBiTongDao.DisplayMember = "TongDaoMingCheng";
-
-                    cmbCanBiTongDao.ValueMember = "PaiXu";
-
-
-                    //取项目配置值
-                    DataTable dtPeiZhi = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XiangMu where XiangMuCode=@XiangMuCode",
-                        new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
-
-                    //通道个数 7跟8
-
-                    try
-                    {
-                        intitFZ(dtPeiZhi);
-
-                    }
-                    catch
-                    {
-                    }
-
-
-                    if (dtPeiZhi.Rows[0]["ShiFouWanCheng"].ToString() == "是")
-                    {
-                        XMShiFouJieShu = true;
-                    }
-
-
-                    //绘制chart初始坐标
-                    intit(dtTDSheZhi, page);
-
-                    //取temp设置 将数据存入data里
-                    sqltest = @"select  * from  dbo.BD_YW_XMCanShu where XiangMuCode=@XiangMuCode order by AddDateTime";
-                    //显示服务器的数据
-                    DataTable dtCanShu = SqlCommandExecuter.ExecuteQuery(sqltest, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
-
-                    #region
-                    // The table is rebuilt with 33 string columns named "0" to "32", matching the
-                    // column names used by the chart code and ShuaXin.
-                    dtShuJu = new DataTable();//重建数据表
-                    dtShuJu.Columns.Add("0", typeof(string));
-                    dtShuJu.Columns.Add("1", typeof(string));
-                    dtShuJu.Columns.Add("2", typeof(string));
-                    dtShuJu.Columns.Add("3", typeof(string));
-                    dtShuJu.Columns.Add("4", typeof(string));
-                    dtShuJu.Columns.Add("5", typeof(string));
-                    dtShuJu.Columns.Add("6", typeof(string));
-                    dtShuJu.Columns.Add("7", typeof(string));
-                    dtShuJu.Columns.Add("8", typeof(string));
-                    dtShuJu.Columns.Add("9", typeof(string));
-                    dtShuJu.Columns.Add("10", typeof(string));
-                    dtShuJu.Columns.Add("11", typeof(string));
-                    dtShuJu.Columns.Add("12", typeof(string));
-                    dtShuJu.Columns.Add("13", typeof(string));
-                    dtShuJu.Columns.Add("14", typeof(string));
-                    dtShuJu.Columns.Add("15", typeof(string));
-                    dtShuJu.Columns.Add("16", typeof(string));
-                    dtShuJu.Columns.Add("17", typeof(string));
-                    dtShuJu.Columns.Add("18", typeof(string));
-                    dtShuJu.Columns.Add("19", typeof(string));
-                    dtShuJu.Columns.Add("20", typeof(string));
-                    dtShuJu.Columns.Add("21", typeof(string));
-                    dtShuJu.Columns.Add("22", typeof(string));
-                    dtShuJu.Columns.Add("23", typeof(string));
-                    dtShuJu.Columns.Add("24", typeof(string));
-                    dtShuJu.Columns.Add("25", typeof(string));
-                    dtShuJu.Columns.Add("26", typeof(string));
-                    dtShuJu.Columns.Add("27", typeof(string));
-                    dtShuJu.Columns.Add("28", typeof(string));
-                    dtShuJu.Columns.Add("29", typeof(string));
-                    dtShuJu.Columns.Add("30", typeof(string));
-                    dtShuJu.Columns.Add("31", typeof(string));
-                    dtShuJu.Columns.Add("32", typeof(string));
-                    #endregion
-
-                    for (int i = 0; i < dtCanShu.Rows.Count; i++)
-                    {
-                        //以*分解st
-                        string[] strstr = dtCanShu.Rows[i]["CanShuZhi"].ToString().Split('*');
-
-                        DataRow datarow = dtShuJu.NewRow();
-
-                        for (int j = 0; j < strstr.Length; j++)
-                        {
-                            datarow[j.ToString()] = strstr[j];
-                        }
-
-                        dtShuJu.Rows.Add(datarow);
-                    }
-
-                    // CiShu continues from the number of stored rows, so new readings follow the
-                    // loaded ones in sequence.
-                    CiShu = dtCanShu.Rows.Count;
-
-                    //加载项目时将分页数据显示设置为初始状态 
-
-                    //页面返回第一页
-                    btnYeMa1.BackColor = ColorTranslator.FromHtml("#187DE6");
-
-                    btnYeMa2.BackColor = ColorTranslator.FromHtml("#F2F2F2");
-
-                    btnYeMa3.BackColor = ColorTranslator.FromHtml("#F2F2F2");
-
-                    btnYeMa4.BackColor = ColorTranslator.FromHtml("#F2F2F2");
-
-                    // Each load resets the view to page 1 and highlights the first page button.
-                    page = 1;
-                    intit(dtTDSheZhi, page);
-                    ShuaXinShuJu(page, CiShu, "1");
+                    com1.DataReceived -= new SerialDataReceivedEventHandler(JieShouComShuJu1);
                 }
 
+                //获取项目编码值
+
+                // An empty project code from the dialog leaves the current project unchanged,
+                // although the serial port has already been closed above.
+                if (strxm == "")
+                {
+                    return;
+                }
+
+
+
+                //取项目通道设置值
+                string sqltest = @"select   ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode";
+
+                //文本框显示项目编码
+                txtId.Text = strxm;
+                //通道shezhi
+                dtTDSheZhi = SqlCommandExecuter.ExecuteQuery(sqltest, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
+
+                //通道个数    先给通道个数赋值根据项目里设置的来确定
+                // The readings hold the device's channels (the temperature column's index,
+                // as ShuaXinShuJu takes it), so rows past them have no data to plot.
+                TongDaoShu = Math.Min(dtTDSheZhi.Rows.Count, ClassLibrary.Globalspace.DemoMode == 0 ? int.Parse(strMaxChan) : ClassLibrary.Globalspace.DemoMode + 7 & ~7);
+
+                dgv1.DataSource = dtTDSheZhi;
+
+                //比较曲线
+                TongDaoSuo(dtTDSheZhi);
+
+
+                //取通道设置值
+
+                string sqlcombo = @"select   ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode and ShiFouQiYong='True'";
+
+                DataTable dcombo = SqlCommandExecuter.ExecuteQuery(sqlcombo, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
+
+                cmbCanBiTongDao.DataSource = dcombo;
+
+                cmbCanBiTongDao.DisplayMember = "TongDaoMingCheng";
+
+                cmbCanBiTongDao.ValueMember = "PaiXu";
+                // The combo's PaiXu counts enabled channels; DMChMap gives each one's column.
+                for (int i = 0, k = 0; i < dtTDSheZhi.Rows.Count; i++)
+                    if (dtTDSheZhi.Rows[i]["ShiFouQiYong"].ToString() == "True") DMChMap[k++] = i;
+
+
+                //取项目配置值
+                DataTable dtPeiZhi = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XiangMu where XiangMuCode=@XiangMuCode",
+                    new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
+
+                //通道个数 7跟8
+
+                try
+                {
+                    intitFZ(dtPeiZhi);
+
+                }
+                catch
+                {
+                }
+
+
+                if (dtPeiZhi.Rows[0]["ShiFouWanCheng"].ToString() == "是")
+                {
+                    XMShiFouJieShu = true;
+                }
+
+
+                //绘制chart初始坐标
+                intit(dtTDSheZhi, page);
+
+                //取temp设置 将数据存入data里
+                sqltest = @"select  * from  dbo.BD_YW_XMCanShu where XiangMuCode=@XiangMuCode order by AddDateTime";
+                //显示服务器的数据
+                DataTable dtCanShu = SqlCommandExecuter.ExecuteQuery(sqltest, new SqlParameter[] { new SqlParameter("@XiangMuCode", strxm) });
+
+                #region
+                // The table is rebuilt with the 73 string columns "0" to "72" that Load
+                // builds, matching the column names used by the chart code and ShuaXin.
+                dtShuJu = new DataTable();//重建数据表
+                dtShuJu.Columns.Add("0", typeof(string));
+                dtShuJu.Columns.Add("1", typeof(string));
+                dtShuJu.Columns.Add("2", typeof(string));
+                dtShuJu.Columns.Add("3", typeof(string));
+                dtShuJu.Columns.Add("4", typeof(string));
+                dtShuJu.Columns.Add("5", typeof(string));
+                dtShuJu.Columns.Add("6", typeof(string));
+                dtShuJu.Columns.Add("7", typeof(string));
+                dtShuJu.Columns.Add("8", typeof(string));
+                dtShuJu.Columns.Add("9", typeof(string));
+                dtShuJu.Columns.Add("10", typeof(string));
+                dtShuJu.Columns.Add("11", typeof(string));
+                dtShuJu.Columns.Add("12", typeof(string));
+                dtShuJu.Columns.Add("13", typeof(string));
+                dtShuJu.Columns.Add("14", typeof(string));
+                dtShuJu.Columns.Add("15", typeof(string));
+                dtShuJu.Columns.Add("16", typeof(string));
+                dtShuJu.Columns.Add("17", typeof(string));
+                dtShuJu.Columns.Add("18", typeof(string));
+                dtShuJu.Columns.Add("19", typeof(string));
+                dtShuJu.Columns.Add("20", typeof(string));
+                dtShuJu.Columns.Add("21", typeof(string));
+                dtShuJu.Columns.Add("22", typeof(string));
+                dtShuJu.Columns.Add("23", typeof(string));
+                dtShuJu.Columns.Add("24", typeof(string));
+                dtShuJu.Columns.Add("25", typeof(string));
+                dtShuJu.Columns.Add("26", typeof(string));
+                dtShuJu.Columns.Add("27", typeof(string));
+                dtShuJu.Columns.Add("28", typeof(string));
+                dtShuJu.Columns.Add("29", typeof(string));
+                dtShuJu.Columns.Add("30", typeof(string));
+                dtShuJu.Columns.Add("31", typeof(string));
+                dtShuJu.Columns.Add("32", typeof(string));
+                for (int i = 33; i < 73; i++) dtShuJu.Columns.Add(i.ToString(), typeof(string));
+                #endregion
+
+                for (int i = 0; i < dtCanShu.Rows.Count; i++)
+                {
+                    //以*分解st
+                    string[] strstr = dtCanShu.Rows[i]["CanShuZhi"].ToString().Split('*');
+
+                    DataRow datarow = dtShuJu.NewRow();
+
+                    for (int j = 0; j < strstr.Length; j++)
+                    {
+                        datarow[j.ToString()] = strstr[j];
+                    }
+
+                    dtShuJu.Rows.Add(datarow);
+                }
+
+                // CiShu continues from the number of stored rows, so new readings follow the
+                // loaded ones in sequence.
+                CiShu = dtCanShu.Rows.Count;
+
+                //加载项目时将分页数据显示设置为初始状态 
+
+                //页面返回第一页
+                btnYeMa1.BackColor = ColorTranslator.FromHtml("#187DE6");
+
+                btnYeMa2.BackColor = ColorTranslator.FromHtml("#F2F2F2");
+
+                btnYeMa3.BackColor = ColorTranslator.FromHtml("#F2F2F2");
+
+                btnYeMa4.BackColor = ColorTranslator.FromHtml("#F2F2F2");
+
+                // Each load resets the view to page 1 and highlights the first page button.
+                page = 1;
+                intit(dtTDSheZhi, page);
+                ShuaXinShuJu(page, CiShu, "1");
             }
             catch (Exception Ex)
             {
@@ -1231,11 +1279,11 @@ namespace CALDERA
                     }
 
 
-                    // The zero offsets are taken from the first stored row here, not from the
-                    // PingHengShiJian row that the zeroing buttons use.
+                    // The zero offsets come from the PingHengShiJian row, as the zeroing buttons
+                    // take them.
                     for (int i = 0; i < Math.Min(TongDaoShu, GLCanShu.Length); i++)
                     {
-                        GLCanShu[i] = double.Parse(dtShuJu.Rows[0][i].ToString());
+                        GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString());
                     }
 
                     intit(dtTDSheZhi, page);

@@ -193,7 +193,7 @@ namespace CALDERA
                 case 41:
                     maxChannels = 40;
                     break;
-                case 45:
+                case 46:
                     maxChannels = 40;
                     break;
                 case 49:
@@ -431,7 +431,7 @@ namespace CALDERA
                 {
                     // Locked rows keep their checkbox state. Only editable rows are cleared, then
                     // reselected inside the range.
-                    dgv1.Rows[i].Cells["chkXuanZe"].Value = "False";
+                    dgv1.Rows[i].Cells["chkXuanZe"].Value = false;
                 }
 
             }
@@ -441,7 +441,7 @@ namespace CALDERA
             {
                 if (!dgv1.Rows[i].ReadOnly)
                 {
-                    dgv1.Rows[i].Cells["chkXuanZe"].Value = "True";
+                    dgv1.Rows[i].Cells["chkXuanZe"].Value = true;
                 }
 
             }

@@ -165,6 +165,7 @@ namespace CALDERA
             this.newToolStripButton.Name = "newToolStripButton";
             this.newToolStripButton.Size = new System.Drawing.Size(60, 22);
             this.newToolStripButton.Text = "新建";
+            this.newToolStripButton.Click += new System.EventHandler(this.newToolStripButton_Click);
             // 
             // openToolStripButton
             // 
@@ -220,6 +221,7 @@ namespace CALDERA
             this.TuiChuStripButton.Name = "TuiChuStripButton";
             this.TuiChuStripButton.Size = new System.Drawing.Size(60, 22);
             this.TuiChuStripButton.Text = "退出";
+            this.TuiChuStripButton.Click += new System.EventHandler(this.TuiChuStripButton_Click);
             // 
             // lblXiangMuMingCheng
             // 
@@ -1096,7 +1098,8 @@ namespace CALDERA
         /// </summary>
         public static System.Data.DataTable dtShuJu;
         /// <summary>
-        /// 汇总图设置 (修改 in the summary detail view); null until then, which converts to 0.
+        /// 汇总图设置 (修改 in the summary detail view); null until then, when the summary scales
+        /// with the data.
         /// </summary>
         public static string TongDaoMingCheng, JianGe, YCong, YDao, XDanWei, YDanWei;
         /// <summary>

@@ -99,9 +99,9 @@ namespace CALDERA
                     chartHuiZong.Series[i].Points.Clear();
                     chartHuiZong.Series[i].IsVisibleInLegend = (i < TongDaoShu);
                 }
-                // A finished project uses the fixed YCong..YDao range; a running one lets the Y
-                // axis scale from zero while data arrives.
-                if (XMShiFouJieShu)
+                // A finished project uses the fixed YCong..YDao range once the summary's 修改 has
+                // set it; otherwise the Y axis scales from zero with the data.
+                if (XMShiFouJieShu && YCong != null)
                 {
                     chartHuiZong.ChartAreas[0].AxisY.Minimum = System.Convert.ToDouble(YCong); //设定Y轴最小值
                     chartHuiZong.ChartAreas[0].AxisY.Maximum = System.Convert.ToDouble(YDao); //设定Y轴最大值
@@ -276,11 +276,12 @@ namespace CALDERA
             YH = 1;
             XiangQing = 1;
             PingHengShiJian = 0;
+            // As with the device, the timer is set here and 开始 starts it (KZButton refuses a
+            // finished project).
             if (Globalspace.DemoMode != 0)
             {
                 Globalspace.SetDemoMode_t(0.0);
                 this.timer1.Interval = 1000;
-                this.timer1.Enabled = true;
                 DemoMode_Rnd = new Random();
             }
             else
@@ -587,8 +588,9 @@ namespace CALDERA
                 // The charts array is built here, so intit must not run before Load.
                 charts = new System.Windows.Forms.DataVisualization.Charting.Chart[] { chart1, chart2, chart3, chart4, chart5, chart6, chart7, chart8 };
                 dtShuJu = new DataTable();
-                // Columns are named "0" to "36", and parsed readings are looked up by these
-                // numeric names.
+                // Columns are named "0" to "72", one a field of the longest reading the port
+                // handler accepts (64 channels, the temperature, 8 heat blocks), and parsed
+                // readings are looked up by these numeric names.
                 dtShuJu.Columns.Add("0", typeof(String));
                 dtShuJu.Columns.Add("1", typeof(String));
                 dtShuJu.Columns.Add("2", typeof(String));
@@ -626,6 +628,7 @@ namespace CALDERA
                 dtShuJu.Columns.Add("34", typeof(String));
                 dtShuJu.Columns.Add("35", typeof(String));
                 dtShuJu.Columns.Add("36", typeof(String));
+                for (int i = 37; i < 73; i++) dtShuJu.Columns.Add(i.ToString(), typeof(String));
                 txtXZCong.Text = "1";
                 // The channel range ends at DemoMode in demo mode and at strMaxChan otherwise.
                 txtXZDao.Text = Globalspace.DemoMode == 0 ? strMaxChan : Globalspace.DemoMode.ToString();

@@ -36,6 +36,7 @@ namespace CALDERA
             this.txtXZDao = new System.Windows.Forms.TextBox();
             this.txtXZCong = new System.Windows.Forms.TextBox();
             this.btnDanJuBianHaoOK = new System.Windows.Forms.Button();
+            this.btnDanJuBianHaoNO = new System.Windows.Forms.Button();
             this.btnXuanZe = new System.Windows.Forms.Button();
             this.txtMuBanMingCheng = new System.Windows.Forms.TextBox();
             this.txtJiLiPinLv = new System.Windows.Forms.TextBox();
@@ -81,6 +82,7 @@ namespace CALDERA
             this.gboxShuJuZhuanShi.Controls.Add(this.txtXZDao);
             this.gboxShuJuZhuanShi.Controls.Add(this.txtXZCong);
             this.gboxShuJuZhuanShi.Controls.Add(this.btnDanJuBianHaoOK);
+            this.gboxShuJuZhuanShi.Controls.Add(this.btnDanJuBianHaoNO);
             this.gboxShuJuZhuanShi.Controls.Add(this.btnXuanZe);
             this.gboxShuJuZhuanShi.Controls.Add(this.txtMuBanMingCheng);
             this.gboxShuJuZhuanShi.Controls.Add(this.txtJiLiPinLv);
@@ -161,11 +163,22 @@ namespace CALDERA
             this.btnDanJuBianHaoOK.ForeColor = System.Drawing.Color.White;
             this.btnDanJuBianHaoOK.Location = new System.Drawing.Point(854, 20);
             this.btnDanJuBianHaoOK.Name = "btnDanJuBianHaoOK";
-            this.btnDanJuBianHaoOK.Size = new System.Drawing.Size(97, 87);
+            this.btnDanJuBianHaoOK.Size = new System.Drawing.Size(97, 42);
             this.btnDanJuBianHaoOK.TabIndex = 89;
             this.btnDanJuBianHaoOK.Text = "确 定";
             this.btnDanJuBianHaoOK.UseVisualStyleBackColor = false;
             this.btnDanJuBianHaoOK.Click += new System.EventHandler(this.btnDanJuBianHaoOK_Click);
+            // 
+            // btnDanJuBianHaoNO
+            // 
+            this.btnDanJuBianHaoNO.Font = new System.Drawing.Font("宋体", 10F);
+            this.btnDanJuBianHaoNO.Location = new System.Drawing.Point(854, 65);
+            this.btnDanJuBianHaoNO.Name = "btnDanJuBianHaoNO";
+            this.btnDanJuBianHaoNO.Size = new System.Drawing.Size(97, 42);
+            this.btnDanJuBianHaoNO.TabIndex = 90;
+            this.btnDanJuBianHaoNO.Text = "取 消";
+            this.btnDanJuBianHaoNO.UseVisualStyleBackColor = true;
+            this.btnDanJuBianHaoNO.Click += new System.EventHandler(this.btnDanJuBianHaoNO_Click);
             // 
             // btnXuanZe
             // 
@@ -520,6 +533,7 @@ namespace CALDERA
         private System.Windows.Forms.DataGridViewTextBoxColumn YCong;
         private System.Windows.Forms.DataGridViewTextBoxColumn YDao;
         private System.Windows.Forms.Button btnDanJuBianHaoOK;
+        private System.Windows.Forms.Button btnDanJuBianHaoNO;
         private System.Windows.Forms.Button btnXuanZe;
         private System.Windows.Forms.Button btnHXuanZe;
         private System.Windows.Forms.TextBox txtXZDao;

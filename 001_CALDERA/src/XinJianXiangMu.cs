@@ -91,6 +91,10 @@ namespace CALDERA
                     btnDanJuBianHaoOK.Text = dt.Rows[i]["NeiRong"].ToString();
                     btnDanJuBianHaoOK.Font = new Font(ZiTi, ZiHao);
                 }
+                if (dt.Rows[i]["BianHao"].ToString() == "QuXiao")
+                {
+                    btnDanJuBianHaoNO.Text = dt.Rows[i]["NeiRong"].ToString(); btnDanJuBianHaoNO.Font = new Font(ZiTi, ZiHao);
+                }
                 if (dt.Rows[i]["BianHao"].ToString() == "XuanZe")
                 {
                     btnXuanZe.Text = dt.Rows[i]["NeiRong"].ToString(); btnXuanZe.Font = new Font(ZiTi, ZiHao);
@@ -248,8 +252,8 @@ namespace CALDERA
                     string YDanWei = dt.Rows[i]["YDanWei"].ToString();
                     string YCong = dt.Rows[i]["YCong"].ToString();
                     string YDao = dt.Rows[i]["YDao"].ToString();
-                    // The enabled flag is stored as the text "True" or "False", the same strings
-                    // btnHXuanZe_Click writes into the cells.
+                    // The enabled flag is stored as the text "True" or "False" of the tick, which
+                    // btnHXuanZe_Click sets as a bool (Mono draws only a bool ticked).
                     string ShiFouQiYong = dgv1.Rows[i].Cells["CheckBox"].EditedFormattedValue.ToString();
                     // One SELECT per grid row joined by "union all" feeds a single INSERT;
                     // parameter names carry the row index i so they stay unique, e.g. row 2 binds
@@ -356,14 +360,14 @@ namespace CALDERA
             // Clears every box first so only the requested range stays ticked.
             for (int i = 0; i < this.dgv1.Rows.Count; i++)
             {
-                 dgv1.Rows[i].Cells["CheckBox"].Value = "False";
+                 dgv1.Rows[i].Cells["CheckBox"].Value = false;
             }
             // Clamps the one-based range to existing rows: with cong 3, dao 50 and 40 rows,
             // indexes 2 through 39 are ticked.
             for (int i = Math.Max(cong - 1, 0); i < Math.Min(dao, this.dgv1.Rows.Count); i++)
             {
 
-                dgv1.Rows[i].Cells["CheckBox"].Value = "True";
+                dgv1.Rows[i].Cells["CheckBox"].Value = true;
             }
         }
 

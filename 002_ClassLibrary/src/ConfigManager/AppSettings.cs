@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Reflection;
 
 namespace ClassLibrary.ConfigManager
 {
@@ -22,6 +23,13 @@ namespace ClassLibrary.ConfigManager
             // Without this refresh, ConfigurationManager.AppSettings would keep returning the
             // cached old value in this process.
             ConfigurationManager.RefreshSection("appSettings");
+            // Mono's refresh keeps the configuration it read first; dropping its cached copy
+            // (the client config system's "cfg") makes the next read load the saved file.
+            if (ConfigurationManager.AppSettings[KeyName] != KeyValue)
+            {
+                object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(system, null);
+            }
         }
     }
 }
