@@ -418,7 +418,7 @@ insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'Guan
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'lblXiTongMingCheng',N'关于窗口',N'微生物生长分析系统',N'Microbial Growth Analysis System')
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'lblDianHua',N'关于窗口',N'联系电话：',N'Phone:')
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'lblYouXiang',N'关于窗口',N'联系邮箱：',N'E-mail:')
-insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'lblBanBen',N'关于窗口',N'当前版本：V1.0',N'Version: V1.0')
+insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'lblBanBen',N'关于窗口',N'当前版本：',N'Version: ')
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'QueRen',N'确定按钮',N'确定',N'OK')
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'QuXiao',N'取消按钮',N'取消',N'Cancel')
 insert into dbo.BD_JC_YuYanBao (BianHao,MiaoShu,ZhongWen,YingWen) values (N'WenJianMingCheng',N'文件名称标签',N'文件名称',N'File Name')

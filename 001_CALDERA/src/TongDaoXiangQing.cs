@@ -664,9 +664,9 @@ namespace CALDERA
                     chartB.Series[2].Points[indexArr[i]].MarkerColor = Color.Red;
                     chartB.Series[2].Points[indexArr[i]].MarkerSize = 5;
                     chartB.Series[2].Points[indexArr[i]].MarkerStyle = MarkerStyle.Circle;
-                    // The label shows the array index, not the shifted x value plotted on the
-                    // axis.
-                    chartB.Series[2].Points[indexArr[i]].Label = this.Time + "：" + indexArr[i].ToString() + "；" + Voltage + "：" + QiuDaoFunc[indexArr[i]].ToString();
+                    // The label gives the point's time as the axis shows it (HuiTu shifts the
+                    // index by 1 + the start time).
+                    chartB.Series[2].Points[indexArr[i]].Label = this.Time + "：" + chartB.Series[2].Points[indexArr[i]].XValue.ToString() + "；" + Voltage + "：" + QiuDaoFunc[indexArr[i]].ToString();
                     chartB.Series[2].Points[indexArr[i]].IsValueShownAsLabel = true;
                 }
             }

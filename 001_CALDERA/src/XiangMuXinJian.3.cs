@@ -305,7 +305,8 @@ namespace CALDERA
                         }
                     }
                 }
-                if (tMin_new != tMin_old || tMax_new != tMax_old)
+                // With no temperature read (tMin_new still above tMax_new) the axis keeps its range.
+                if (tMin_new <= tMax_new && (tMin_new != tMin_old || tMax_new != tMax_old))
                 {
                     tMin_old = tMin_new;
                     tMax_old = tMax_new;
