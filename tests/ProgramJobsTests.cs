@@ -551,6 +551,28 @@ namespace CALDERA.Tests
         }
 
         [Fact]
+        public void APortSavedInTheDeviceSettingsIsTheOneTheProjectWindowOpensAfter()
+        {
+            var settings = new ChuShiHuaCanShu();
+            settings.Show();
+            var port = Get<ComboBox>(settings, "txtChuanKouHao");
+            string before = port.Text;
+            try
+            {
+                port.Text = "/tmp/ttyCALDERA-saved";
+                Click(settings, "btnBaoCun_Click");
+                using (var run = new XiangMuXinJian())
+                    Assert.Equal("/tmp/ttyCALDERA-saved", Get(run, "strPortName"));
+            }
+            finally
+            {
+                port.Text = before;
+                Click(settings, "btnBaoCun_Click");
+                settings.Close();
+            }
+        }
+
+        [Fact]
         public void ReadingsOfEachChannelAndHeatBlockCountAreTold()
         {
             // 8 to 64 channels, the temperature, then no heat block or one a bank of 8.
