@@ -305,7 +305,8 @@ namespace CALDERA
                         }
                     }
                 }
-                if (tMin_new != tMin_old || tMax_new != tMax_old)
+                // With no temperature read (tMin_new still above tMax_new) the axis keeps its range.
+                if (tMin_new <= tMax_new && (tMin_new != tMin_old || tMax_new != tMax_old))
                 {
                     tMin_old = tMin_new;
                     tMax_old = tMax_new;
@@ -368,9 +369,9 @@ namespace CALDERA
                         chartHuiZong.Series[r].ChartType = SeriesChartType.Spline;
                         chartHuiZong.Series[r].Points.Clear();
                     }
-                    // For a finished project the Y axis is fixed to the stored YCong to YDao
-                    // range. Otherwise it is reset to automatic scaling.
-                    if (XMShiFouJieShu)
+                    // For a finished project the Y axis is fixed to the YCong to YDao range once
+                    // set. Otherwise it is reset to automatic scaling.
+                    if (XMShiFouJieShu && XiangMuXinJian.YCong != null)
                     {
                         chartHuiZong.ChartAreas[0].AxisY.Minimum = Convert.ToDouble(XiangMuXinJian.YCong);
                         chartHuiZong.ChartAreas[0].AxisY.Maximum = Convert.ToDouble(XiangMuXinJian.YDao);
