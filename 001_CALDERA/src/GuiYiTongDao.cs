@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Configuration;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ClassLibrary.UserClass;
 
 
@@ -17,16 +18,16 @@ namespace CALDERA
     public partial class GuiYiTongDao : Form
     {
         /// <summary>
-        /// Holds one reading per grid row. Row i takes sendbuff[i], so entries must follow the
-        /// grid's PaiXu order, which is row order by id.
+        /// Holds the device's last reading, one entry per channel in the device's order. A grid row
+        /// takes the entry at its PaiXu, the channel's place among all the project's channels by id.
         /// </summary>
         protected string[] sendbuff;
         public DataTable dt = new DataTable();
 
         private string shifouguiyi;
         /// <summary>
-        /// Set to 是 when the dialog opens, on Close and on form closing. Saving sets 否 as soon as
-        /// one listed channel is left unticked.
+        /// Set to 是 when the dialog opens and on Close. Saving sets 否 as soon as one listed channel
+        /// is left unticked.
         /// </summary>
         public string ShiFouGuiYi
         {
@@ -175,7 +176,7 @@ namespace CALDERA
             InitializeComponent();
             JiaZaiYuYanBao();
             txtXiangMuMingCheng.Text = strXiangMuMingCheng;
-            string sql = "select  ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode  and ShiFouQiYong='True'";
+            string sql = "select * from ( select  ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode)a  where   ShiFouQiYong='True' ";
             // Keeps only the designer columns, each bound through its DataPropertyName.
             dgv1.AutoGenerateColumns = false;
             dgv1.DataSource = SqlCommandExecuter.ExecuteQuery(sql, new SqlParameter("@XiangMuCode", (object)strXiangMuCode ?? DBNull.Value));
@@ -199,7 +200,7 @@ namespace CALDERA
                         // would not yet show.
                         if (dgv1.Rows[i].Cells["CheckBox"].EditedFormattedValue.ToString() == "True")
                         {
-                            dgv1.Rows[i].Cells["DianYaOne"].Value = sendbuff[i];
+                            dgv1.Rows[i].Cells["DianYaOne"].Value = sendbuff[int.Parse(dgv1.Rows[i].Cells["XuHao"].Value.ToString()) - 1];
                         }
                     }
                 }
@@ -223,7 +224,7 @@ namespace CALDERA
                     {
                         if (dgv1.Rows[i].Cells["CheckBox"].EditedFormattedValue.ToString() == "True")
                         {
-                            dgv1.Rows[i].Cells["DianYaTwo"].Value = sendbuff[i];
+                            dgv1.Rows[i].Cells["DianYaTwo"].Value = sendbuff[int.Parse(dgv1.Rows[i].Cells["XuHao"].Value.ToString()) - 1];
                         }
                     }
                 }
@@ -369,6 +370,9 @@ namespace CALDERA
                 // it.
                 System.Threading.Thread.Sleep(100);
                 string StrJieShouShuJu1 = com1.ReadExisting().ToString();
+                // The readings line, split as the run window splits it. It is kept here, on this
+                // thread, because the button that sent "r" waits on the form's thread.
+                sendbuff = Regex.Replace(Regex.Replace(Regex.Replace(StrJieShouShuJu1, @"^r\r\n\s*", ""), @"\s*\r\n.*$", ""), @"\s+", "*").Split('*');
                 // DataReceived fires on a worker thread, so anything touching the form must go
                 // through Invoke.
                 this.Invoke(new EventHandler(delegate
@@ -426,7 +430,6 @@ namespace CALDERA
                     com1.DataReceived -= new SerialDataReceivedEventHandler(JieShouComShuJu1);//移除指定事件
                     com1.Close();
                 }
-                ShiFouGuiYi = "是";
                 this.DialogResult = DialogResult.OK;
 
             }

@@ -337,6 +337,7 @@ namespace CALDERA {
 			}
 			if(dtNew.Rows.Count > 12) {
 				SystemMessageManager.ShowSystemMessage(DQZuiDuoChuLiXianDuan);
+				return;
 			}
 			TDChuLi fr = new TDChuLi("求导", dtNew);
 			fr.ShowDialog();
@@ -374,7 +375,7 @@ namespace CALDERA {
             mFileName = mFileName.Replace(@"|", @"｜");
             string colname = "";
             FileStream objFileStream = new FileStream(mFilePath + "\\" + mFileName, FileMode.Create);
-            StreamWriter objStreamWriter = new StreamWriter(new BufferedStream(objFileStream), System.Text.Encoding.Default);
+            StreamWriter objStreamWriter = new StreamWriter(new BufferedStream(objFileStream), System.Text.Encoding.GetEncoding("gb2312"));
             //写列名+换行;
             for(int i = 0; i < dt.Columns.Count; i++) {
                 colname += dt.Columns[i].ColumnName + ",";

@@ -523,11 +523,11 @@ namespace CALDERA
                 }
             }
 
-            // Above 12 selected channels a message is shown, but processing still opens with all
-            // of them.
+            // Above 12 selected channels (the dialog has 12 charts) a message is shown instead.
             if (DtCelueGanRao1.Rows.Count > 12)
             {
                 SystemMessageManager.ShowSystemMessage(DQZuiDuoChuLiXianDuan);
+                return;
             }
 
             TDChuLi frmTDChuLi = new TDChuLi("曲线", DtCelueGanRao1);
@@ -598,9 +598,8 @@ namespace CALDERA
             #region
             FileStream fileStream = new FileStream(directoryName + "\\" + fileName, FileMode.Create);
 
-            // Encoding.Default is the system ANSI code page. The import reads gb2312, so an
-            // exported file reads back the same only where these match.
-            StreamWriter sw = new StreamWriter(new BufferedStream(fileStream), System.Text.Encoding.Default);
+            // GB2312, the encoding the import reads.
+            StreamWriter sw = new StreamWriter(new BufferedStream(fileStream), System.Text.Encoding.GetEncoding("gb2312"));
 
             for (int i = 0; i < dt.Columns.Count; i++)
             {

@@ -63,7 +63,9 @@ namespace CALDERA
             //表格样式
             string[] DGName = { "CheckBox" };
             DataGridViewStyleHelper.SetGridStyle(dgv1, DGName);
-            //按顺序摆放
+            //按顺序摆放. The grid's handle is made first: Mono binds the rows again when it makes
+            // it, which would drop the ticks set below.
+            IntPtr handle = dgv1.Handle;
             dgv1.DataSource = dt;
             txtXZCong.Text = "1";
             txtXZDao.Text = dt.Rows.Count.ToString();
@@ -94,7 +96,6 @@ namespace CALDERA
 
             this.chartXiangQing.Titles.Clear();
             this.chartXiangQing.Titles.Add("S01");
-            this.chartXiangQing.Titles[0].Text = ShuJuHuiZong;
             this.chartXiangQing.Titles[0].ForeColor = Color.RoyalBlue;
             this.chartXiangQing.Titles[0].Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
 
@@ -119,6 +120,7 @@ namespace CALDERA
             }
             // Runs last, so the dt field ends up holding the language table, not the curve list.
             JiaZaiYuYanBao();
+            this.chartXiangQing.Titles[0].Text = ShuJuHuiZong;
         }
         /// <summary>
         /// 加载语言包
@@ -637,13 +639,13 @@ namespace CALDERA
                                     //脉冲
                                     if (PeakIndex.Length != 0)
                                     {
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].MarkerBorderColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].MarkerBorderWidth = 3;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].MarkerColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].MarkerSize = 5;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].Label = Time + "：" + (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] - 1].IsValueShownAsLabel = true;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerBorderColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerBorderWidth = 3;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerSize = 5;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].Label = Time + "：" + (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].IsValueShownAsLabel = true;
 
                                         dgv1.Rows[i].Cells["BoGuDianYa"].Value = SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
                                         dgv1.Rows[i].Cells["BoGuTime"].Value = (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString();
@@ -678,13 +680,13 @@ namespace CALDERA
                                     //脉冲
                                     if (PeakIndex.Length != 0)
                                     {
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerBorderColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerBorderWidth = 3;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerSize = 5;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].Label = Time + "：" + (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].IsValueShownAsLabel = true;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerBorderColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerBorderWidth = 3;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerSize = 5;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].Label = Time + "：" + (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].IsValueShownAsLabel = true;
 
                                         dgv1.Rows[i].Cells["BoFengDianYa"].Value = SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
                                         dgv1.Rows[i].Cells["BoFengTime"].Value = (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString();
@@ -720,13 +722,13 @@ namespace CALDERA
                                     //脉冲
                                     if (PeakIndex.Length != 0)
                                     {
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].MarkerBorderColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].MarkerBorderWidth = 3;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].MarkerColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].MarkerSize = 5;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].Label = Time + "：" + (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex] + 1].IsValueShownAsLabel = true;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerBorderColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerBorderWidth = 3;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerSize = 5;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].Label = Time + "：" + (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MinYZhiIndex]].IsValueShownAsLabel = true;
 
                                         dgv1.Rows[i].Cells["BoGuDianYa"].Value = SelectedPoints[PeakIndex[MinYZhiIndex]].ToString("f6");
                                         dgv1.Rows[i].Cells["BoGuTime"].Value = (PeakIndex[MinYZhiIndex] + XFWCong + 1).ToString();
@@ -756,13 +758,13 @@ namespace CALDERA
                                     //脉冲
                                     if (PeakIndex.Length != 0)
                                     {
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerBorderColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerBorderWidth = 3;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerColor = System.Drawing.Color.Red;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerSize = 5;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].Label = Time + "：" + (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
-                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex] + 1].IsValueShownAsLabel = true;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerBorderColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerBorderWidth = 3;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerColor = System.Drawing.Color.Red;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerSize = 5;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].MarkerStyle = System.Windows.Forms.DataVisualization.Charting.MarkerStyle.Circle;
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].Label = Time + "：" + (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString() + "；" + Voltage + "：" + SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
+                                        this.chartXiangQing.Series[i].Points[PeakIndex[MaxYZhiIndex]].IsValueShownAsLabel = true;
 
                                         dgv1.Rows[i].Cells["BoFengDianYa"].Value = SelectedPoints[PeakIndex[MaxYZhiIndex]].ToString("f6");
                                         dgv1.Rows[i].Cells["BoFengTime"].Value = (PeakIndex[MaxYZhiIndex] + XFWCong + 1).ToString();

@@ -162,7 +162,9 @@ namespace CALDERA
 
             DataGridViewStyleHelper.SetGridStyle(dgv1, new string[] { "CheckBox" });
 
-            //绑定控件
+            //绑定控件. The grid's handle is made first: Mono binds the rows again when it makes it,
+            // which would drop the ticks set below.
+            IntPtr handle = dgv1.Handle;
             dgv1.DataSource = dttongdao;
 
             //加载公用控件语言包
@@ -1412,7 +1414,7 @@ namespace CALDERA
                         //原来的行数小于平衡的时间就当0处理
                         for (int a = 0; a < dsPH.Tables["dt" + i.ToString()].Rows.Count + PingH; a++)
                         {
-                            if (a <= PingH)
+                            if (a < PingH)
                             {
                                 double dPingChu = 0;
                                 strSql += " select '" + strNewTongDaoId + "','" + a + "',	'" + dPingChu + "' union all ";
@@ -1490,7 +1492,7 @@ namespace CALDERA
                             //原来的行数小于平衡的时间就当0处理
                             for (int a = 0; a < dsQD.Tables["dt" + i.ToString()].Rows.Count + PingH; a++)
                             {
-                                if (a <= PingH)
+                                if (a < PingH)
                                 {
                                     double dPingChu = 0;
                                     strSql += " select '" + strNewTongDaoId + "','" + a + "',	'" + dPingChu + "' union all ";
@@ -1505,9 +1507,9 @@ namespace CALDERA
                         }
                         else
                         {
-                            for (int b = 0; b < dsQD2.Tables["dt" + i.ToString()].Rows.Count; b++)
+                            for (int b = 0; b < dsQD2.Tables["dt" + i.ToString()].Rows.Count + PingH; b++)
                             {
-                                if (b <= PingH)
+                                if (b < PingH)
                                 {
                                     double dPingChu = 0;
                                     strSql += " select '" + strNewTongDaoId + "','" + b + "',	'" + dPingChu + "' union all ";

@@ -70,7 +70,7 @@ namespace CALDERA
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                if (dt.Rows[i]["BianHao"].ToString() == "MenuTongDaoXiangQing")
+                if (dt.Rows[i]["BianHao"].ToString() == "WenJianMingCheng")
                 {
                     this.Text = dt.Rows[i]["NeiRong"].ToString();
                     this.Font = new Font(zt, zh);

@@ -280,6 +280,7 @@ namespace CALDERA
             if (dt.Rows.Count > 12)
             {
                 SystemMessageManager.ShowSystemMessage(DQZuiDuoChuLiXianDuan);
+                return;
             }
             // The dialog is modal, so this screen stays blocked until smoothing is closed.
             TDChuLi frsystemMng = new TDChuLi("平滑", dt);
@@ -610,8 +611,8 @@ namespace CALDERA
             string colLine = "";
             //创建csv文件
             FileStream fileStream = new FileStream(orgPath + "\\" + orgName, System.IO.FileMode.Create);
-            // Encoding.Default writes in the system ANSI code page.
-            StreamWriter streamWriter = new StreamWriter(new BufferedStream(fileStream), Encoding.Default);
+            // GB2312, the encoding the import reads.
+            StreamWriter streamWriter = new StreamWriter(new BufferedStream(fileStream), Encoding.GetEncoding("gb2312"));
             //写入列标题
             //列与列之间用逗号隔开，行与行之间用换行隔开
             for (int i = 0; i < dt.Columns.Count; i++)
