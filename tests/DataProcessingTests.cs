@@ -204,10 +204,12 @@ namespace CALDERA.Tests
                 string file = Path.Combine(folder, "channels.csv");
                 Assert.Contains(project, File.ReadAllText(file, System.Text.Encoding.GetEncoding("gb2312")));
 
-                // 导入 of the same file.
+                // 导入 of the same file: the Personal place (Mono's dialog refuses to open from a
+                // folder that is missing, such as a Desktop that was never made), then its name.
                 Action opened = WhenShown(f => f.Text == "请选择文件", f =>
                 {
                     var controls = Controls(f).ToList();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controls.Single(c => c.GetType().Name == "PopupButton" && c.Text == "Personal"), new object[] { EventArgs.Empty });
                     controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Text == "").Text = file;
                     controls.OfType<Button>().First(c => c.Text == "Open").PerformClick();
                 });
@@ -516,7 +518,6 @@ namespace CALDERA.Tests
 
                 // 归一设置: tick CH4 and CH16, read both voltages, type both conductivities, 确定.
                 string[] reading1 = null, reading2 = null;
-                string shiFouGuiYi = null;
                 GuiYiTongDao normalise = null;
                 Action saved = WhenShown<GuiYiTongDao>(dialog =>
                 {
