@@ -135,9 +135,11 @@ namespace CALDERA.Tests
         static double[] Column(DataSet ds, int table) => ds.Tables["dt" + table].Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["ShuZhi"])).ToArray();
 
         /// <summary>A channel window listing only the given project's channels, with all of them ticked as a click ticks them.</summary>
-        static T Manager<T>(string project) where T : Form, new()
+        static T Manager<T>(string project) where T : Form => (T)Manager(typeof(T), project);
+
+        static Form Manager(Type window, string project)
         {
-            var form = new T();
+            var form = (Form)Activator.CreateInstance(window);
             form.Show();
             Get<TextBox>(form, "txtXiangMuMingCheng").Text = project;
             Click(form, "btn_ChaXun_Click");
@@ -146,13 +148,16 @@ namespace CALDERA.Tests
             return form;
         }
 
-        [Fact]
-        public void RawChannelWindowListsSearchesAndDeletesTheTickedChannels()
+        [Theory]
+        [InlineData("YS", typeof(YSTongDaoGuanLi))]
+        [InlineData("PH", typeof(PHTongDaoGuanLi))]
+        [InlineData("QD", typeof(QDTongDaoGuanLi))]
+        public void ChannelWindowListsSearchesAndDeletesTheTickedChannels(string table, Type window)
         {
-            string project = "原始通道" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            string a = Channel("YS", project, "CH1", new[] { 1.0, 2.0 });
-            string b = Channel("YS", project, "CH12", new[] { 3.0 });
-            var form = Manager<YSTongDaoGuanLi>(project);
+            string project = "通道" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string a = Channel(table, project, "CH1", new[] { 1.0, 2.0 });
+            string b = Channel(table, project, "CH12", new[] { 3.0 });
+            var form = Manager(window, project);
             try
             {
                 var grid = Get<DataGridView>(form, "dgv1");
@@ -164,9 +169,9 @@ namespace CALDERA.Tests
                 grid.Rows[0].Cells["CheckBox"].Value = true;
                 Click(form, "btn_ShanChu_Click");
                 Assert.Equal(new[] { "删除成功" }, Notices());
-                Assert.Equal(new[] { a }, Ids("YS", project));
-                Assert.Empty(Points("YS", b));
-                Assert.Equal(new[] { 1.0, 2.0 }, Points("YS", a));
+                Assert.Equal(new[] { a }, Ids(table, project));
+                Assert.Empty(Points(table, b));
+                Assert.Equal(new[] { 1.0, 2.0 }, Points(table, a));
             }
             finally
             {
@@ -175,15 +180,18 @@ namespace CALDERA.Tests
             }
         }
 
-        [Fact]
-        public void ExportedChannelsImportBackAsTheSameChannels()
+        [Theory]
+        [InlineData("YS", typeof(YSTongDaoGuanLi))]
+        [InlineData("PH", typeof(PHTongDaoGuanLi))]
+        [InlineData("QD", typeof(QDTongDaoGuanLi))]
+        public void ExportedChannelsImportBackAsTheSameChannels(string table, Type window)
         {
             string project = "导出测试" + Guid.NewGuid().ToString("N").Substring(0, 6);
             double[] values = { 0.5, 1.25, -0.0625 };
-            string id = Channel("YS", project, "通道一", values);
+            string id = Channel(table, project, "通道一", values);
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            var form = Manager<YSTongDaoGuanLi>(project);
+            var form = Manager(window, project);
             try
             {
                 // 导出: the file-name prompt, then the folder.
@@ -202,7 +210,9 @@ namespace CALDERA.Tests
                 Assert.Equal("文件名称", title);
                 Assert.Equal(new[] { "导出成功" }, Notices());
                 string file = Path.Combine(folder, "channels.csv");
-                Assert.Contains(project, File.ReadAllText(file, System.Text.Encoding.GetEncoding("gb2312")));
+                // Written in GB2312, the encoding the import reads (whatever the system's own).
+                using (var written = new StreamReader(file, System.Text.Encoding.GetEncoding("gb2312"), false))
+                    Assert.StartsWith("TongDaoID,XiangMuMingCheng,TongDaoMingCheng,XuHao,ShuZhi\n" + id + "," + project + ",通道一,0,0.5\n", written.ReadToEnd());
 
                 // 导入 of the same file: the Personal place (Mono's dialog refuses to open from a
                 // folder that is missing, such as a Desktop that was never made), then its name.
@@ -216,10 +226,10 @@ namespace CALDERA.Tests
                 Click(form, "btn_DaoRu_Click");
                 opened();
                 Assert.Equal(new[] { "数据导入成功" }, Notices());
-                var imported = SqlCommandExecuter.ExecuteQuery("select * from BD_YW_YSTongDao where TongDaoID=@id", new SqlParameter("@id", id + "YS")).Rows.Cast<DataRow>().Single();
+                var imported = SqlCommandExecuter.ExecuteQuery("select * from BD_YW_" + table + "TongDao where TongDaoID=@id", new SqlParameter("@id", id + table)).Rows.Cast<DataRow>().Single();
                 Assert.Equal(project, imported["XiangMuMingCheng"]);
                 Assert.Equal("通道一", imported["TongDaoMingCheng"]);
-                Assert.Equal(values, Points("YS", id + "YS"));
+                Assert.Equal(values, Points(table, id + table));
             }
             finally
             {
@@ -278,17 +288,20 @@ namespace CALDERA.Tests
             }
         }
 
-        [Fact]
-        public void MoreThanTwelveTickedChannelsOnlyShowTheLimit()
+        [Theory]
+        [InlineData("YS", typeof(YSTongDaoGuanLi), "btn_PingHuaChuLi_Click")]
+        [InlineData("PH", typeof(PHTongDaoGuanLi), "btn_QiuDaoChuLi_Click")]
+        [InlineData("QD", typeof(QDTongDaoGuanLi), "btn_QiuDaoChuLi_Click")]
+        public void MoreThanTwelveTickedChannelsOnlyShowTheLimit(string table, Type window, string process)
         {
             string project = "十三通道" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            for (int i = 1; i <= 13; i++) Channel("YS", project, "CH" + i, new[] { 1.0, 2.0, 3.0 });
-            var form = Manager<YSTongDaoGuanLi>(project);
+            for (int i = 1; i <= 13; i++) Channel(table, project, "CH" + i, new[] { 1.0, 2.0, 3.0 });
+            var form = Manager(window, project);
             try
             {
                 bool opened = false;
                 Action closed = WhenShown<TDChuLi>(dialog => { opened = true; dialog.Close(); });
-                Click(form, "btn_PingHuaChuLi_Click");
+                Click(form, process);
                 Assert.Throws<Xunit.Sdk.TrueException>(closed);
                 Assert.False(opened);
                 Assert.Equal(new[] { "当前最多处理12条线段" }, Notices());
