@@ -510,12 +510,13 @@ namespace CALDERA.Tests
         [Fact]
         public void NormalisationReadsEachChannelsVoltagesFromTheDeviceAndTheRunWindowAppliesThem()
         {
-            // A project of 16 channels, the third disabled, as the new-project window writes it.
+            // A project of the first 16 default channels (by number: saving the default channels
+            // gives them new ids), the third disabled, as the new-project window writes it.
             string code = DateTime.Now.Ticks.ToString();
             SqlCommandExecuter.ExecuteQuery("insert into BD_YW_XiangMu (XiangMuCode,XiangMuName,MuBanName,KaiShiTime,CaiJiPinLv,CaiJiCiShu,JiLiDianYa,JiLiPinLv) values (@c,'归一','模板',getdate(),'1','2','0.5','1000')", new SqlParameter("@c", code));
             for (int i = 1; i <= 16; i++)
-                SqlCommandExecuter.ExecuteQuery("insert into BD_YW_XMTongDao (XiangMuCode,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,ShiFouQiYong) select @c,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,@q from BD_JC_TongDao where id=@id",
-                    new SqlParameter("@c", code), new SqlParameter("@q", i == 3 ? "False" : "True"), new SqlParameter("@id", i));
+                SqlCommandExecuter.ExecuteQuery("insert into BD_YW_XMTongDao (XiangMuCode,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,ShiFouQiYong) select @c,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,@q from BD_JC_TongDao where XuHao=@n",
+                    new SqlParameter("@c", code), new SqlParameter("@q", i == 3 ? "False" : "True"), new SqlParameter("@n", i.ToString()));
             var run = new XiangMuXinJian();
             run.Show();
             try

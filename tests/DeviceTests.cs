@@ -72,7 +72,9 @@ namespace CALDERA.Tests
         [Fact]
         public void StartedProjectRecordsAndPlotsAReadingEachSamplingPeriod()
         {
-            // A new project of one sample a second over the first 16 default channels.
+            // A new project of one sample a second over the first 16 default channels. A project's
+            // code is the second it is made in, so none made by an earlier test may share it.
+            System.Threading.Thread.Sleep(1000);
             var create = new XinJianXiangMu();
             create.Show();
             foreach (var box in new[] { "txtXiangMuMingCheng:设备", "txtMuBanMingCheng:模板", "txtJiLiDianYa:0.5", "txtCaiJiCiShu:2", "txtCaiJiPinLv:1", "txtJiLiPinLv:1000" })
