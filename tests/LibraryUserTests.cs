@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
+using System.Data.Odbc;
+using SqlParameter = System.Data.SqlClient.SqlParameter;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -86,10 +89,13 @@ namespace CALDERA.Tests
         private static void AnswerFileDialog(string path)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            int seen = 0;
             timer.Tick += (sender, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
-                if (dialog == null)
+                // Mono's dialog makes thumbnails of the folder's images on a thread of its own, which
+                // its closing waits for under a lock that thread needs: it is given a moment first.
+                if (dialog == null || ++seen < 5)
                 {
                     return;
                 }
@@ -259,7 +265,7 @@ namespace CALDERA.Tests
         }
 
         [Fact]
-        public void DataGridViewExporterWritesTheVisibleGridAsAnHtmlSheet()
+        public void ExportMenuWritesTheVisibleGridAsAnHtmlSheet()
         {
             Globalspace.SystemMainForm = Shown(new Form());
             DataGridView dgvw = Grid(Shown(new Form()), "id", "Name", "Hidden");
@@ -270,7 +276,11 @@ namespace CALDERA.Tests
             dgvw.Columns["id"].DisplayIndex = 1;
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
             AnswerFileDialog(file);
-            dgvw.ExportToExcelWithoutOffice();
+            ToolStripDropDownButton menu = new ToolStripDropDownButton();
+            dgvw.SetExportMenu(menu);
+            ToolStripItem quick = menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "快速导出");
+            Assert.NotNull(quick.Image);
+            quick.PerformClick();
             Assert.True(Pump(() => File.Exists(file) && ReadShared(file).Contains("</html>"), 15000));
             string html = ReadShared(file);
             Assert.Contains("charset=utf-8", html);
@@ -483,6 +493,40 @@ namespace CALDERA.Tests
             Assert.Equal(new[] { "NotSet", "Sys_Open" }, methods.GetStandardValues(null).Cast<string>().ToArray());
         }
 
+        private class EditContext : ITypeDescriptorContext
+        {
+            public IContainer Container { get { return null; } }
+            public object Instance { get { return this; } }
+            public PropertyDescriptor PropertyDescriptor { get { return null; } }
+            public object GetService(Type serviceType) { return null; }
+            public void OnComponentChanged() { }
+            public bool OnComponentChanging() { return true; }
+        }
+
+        [Fact]
+        public void UITypeEditeHelperPicksAnImageAsAPathBesideTheProgram()
+        {
+            // The dialog opens where the current value lies, a folder without pictures: Mono's dialog
+            // makes thumbnails of a folder's pictures on a thread that its closing can lock with.
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string current = Path.Combine(folder, "current", "old.txt");
+            string file = Path.Combine(folder, "picked.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(current));
+            try
+            {
+                File.WriteAllText(current, "");
+                new Bitmap(4, 4).Save(file);
+                AnswerFileDialog(file);
+                EditContext context = new EditContext();
+                // The picked file is kept as its path relative to the program.
+                Assert.Equal(FilePathHelper.GetRelativePath(file), new UITypeEditeHelper.ImageSelectorTypeEditor().EditValue(context, context, FilePathHelper.GetRelativePath(current)));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         #endregion
 
         #region mail
@@ -517,6 +561,211 @@ namespace CALDERA.Tests
                 server.Kill();
                 server.WaitForExit();
             }
+        }
+
+        #endregion
+
+        #region database
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        private static string NewKey()
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        [Fact]
+        public void OdbcCommandExecuterRunsEveryKindOfStatementOverFreeTds()
+        {
+            // The default connection is the ODBC string of the settings (FreeTDS to the stand-in).
+            string form = NewKey();
+            Func<string, OdbcParameter> p = value => new OdbcParameter("@p", value);
+            Assert.Equal(1, "insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, ?)".ExecuteCommandOdbc(p(form), p("a")));
+            int inserted;
+            Assert.True("insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, ?)".ExecuteCommandOdbc(out inserted, p(form), p("b")));
+            Assert.Equal(1, inserted);
+            Assert.Equal(2, Convert.ToInt32("select count(*) from MD_Sys_Grid where GridForm=?".ExecuteScalarOdbc(p(form))));
+            string select = "select GridName from MD_Sys_Grid where GridForm=? order by GridName";
+            Assert.Equal(new object[] { "a", "b" }, select.ExecuteQueryOdbc(p(form)).Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+            DataSet both = (select + " select count(*) from MD_Sys_Grid where GridForm=?").ExecuteMultiQueryOdbc(p(form), p(form));
+            Assert.Equal(2, both.Tables.Count);
+            Assert.Equal(2, Convert.ToInt32(both.Tables[1].Rows[0][0]));
+            using (OdbcDataReader reader = select.ExecuteReaderOdbc(p(form)))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("a", reader.GetString(0));
+            }
+            Assert.Equal(2, "MD_Sys_Grid".ExecuteTableOdbc().Select("GridForm='" + form + "'").Length);
+            // A procedure goes by ODBC's call syntax; sp_executesql is the server's own.
+            DataSet proc = "{call sp_executesql(?)}".ExecuteProcdureOdbc(p("select count(*) as n from MD_Sys_Grid where GridForm='" + form + "'"));
+            Assert.Equal(2, Convert.ToInt32(proc.Tables[0].Rows[0]["n"]));
+            // Through a connection of the caller's: the same server under the connection string.
+            using (OdbcConnection connection = new OdbcConnection(Globalspace.SystemOledbConnectionString))
+            {
+                Assert.Equal(1, "delete from MD_Sys_Grid where GridForm=? and GridName=?".ExecuteCommandOdbc(connection, p(form), p("b")));
+            }
+            // A failure: false from the bool forms, the driver's error from the others.
+            DataTable none;
+            Assert.False("select * from NoSuchTable".ExecuteQueryOdbc(out none));
+            object nothing;
+            Assert.False("NoSuchTable".ExecuteScalarOdbc(out nothing));
+            Assert.Contains("NoSuchTable", Assert.Throws<OdbcException>(() => "NoSuchTable".ExecuteTableOdbc()).Message);
+        }
+
+        [Fact]
+        public void OdbcTransactionExecuterRollsBackOrCommitsItsStatements()
+        {
+            string form = NewKey();
+            Func<string, OdbcParameter> p = value => new OdbcParameter("@p", value);
+            Func<int> count = () => Convert.ToInt32("select count(*) from MD_Sys_Grid where GridForm=?".ExecuteScalarOdbc(p(form)));
+            OdbcTransactionExecuter tran = new OdbcTransactionExecuter();
+            tran.BeginTran();
+            tran.ExecuteCommand("insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, 'a')", p(form));
+            Assert.Equal(1, Convert.ToInt32(tran.ExecuteScalar("select count(*) from MD_Sys_Grid where GridForm=?", p(form))));
+            tran.Rollback();
+            tran.Close();
+            Assert.Equal(0, count());
+            tran = new OdbcTransactionExecuter();
+            tran.BeginTran();
+            tran.ExecuteCommand("insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, 'b')", p(form));
+            Assert.Single(tran.ExecuteTable("MD_Sys_Grid").Select("GridForm='" + form + "'"));
+            tran.Commit();
+            tran.Close();
+            Assert.Equal(1, count());
+        }
+
+        public class LayoutHost : Form
+        {
+        }
+
+        [Fact]
+        public void GridLayoutMenuSavesEditsAndResetsTheUsersLayout()
+        {
+            Form form = Shown(new LayoutHost { Size = new Size(500, 300) });
+            ToolStripDropDownButton menu = new ToolStripDropDownButton();
+            new ToolStrip { Parent = form }.Items.Add(menu);
+            DataGridView dgvw = Grid(form, "编号", "名称", "备注");
+            dgvw.SetConfigMenu(menu);
+            ToolStripItem[] items = menu.DropDownItems.Cast<ToolStripItem>().ToArray();
+            Assert.Equal(new[] { "保存设置", "修改设置", "", "重置设置" }, items.Select(i => i.Text).ToArray());
+            // The icons come from the resource assembly.
+            Assert.All(items.Where(i => i.Text != "").Concat(new[] { menu }), i => Assert.NotNull(i.Image));
+            Func<string[]> saved = () => SqlCommandExecuter.ExecuteQuery("select c.* from MD_Sys_Grid g, MD_Sys_Grid_Column c where c.GridID=g.GridID and g.GridForm=@FORM order by c.ColumnDisplayIndex",
+                new SqlParameter("@FORM", typeof(LayoutHost).FullName)).Rows.Cast<DataRow>().Select(r => r["ColumnName"] + ":" + r["ColumnText"] + ":" + r["ColumnVisible"]).ToArray();
+
+            dgvw.Columns["名称"].HeaderText = "名字";
+            dgvw.Columns["备注"].Visible = false;
+            items[0].PerformClick();
+            Assert.Equal(new[] { "编号:编号:True", "名称:名字:True", "备注:备注:False" }, saved());
+
+            // The dialog shows the saved layout; a header typed there is saved and put on the grid.
+            dgvw.Columns["名称"].HeaderText = "x";
+            string[] shown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DataGridViewStyleSetter" && f.Visible);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Dispose();
+                DataGridView columns = Descendants(dialog).OfType<DataGridView>().Single();
+                shown = columns.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["ColumnText"].Value)).ToArray();
+                columns.CurrentCell = columns.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ColumnName"].Value) == "备注").Cells["ColumnText"];
+                columns.BeginEdit(true);
+                columns.EditingControl.Text = "说明";
+                Descendants(dialog).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == "保存").PerformClick();
+                if (dialog.Visible)
+                {
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            items[1].PerformClick();
+            Assert.Equal(new[] { "编号", "名字", "备注" }, shown);
+            Assert.Equal(new[] { "编号", "名字", "说明" }, dgvw.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+            Assert.False(dgvw.Columns["备注"].Visible);
+
+            items[3].PerformClick();
+            Assert.Empty(saved());
+        }
+
+        [Fact]
+        public void DataBaseImportSetterReadsTheTablesStructureAndGuardsTheIdentityColumn()
+        {
+            foreach (DataBaseVersion version in new[] { DataBaseVersion.SqlServer2000, DataBaseVersion.SqlServer2005 })
+            {
+                Label message = new Label { Parent = Shown(new Form()) };
+                Globalspace.SystemMessageText = message;
+                Form setter = Shown(new DataBaseImportSetter("DB_JiChu_YuSheFanWei", version));
+                DataGridView columns = Descendants(setter).OfType<DataGridView>().Single();
+                Func<string, string[]> cells = name => columns.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[name].Value)).ToArray();
+                Assert.Equal(new[] { "id", "DanJuLeiXing", "WuLiaoZu", "WuLiaoBianHao", "YuSheLeiXing", "YouXianDengJi", "FanWeiCong", "FanWeiDao" }, cells("字段名"));
+                Assert.Equal(new[] { "int", "nvarchar", "nvarchar", "nvarchar", "nvarchar", "int", "decimal", "decimal" }, cells("类型"));
+                Assert.Equal(new[] { "1", "0", "0", "0", "0", "0", "0", "0" }, cells("主键"));
+                Assert.Equal(new[] { "1", "0", "0", "0", "0", "0", "0", "0" }, cells("自增"));
+                Assert.Equal(new[] { "0", "1", "1", "1", "1", "1", "1", "1" }, cells("可空"));
+                Assert.Equal("18/4", cells("精度")[6] + "/" + cells("小数位数")[6]);
+
+                // The sheet's headers, as choosing a sheet gives them: matching by field name
+                // leaves the identity column out, and an import that maps it is refused.
+                ((DataGridViewComboBoxColumn)columns.Columns["Excel列"]).DataSource = new List<string> { "", "id", "WuLiaoZu" };
+                Func<string, ToolStripItem> button = text => Descendants(setter).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == text);
+                button("字段匹配").PerformClick();
+                Assert.Equal(new[] { "", "", "WuLiaoZu", "", "", "", "", "" }, cells("Excel列"));
+                columns.Rows[0].Cells["Excel列"].Value = "id";
+                button("导入").PerformClick();
+                Assert.True(Pump(() => message.Text.Contains("自增")));
+            }
+        }
+
+        [Fact]
+        public void DiBangFenXiChecksTheWeightAgainstTheRuleOfFirstPriority()
+        {
+            string doc = NewKey();
+            string insert = "insert into DB_JiChu_YuSheFanWei (DanJuLeiXing, WuLiaoZu, WuLiaoBianHao, YuSheLeiXing, YouXianDengJi, FanWeiCong, FanWeiDao) values (@DanJuLeiXing, @WuLiaoZu, @WuLiaoBianHao, @YuSheLeiXing, @YouXianDengJi, @FanWeiCong, @FanWeiDao) select scope_identity()";
+            Func<string, string, int, decimal, decimal, int> rule = (material, kind, priority, from, to) => Convert.ToInt32(insert.ExecuteScalar(
+                new SqlParameter("@DanJuLeiXing", doc), new SqlParameter("@WuLiaoZu", "G1"), new SqlParameter("@WuLiaoBianHao", material), new SqlParameter("@YuSheLeiXing", kind),
+                new SqlParameter("@YouXianDengJi", priority), new SqlParameter("@FanWeiCong", from), new SqlParameter("@FanWeiDao", to)));
+            rule("M1", "百分比", 1, -0.02m, 0.03m);
+            int group = rule("", "数值", 2, 0, 0);
+            foreach (decimal[] band in new[] { new[] { 0m, 500m, -5m, 10m }, new[] { 500m, 2000m, -20m, 40m } })
+            {
+                "insert into DB_JiChu_YuSheFanWeiMingXi (FID, ShiJiCong, ShiJiDao, FanWeiCong, FanWeiDao) values (@FID, @ShiJiCong, @ShiJiDao, @FanWeiCong, @FanWeiDao)".ExecuteCommand(
+                    new SqlParameter("@FID", group), new SqlParameter("@ShiJiCong", band[0]), new SqlParameter("@ShiJiDao", band[1]), new SqlParameter("@FanWeiCong", band[2]), new SqlParameter("@FanWeiDao", band[3]));
+            }
+            string outside = "实际数量大于标准重量区间。";
+            // M1's own rule comes first: a share of the standard weight, here -2% to +3%.
+            Assert.Equal("", DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M1", "1000", "1030"));
+            Assert.Equal(outside, DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M1", "1000", "1031"));
+            Assert.Equal(outside, DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M1", "1000", "979"));
+            // Other materials of the group: fixed offsets from the band holding the standard weight.
+            Assert.Equal("", DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M2", "1000", "1040"));
+            Assert.Equal(outside, DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M2", "1000", "1041"));
+            Assert.Equal(outside, DiBangFenXi.YanZhengZhongLiang(doc, "G1", "M2", "100", "111"));
+            Assert.Equal("", DiBangFenXi.YanZhengZhongLiang(doc, "G2", "M2", "100", "111"));
+        }
+
+        [Fact]
+        public void TreeViewBuilderLoadsOneLayerAtATimeFromTheDatabase()
+        {
+            TreeView tree = new TreeView { Parent = Shown(new Form()), Dock = DockStyle.Fill };
+            tree.OnActive();
+            // The dictionary's categories and their active entries; the images are the resource assembly's.
+            tree.LoadTreeViewWithImageByOneLayer("MD_Base_Dictionary", "DicID", new[] { "DicNo", "DicValue" }, "DicParentID", "0", "DicNo", "and DicState=1");
+            Assert.Equal(new[] { "【01】检索字段", "【02】性别" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.Equal(new[] { "open", "openon", "close", "closeon", "smile", "smileon" }, tree.ImageList.Images.Keys.Cast<string>().ToArray());
+            TreeNode sex = tree.Nodes["5"];
+            Assert.Equal("smile", sex.ImageKey);
+            sex.LoadNodesWithImageByOneLayer("MD_Base_Dictionary", "DicID", new[] { "DicValue" }, "DicParentID", "DicNo", "and DicState=1");
+            Assert.Equal(new[] { "男:0201", "女:0202" }, sex.Nodes.Cast<TreeNode>().Select(n => n.Text + ":" + n.ToolTipText).ToArray());
+            Assert.Equal("close", sex.ImageKey);
+            sex.Expand();
+            Assert.Equal("open", sex.ImageKey);
         }
 
         #endregion

@@ -65,6 +65,80 @@ namespace SqlServerStandIn
             db.Open();
             Exec("pragma journal_mode=wal");
             Exec("pragma busy_timeout=60000");
+            CreateCatalog();
+        }
+
+        static readonly Dictionary<string, int> XTypes = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["bit"] = 104, ["tinyint"] = 48, ["smallint"] = 52, ["int"] = 56, ["bigint"] = 127, ["real"] = 59, ["float"] = 62, ["decimal"] = 106,
+            ["numeric"] = 108, ["money"] = 60, ["datetime"] = 61, ["char"] = 175, ["varchar"] = 167, ["nchar"] = 239, ["nvarchar"] = 231,
+            ["sysname"] = 231, ["text"] = 35, ["ntext"] = 99, ["binary"] = 173, ["varbinary"] = 165, ["image"] = 34,
+        };
+
+        /// <summary>SQL Server's catalog as it reads a table's structure (sysobjects, syscolumns, systypes,
+        /// sysindexes, sysindexkeys, syscomments, COLUMNPROPERTY): views over SQLite's schema, with the
+        /// table's rowid as its object id. Descriptions (sysproperties, sys.extended_properties) are none.</summary>
+        void CreateCatalog()
+        {
+            db.CreateFunction("tsql_type", (string decl, string what) => TypeInfo(decl, what));
+            db.CreateFunction("columnproperty", (long id, string column, string property) => ColumnProperty(id, column, property));
+            const string columns = " from main.sqlite_master m, pragma_table_info(m.name) c where m.type = 'table' and m.name not like 'sqlite%'";
+            foreach (string view in new[]
+            {
+                "systypes as " + string.Join(" union all ", XTypes.Select(t => "select '" + t.Key + "' as name, " + t.Value + " as xtype")),
+                "sysobjects as select m.rowid as id, m.name as name, 'U' as xtype from main.sqlite_master m where m.type = 'table' and m.name not like 'sqlite%'"
+                    + " union all select distinct -m.rowid, 'PK_' || m.name, 'PK'" + columns + " and c.pk > 0",
+                "sysindexes as select distinct m.rowid as id, 1 as indid, 'PK_' || m.name as name" + columns + " and c.pk > 0",
+                "sysindexkeys as select m.rowid as id, 1 as indid, c.cid + 1 as colid" + columns + " and c.pk > 0",
+                "syscolumns as select m.rowid as id, c.name as name, c.cid + 1 as colid, c.cid + 1 as colorder, tsql_type(c.type, 'xtype') as xtype,"
+                    + " tsql_type(c.type, 'length') as length, cast(c.\"notnull\" = 0 and c.pk = 0 as integer) as isnullable,"
+                    + " case when c.dflt_value is null then 0 else -(m.rowid * 1000 + c.cid + 1) end as cdefault" + columns,
+                "syscomments as select -(m.rowid * 1000 + c.cid + 1) as id, c.dflt_value as text" + columns + " and c.dflt_value is not null",
+                "sysproperties as select 0 as id, 0 as smallid, null as value where 0",
+                "extended_properties as select 0 as class, 0 as major_id, 0 as minor_id, null as value where 0",
+            })
+                Exec("create temp view if not exists " + view);
+        }
+
+        static object TypeInfo(string decl, string what)
+        {
+            string b = Regex.Match(decl ?? "", @"^\s*(\w+)").Groups[1].Value.ToLowerInvariant();
+            if (b == "integer") b = "int";
+            if (what == "xtype") return XTypes.TryGetValue(b, out int x) ? x : (object)null;
+            var col = new Column();
+            SetType(col, decl ?? "");
+            return col.Type switch
+            {
+                "int" => 4, "bigint" => 8, "smallint" => 2, "tinyint" or "bit" => 1, "float" or "datetime" => 8, "real" => 4,
+                "decimal" => col.Precision <= 9 ? 5 : col.Precision <= 19 ? 9 : col.Precision <= 28 ? 13 : 17,
+                _ => b == "text" || b == "ntext" || b == "image" ? 16 : col.Size < 0 ? -1 : b.StartsWith("n") ? col.Size * 2 : col.Size,
+            };
+        }
+
+        object ColumnProperty(long id, string column, string property)
+        {
+            using var cmd = db.CreateCommand();
+            cmd.CommandText = "select c.type, c.pk from main.sqlite_master m, pragma_table_info(m.name) c where m.rowid = @id and c.name = @c collate nocase";
+            cmd.Parameters.AddWithValue("@id", id);
+            cmd.Parameters.AddWithValue("@c", column ?? "");
+            using var r = cmd.ExecuteReader();
+            if (!r.Read()) return null;
+            var col = new Column();
+            SetType(col, r.GetString(0));
+            switch (property?.ToLowerInvariant())
+            {
+                // An identity column is the autoincrement key that create table made of it.
+                case "isidentity": return r.GetString(0).Equals("integer", StringComparison.OrdinalIgnoreCase) && r.GetInt64(1) > 0 ? 1 : 0;
+                case "precision":
+                    return col.Type switch
+                    {
+                        "int" => 10, "bigint" => 19, "smallint" => 5, "tinyint" => 3, "bit" => 1, "float" => 53, "real" => 24, "datetime" => 23,
+                        "decimal" => col.Precision, _ => col.Size,
+                    };
+                case "scale":
+                    return col.Type switch { "int" or "bigint" or "smallint" or "tinyint" or "bit" => 0, "datetime" => 3, "decimal" => col.Scale, _ => (object)null };
+                default: return null;
+            }
         }
 
         public void Dispose() => db.Dispose();
@@ -206,7 +280,9 @@ namespace SqlServerStandIn
                 var col = new Column { Name = name };
                 if (!string.IsNullOrEmpty(table) && !string.IsNullOrEmpty(column))
                 {
-                    SetType(col, DeclaredType(table, column));
+                    // A column without a declared type (the catalog views' rowid) takes it from its values.
+                    string declaredType = DeclaredType(table, column);
+                    if (declaredType != "") SetType(col, declaredType);
                     col.Identity = row["IsAutoIncrement"] is true;
                     col.Nullable = !(row["AllowDBNull"] is false) && !col.Identity;
                     col.Updatable = !col.Identity;

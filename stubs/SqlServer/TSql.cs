@@ -1,6 +1,6 @@
 // SQL Server stand-in: reads T-SQL batches and turns each statement into SQLite SQL.
 // Only the T-SQL forms that the project sends and its schema script holds are translated:
-// dbo. and db.. prefixes, N'..', getdate(), isnull, len, Convert(type,x), top n, @@identity and
+// dbo., sys. and db.. prefixes, N'..', getdate(), isnull, len, Convert(type,x), top n, @@identity and
 // scope_identity(), string + concatenation, insert .. ( select .. union all .. ), delete without
 // from, begin tran/commit/rollback, and create table with identity(1,1), (max), defaults and collations.
 using System;
@@ -199,10 +199,10 @@ namespace SqlServerStandIn
             {
                 Tok k = t[i];
                 Tok next = i + 1 < t.Count ? t[i + 1] : null;
-                // db..table and dbo.table: the one database holds every table.
+                // db..table, dbo.table and sys.view: the one database holds every table and the catalog views.
                 bool dots = i + 2 < t.Count && t[i + 2].Is(".");
                 if ((k.Kind == TokKind.Word || k.Kind == TokKind.Quoted) && next != null && next.Is(".")
-                    && (dots || k.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase)))
+                    && (dots || k.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase) || k.Text.Equals("sys", StringComparison.OrdinalIgnoreCase)))
                 {
                     int drop = dots ? 3 : 2;
                     t.RemoveRange(i, drop);

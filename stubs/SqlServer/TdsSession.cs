@@ -224,6 +224,9 @@ namespace SqlServerStandIn
                     _ => throw new SqlError(50000, "Transaction manager request " + request + " is not supported."),
                 };
                 if (c != null) w.Tran(c);
+                // A commit or rollback with fBeginXact (after its transaction name) begins the next
+                // transaction at once, as ODBC's manual-commit mode asks.
+                if ((request == 7 || request == 8) && off + 3 + m[off + 2] * 2 < m.Length && (m[off + 3 + m[off + 2] * 2] & 1) != 0) w.Tran(engine.Begin());
                 w.Done(0xFD, 0, 0, null);
             }
             catch (SqlError e)

@@ -3967,7 +3967,7 @@ namespace ClassLibrary.UserClass
         /// <returns></returns>
         public static DataTable ExecuteTableOdbc(this string strTableName, params OdbcParameter[] paras)
         {
-            // Passes strTableName as CommandText with CommandType.TableDirect on a new default
+            // Selects every row of the table strTableName on a new default
             // connection and loads the result into a DataTable. Exceptions are rethrown.
             DataTable dt = new DataTable();
 
@@ -3981,9 +3981,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4066,7 +4067,7 @@ namespace ClassLibrary.UserClass
 
 
         /// <summary>
-        /// Table read through a caller-built command. Its CommandType is set to TableDirect, and
+        /// Table read through a caller-built command whose CommandText names the table, and
         /// the command is disposed and its connection closed on return.
         /// </summary>
         public static DataTable ExecuteTableOdbc(this OdbcCommand odbcCmd, params OdbcParameter[] paras)
@@ -4079,7 +4080,9 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                odbcCmd.CommandType = CommandType.Text;
+
+                odbcCmd.CommandText = "select * from " + odbcCmd.CommandText;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4168,9 +4171,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4275,9 +4279,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4368,7 +4373,7 @@ namespace ClassLibrary.UserClass
         /// <returns></returns>
         public static bool ExecuteTableOdbc(this string strTableName, out DataTable dtResult, params OdbcParameter[] paras)
         {
-            // Bool form of the TableDirect read. On false, dtResult is the empty table created
+            // Bool form of the table read. On false, dtResult is the empty table created
             // here, never null.
             dtResult = new DataTable();
 
@@ -4382,9 +4387,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4470,7 +4476,7 @@ namespace ClassLibrary.UserClass
 
 
         /// <summary>
-        /// Bool form for a caller-built command, set to TableDirect. A null command or a missing
+        /// Bool form for a caller-built command naming a table. A null command or a missing
         /// connection returns false.
         /// </summary>
         public static bool ExecuteTableOdbc(this OdbcCommand odbcCmd, out DataTable dtResult, params OdbcParameter[] paras)
@@ -4483,7 +4489,9 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                odbcCmd.CommandType = CommandType.Text;
+
+                odbcCmd.CommandText = "select * from " + odbcCmd.CommandText;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4569,9 +4577,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 
@@ -4663,9 +4672,10 @@ namespace ClassLibrary.UserClass
 
                 odbcCmd.CommandTimeout = defaultCommandTimeout;
 
-                odbcCmd.CommandType = CommandType.TableDirect;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                odbcCmd.CommandType = CommandType.Text;
 
-                odbcCmd.CommandText = strTableName;
+                odbcCmd.CommandText = "select * from " + strTableName;
 
                 odbcCmd.Parameters.AddRange(paras);
 

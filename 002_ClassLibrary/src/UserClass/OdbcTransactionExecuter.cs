@@ -301,9 +301,9 @@ namespace ClassLibrary.UserClass
         {
             try
             {
-                // CommandText is taken as a table name rather than SQL text.
-                OdbcCmd.CommandType = CommandType.TableDirect;
-                OdbcCmd.CommandText = strTableName;
+                // ODBC has no TableDirect: the table is read by a select of all its rows.
+                OdbcCmd.CommandType = CommandType.Text;
+                OdbcCmd.CommandText = "select * from " + strTableName;
                 OdbcCmd.Parameters.AddRange(paras);
                 DataTable dt = new DataTable();
                 dt.Load(OdbcCmd.ExecuteReader());
