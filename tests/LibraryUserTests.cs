@@ -85,17 +85,34 @@ namespace CALDERA.Tests
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
         }
 
-        /// <summary>Answers the next file dialog as a user would: enters the path and presses its button.</summary>
+        /// <summary>
+        /// Answers the next file dialog as a user would: enters the path and presses its button. Mono's
+        /// dialog opens in the folder it was last closed in (a user setting), refuses to close while
+        /// that folder is missing, and in a folder of pictures makes thumbnails on a thread that its
+        /// closing can lock with: it is made to open in an empty folder of the tests.
+        /// </summary>
         private static void AnswerFileDialog(string path)
         {
+            string start = Path.Combine(Path.GetTempPath(), "CALDERA.Tests.dialogs");
+            Directory.CreateDirectory(start);
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", start });
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-            int seen = 0;
+            Form answered = null;
             timer.Tick += (sender, e) =>
             {
+                if (answered != null)
+                {
+                    // Still open: the dialog refused the path with a message of its own. Both are
+                    // closed, so that the test fails instead of waiting.
+                    timer.Dispose();
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Visible).Reverse().ToArray())
+                    {
+                        open.Close();
+                    }
+                    return;
+                }
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
-                // Mono's dialog makes thumbnails of the folder's images on a thread of its own, which
-                // its closing waits for under a lock that thread needs: it is given a moment first.
-                if (dialog == null || ++seen < 5)
+                if (dialog == null)
                 {
                     return;
                 }
@@ -104,9 +121,11 @@ namespace CALDERA.Tests
                 ComboBox name = all(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
                 if (name != null)
                 {
-                    timer.Dispose();
+                    answered = dialog;
                     name.Text = path;
-                    dialog.AcceptButton.PerformClick();
+                    // Pressed after this tick, so that the next one still comes if the dialog answers
+                    // with a message box.
+                    dialog.BeginInvoke((MethodInvoker)(() => dialog.AcceptButton.PerformClick()));
                 }
             };
             timer.Start();
@@ -506,20 +525,16 @@ namespace CALDERA.Tests
         [Fact]
         public void UITypeEditeHelperPicksAnImageAsAPathBesideTheProgram()
         {
-            // The dialog opens where the current value lies, a folder without pictures: Mono's dialog
-            // makes thumbnails of a folder's pictures on a thread that its closing can lock with.
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            string current = Path.Combine(folder, "current", "old.txt");
             string file = Path.Combine(folder, "picked.png");
-            Directory.CreateDirectory(Path.GetDirectoryName(current));
+            Directory.CreateDirectory(folder);
             try
             {
-                File.WriteAllText(current, "");
                 new Bitmap(4, 4).Save(file);
                 AnswerFileDialog(file);
                 EditContext context = new EditContext();
                 // The picked file is kept as its path relative to the program.
-                Assert.Equal(FilePathHelper.GetRelativePath(file), new UITypeEditeHelper.ImageSelectorTypeEditor().EditValue(context, context, FilePathHelper.GetRelativePath(current)));
+                Assert.Equal(FilePathHelper.GetRelativePath(file), new UITypeEditeHelper.ImageSelectorTypeEditor().EditValue(context, context, null));
             }
             finally
             {

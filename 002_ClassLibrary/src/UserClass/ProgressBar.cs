@@ -169,7 +169,13 @@ namespace ClassLibrary.UserClass
                 {
                     Thread.Sleep(1);//等待直至自身显示
                 }
-                this.Close();//关闭自身
+                // Closed on the form's own thread, until it stays closed: a close that comes while
+                // ShowDialog is still opening it is lost under Mono.
+                while (this.Visible)
+                {
+                    this.Invoke((MethodInvoker)this.Close);//关闭自身
+                    Thread.Sleep(10);
+                }
                 return;
             }
             pgbProgress.Value += pgbProgress.Step;//以增量值递增
@@ -214,7 +220,8 @@ namespace ClassLibrary.UserClass
                     // second.
                     Thread.Sleep(10);
                 }
-                this.Close();//关闭自身
+                // Closed on the form's own thread, where its ShowDialog runs.
+                this.Invoke((MethodInvoker)this.Close);//关闭自身
             });
         }
 
@@ -236,7 +243,7 @@ namespace ClassLibrary.UserClass
         /// </summary>
         public void Exit()
         {
-            try { this.Close(); } catch { }//一般情况下会存在Close()后继续执行的情况,因此二次使用Close()将会导致无法调用而报错,故此处以try进行防错
+            try { this.Invoke((MethodInvoker)this.Close); } catch { }//一般情况下会存在Close()后继续执行的情况,因此二次使用Close()将会导致无法调用而报错,故此处以try进行防错
         }
 
 
