@@ -199,7 +199,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             }
 
             /// <summary>Each tab with its bounds and whether it stands on a left or right strip.</summary>
-            private System.Collections.Generic.IEnumerable<(Tab Tab, Rectangle Bounds, bool Vertical)> Layout()
+            private System.Collections.Generic.IEnumerable<(Tab Tab, Rectangle Bounds, bool Vertical)> LayoutTabs()
             {
                 foreach (DockState state in States)
                 {
@@ -226,14 +226,14 @@ namespace WeifenLuo.WinFormsUI.Docking
                 if (Parent != null && Parent.Controls.GetChildIndex(this) != Parent.Controls.Count - 1) SendToBack();
             }
 
-            protected override Rectangle GetTabBounds(Tab tab) { return Layout().FirstOrDefault(t => t.Tab.Content == tab.Content).Bounds; }
-            protected override IDockContent HitTest(Point point) { return Layout().FirstOrDefault(t => t.Bounds.Contains(point)).Tab?.Content; }
+            protected override Rectangle GetTabBounds(Tab tab) { return LayoutTabs().FirstOrDefault(t => t.Tab.Content == tab.Content).Bounds; }
+            protected override IDockContent HitTest(Point point) { return LayoutTabs().FirstOrDefault(t => t.Bounds.Contains(point)).Tab?.Content; }
 
             protected override void OnPaint(PaintEventArgs e)
             {
                 AutoHideStripSkin skin = DockPanel.Theme.Skin.AutoHideStripSkin;
                 Fill(e.Graphics, ClientRectangle, skin.DockStripGradient);
-                foreach (var tab in Layout()) Fill(e.Graphics, tab.Bounds, skin.TabGradient, tab.Tab.Content.DockHandler.TabText, skin.TextFont, tab.Vertical);
+                foreach (var tab in LayoutTabs()) Fill(e.Graphics, tab.Bounds, skin.TabGradient, tab.Tab.Content.DockHandler.TabText, skin.TextFont, tab.Vertical);
             }
         }
 
