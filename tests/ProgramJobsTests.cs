@@ -68,8 +68,7 @@ namespace CALDERA.Tests
 
         /// <summary>Accepts the folder dialog, opened on the folder that the form's dialog names.
         /// The exports join the file name with a backslash, which Mono maps to a folder only with
-        /// MONO_IOMAP=all (as the program is started); without it the file lands one or two folders
-        /// up, under a name holding the rest: the tests pick a folder two below their own.</summary>
+        /// MONO_IOMAP=all, as the program is started and the tests are run.</summary>
         static Timer AcceptFolder() =>
             Answer(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f => ((IButtonControl)f.AcceptButton).PerformClick());
 
@@ -350,11 +349,11 @@ namespace CALDERA.Tests
                 Click(run, "saveToolStripButton_Click");
 
                 // 导出txt: one plate a reading, channels in A1..C8, the rest of the 96 wells 0.
-                Directory.CreateDirectory(Path.Combine(folder, "a", "b"));
-                Get<FolderBrowserDialog>(run, "folderBrowserDialog1").SelectedPath = Path.Combine(folder, "a", "b");
+                Directory.CreateDirectory(folder);
+                Get<FolderBrowserDialog>(run, "folderBrowserDialog1").SelectedPath = folder;
                 AcceptFolder();
                 Click(run, "daoChuToolStripButton_Click");
-                string[] lines = File.ReadAllLines(Directory.GetFiles(folder, "*.txt", SearchOption.AllDirectories).Single());
+                string[] lines = File.ReadAllLines(Directory.GetFiles(folder, "*.txt").Single());
                 Assert.Equal(400, lines.Count(l => l.StartsWith("A1\t")));
                 Assert.Equal("演示", lines[0].Split('\t')[1]);
                 Assert.Equal("A1\t" + first.Split('*')[0], lines[6]);
@@ -427,7 +426,7 @@ namespace CALDERA.Tests
             string name = "导出" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string code = NewProject(name, 1, 16, 60);
             string folder = Path.Combine(Path.GetTempPath(), "jobs" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(folder, "a", "b"));
+            Directory.CreateDirectory(folder);
             var list = new XiangMuGuanLi();
             list.Show();
             try
@@ -457,18 +456,18 @@ namespace CALDERA.Tests
                     Answer<WenJianMingCheng>(d => true, d =>
                     {
                         Type(d, "txtWenJianMC", name);
-                        dialog.SelectedPath = Path.Combine(folder, "a", "b");
+                        dialog.SelectedPath = folder;
                         AcceptFolder();
                         Click(d, "btnXiuGai_Click");
                     });
                     Click(list, export);
                 }
-                string[] csv = File.ReadAllLines(Directory.GetFiles(folder, "*.csv", SearchOption.AllDirectories).Single());
+                string[] csv = File.ReadAllLines(Directory.GetFiles(folder, "*.csv").Single());
                 Assert.Equal("Local time,System time, 1, 2, 3, 4, 5, 6, 7, 8, 9,10,11,12,13,14,15,16,Temperature", csv[0]);
                 Assert.Equal(61, csv.Length);
                 string[] row = csv[2].Split(',');
                 Assert.Equal(new[] { "2", Reading(1).Split('*')[0], "37.2" }, new[] { row[1], row[2], row[18] });
-                string[] txt = File.ReadAllLines(Directory.GetFiles(folder, "*.txt", SearchOption.AllDirectories).Single());
+                string[] txt = File.ReadAllLines(Directory.GetFiles(folder, "*.txt").Single());
                 Assert.Equal(120, txt.Count(l => l.StartsWith("A1\t")));
                 Assert.Equal(name, txt[0].Split('\t')[1]);
                 Assert.Equal("B4\t" + Reading(0).Split('*')[15], txt[21]);
