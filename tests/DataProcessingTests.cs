@@ -510,13 +510,13 @@ namespace CALDERA.Tests
         [Fact]
         public void NormalisationReadsEachChannelsVoltagesFromTheDeviceAndTheRunWindowAppliesThem()
         {
-            // A project of the first 16 default channels (by number: saving the default channels
-            // gives them new ids), the third disabled, as the new-project window writes it.
+            // A project of the 64 default channels (by number: saving the default channels gives
+            // them new ids), only channels 9 to 16 enabled, as the new-project window writes it.
             string code = DateTime.Now.Ticks.ToString();
             SqlCommandExecuter.ExecuteQuery("insert into BD_YW_XiangMu (XiangMuCode,XiangMuName,MuBanName,KaiShiTime,CaiJiPinLv,CaiJiCiShu,JiLiDianYa,JiLiPinLv) values (@c,'归一','模板',getdate(),'1','2','0.5','1000')", new SqlParameter("@c", code));
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= 64; i++)
                 SqlCommandExecuter.ExecuteQuery("insert into BD_YW_XMTongDao (XiangMuCode,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,ShiFouQiYong) select @c,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,@q from BD_JC_TongDao where XuHao=@n",
-                    new SqlParameter("@c", code), new SqlParameter("@q", i == 3 ? "False" : "True"), new SqlParameter("@n", i.ToString()));
+                    new SqlParameter("@c", code), new SqlParameter("@q", i >= 9 && i <= 16 ? "True" : "False"), new SqlParameter("@n", i.ToString()));
             var run = new XiangMuXinJian();
             run.Show();
             try
@@ -530,15 +530,16 @@ namespace CALDERA.Tests
                 picked();
                 Pump(1000);
 
-                // 归一设置: tick CH4 and CH16, read both voltages, type both conductivities, 确定.
+                // 归一设置 lists CH9..CH16: tick CH12 and CH16, read both voltages, type both
+                // conductivities, 确定.
                 string[] reading1 = null, reading2 = null;
                 GuiYiTongDao normalise = null;
                 Action saved = WhenShown<GuiYiTongDao>(dialog =>
                 {
                     normalise = dialog;
                     var rows = Get<DataGridView>(dialog, "dgv1").Rows.Cast<DataGridViewRow>().ToList();
-                    Assert.Equal(new[] { "1", "2", "4" }, rows.Take(3).Select(r => r.Cells["XuHao"].Value.ToString()));
-                    foreach (var row in new[] { rows[2], rows[14] })
+                    Assert.Equal(Enumerable.Range(9, 8).Select(n => "CH" + n), rows.Select(r => r.Cells["TongDaoMingCheng"].Value.ToString()));
+                    foreach (var row in new[] { rows[3], rows[7] })
                     {
                         row.Cells["CheckBox"].Value = true;
                         row.Cells["DDLOne"].Value = "10";
@@ -557,20 +558,26 @@ namespace CALDERA.Tests
                 Assert.Equal("否", normalise.ShiFouGuiYi);
                 Assert.Equal(new[] { "未进行归一设置" }, Notices());
 
-                // Each ticked channel holds its own readings (CH4 the device's fourth), the others none.
-                Assert.Equal(19, reading1.Length);
+                // Each listed channel has its own reading: the device stand-in's channel k reads
+                // between 0.1·k and 0.1·k + 0.05.
+                foreach (string[] reading in new[] { reading1, reading2 })
+                    Assert.Equal(Enumerable.Range(9, 8).Select(n => (double)n), reading.Select(v => Math.Round(double.Parse(v, CultureInfo.InvariantCulture) * 10 - 0.25)));
                 var stored = SqlCommandExecuter.ExecuteQuery("select * from BD_YW_XMTongDao where XiangMuCode=@c order by id", new SqlParameter("@c", code)).Rows;
-                foreach (int i in new[] { 3, 15 })
+                foreach (int row in new[] { 3, 7 })
                 {
-                    Assert.Equal(new object[] { "True", reading1[i], reading2[i], "10", "30" }, new[] { "ShiFouGY", "DianYaOne", "DianYaTwo", "DDLOne", "DDLTwo" }.Select(c => stored[i][c]));
+                    Assert.Equal(new object[] { "True", reading1[row], reading2[row], "10", "30" }, new[] { "ShiFouGY", "DianYaOne", "DianYaTwo", "DDLOne", "DDLTwo" }.Select(c => stored[row + 8][c]));
                 }
-                Assert.Equal(new object[] { "False", "" }, new[] { "ShiFouGY", "DianYaOne" }.Select(c => stored[1][c]));
+                Assert.Equal(new object[] { "False", "" }, new[] { "ShiFouGY", "DianYaOne" }.Select(c => stored[8][c]));
 
-                // The run window normalises the readings of those two channels, and only theirs.
+                // The run window normalises the readings of those two channels, and only theirs:
+                // the second voltage gives the second conductivity.
+                var reply = Enumerable.Repeat("0.5", 67).ToArray();
+                reply[11] = reading2[3];
+                reply[15] = reading2[7];
                 var apply = typeof(XiangMuXinJian).GetMethod("GuiYiShuJuQingXi", BindingFlags.Instance | BindingFlags.NonPublic);
-                string[] normalised = (string[])apply.Invoke(run, new object[] { reading2.Clone() });
-                for (int i = 0; i < reading2.Length; i++)
-                    Assert.True((i == 3 || i == 15) != (normalised[i] == reading2[i]), "field " + i);
+                string[] normalised = (string[])apply.Invoke(run, new object[] { reply.Clone() });
+                for (int i = 0; i < reply.Length; i++)
+                    Assert.True((i == 11 || i == 15) ? Math.Abs(double.Parse(normalised[i]) - 30) < 1e-6 : normalised[i] == reply[i], "field " + i);
             }
             finally
             {
@@ -608,8 +615,9 @@ namespace CALDERA.Tests
             using (CALDERAMain main = Program.ChuShiHua())
             {
                 main.Show();
+                // 系统管理 › 测试平滑曲线, a hidden item.
                 var item = Get<ToolStripMenuItem>(main, "toolStripMenuItem1");
-                Assert.True(item.Available);
+                Assert.False(item.Available);
                 item.PerformClick();
                 var window = main.MdiChildren.OfType<QuXianChuLi>().Single();
                 Notices();

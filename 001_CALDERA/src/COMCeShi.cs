@@ -69,7 +69,8 @@ namespace CALDERA
         {
         }
         /// <summary>
-        /// 关闭窗体时关闭串口, so the device settings and the project window can open it again.
+        /// Closes the port with the window, so the device settings and the project window can open it
+        /// again.
         /// </summary>
         private void COMCeShi_FormClosing(object sender, FormClosingEventArgs e)
         {

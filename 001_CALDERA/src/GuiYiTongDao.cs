@@ -18,10 +18,15 @@ namespace CALDERA
     public partial class GuiYiTongDao : Form
     {
         /// <summary>
-        /// Holds the device's last reading, one entry per channel in the device's order. A grid row
-        /// takes the entry at its PaiXu, the channel's place among all the project's channels by id.
+        /// Holds one reading per grid row. Row i takes sendbuff[i], so entries must follow the
+        /// grid's PaiXu order, which is row order by id.
         /// </summary>
         protected string[] sendbuff;
+        /// <summary>
+        /// For each grid row, the channel's place among all the project's channels by id, which is
+        /// the place of its reading in the device's reply.
+        /// </summary>
+        private int[] tongDaoWeiZhi = new int[0];
         public DataTable dt = new DataTable();
 
         private string shifouguiyi;
@@ -176,10 +181,14 @@ namespace CALDERA
             InitializeComponent();
             JiaZaiYuYanBao();
             txtXiangMuMingCheng.Text = strXiangMuMingCheng;
-            string sql = "select * from ( select  ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode)a  where   ShiFouQiYong='True' ";
+            string sql = "select  ROW_NUMBER() OVER(ORDER BY id) as PaiXu,* from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode  and ShiFouQiYong='True'";
             // Keeps only the designer columns, each bound through its DataPropertyName.
             dgv1.AutoGenerateColumns = false;
-            dgv1.DataSource = SqlCommandExecuter.ExecuteQuery(sql, new SqlParameter("@XiangMuCode", (object)strXiangMuCode ?? DBNull.Value));
+            DataTable rows = SqlCommandExecuter.ExecuteQuery(sql, new SqlParameter("@XiangMuCode", (object)strXiangMuCode ?? DBNull.Value));
+            dgv1.DataSource = rows;
+            List<string> ids = SqlCommandExecuter.ExecuteQuery("select id from dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode order by id", new SqlParameter("@XiangMuCode", (object)strXiangMuCode ?? DBNull.Value))
+                .Rows.Cast<DataRow>().Select(r => r["id"].ToString()).ToList();
+            tongDaoWeiZhi = rows.Rows.Cast<DataRow>().Select(r => ids.IndexOf(r["id"].ToString())).ToArray();
             ShiFouGuiYi = "是";
             OpenCOMAll();
             JiaZaiYuYanBao();
@@ -200,7 +209,7 @@ namespace CALDERA
                         // would not yet show.
                         if (dgv1.Rows[i].Cells["CheckBox"].EditedFormattedValue.ToString() == "True")
                         {
-                            dgv1.Rows[i].Cells["DianYaOne"].Value = sendbuff[int.Parse(dgv1.Rows[i].Cells["XuHao"].Value.ToString()) - 1];
+                            dgv1.Rows[i].Cells["DianYaOne"].Value = sendbuff[i];
                         }
                     }
                 }
@@ -224,7 +233,7 @@ namespace CALDERA
                     {
                         if (dgv1.Rows[i].Cells["CheckBox"].EditedFormattedValue.ToString() == "True")
                         {
-                            dgv1.Rows[i].Cells["DianYaTwo"].Value = sendbuff[int.Parse(dgv1.Rows[i].Cells["XuHao"].Value.ToString()) - 1];
+                            dgv1.Rows[i].Cells["DianYaTwo"].Value = sendbuff[i];
                         }
                     }
                 }
@@ -370,9 +379,11 @@ namespace CALDERA
                 // it.
                 System.Threading.Thread.Sleep(100);
                 string StrJieShouShuJu1 = com1.ReadExisting().ToString();
-                // The readings line, split as the run window splits it. It is kept here, on this
-                // thread, because the button that sent "r" waits on the form's thread.
-                sendbuff = Regex.Replace(Regex.Replace(Regex.Replace(StrJieShouShuJu1, @"^r\r\n\s*", ""), @"\s*\r\n.*$", ""), @"\s+", "*").Split('*');
+                // The readings line, split as the run window splits it, gives each grid row the
+                // reading of its channel. It is kept here, on this thread, because the button that
+                // sent "r" waits on the form's thread.
+                string[] readings = Regex.Replace(Regex.Replace(Regex.Replace(StrJieShouShuJu1, @"^r\r\n\s*", ""), @"\s*\r\n.*$", ""), @"\s+", "*").Split('*');
+                sendbuff = tongDaoWeiZhi.Select(p => readings.ElementAtOrDefault(p)).ToArray();
                 // DataReceived fires on a worker thread, so anything touching the form must go
                 // through Invoke.
                 this.Invoke(new EventHandler(delegate

@@ -8,7 +8,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace CALDERA
 {
     /// <summary>
-    /// 程序入口: loads the language pack named by the LANGUAGE setting the way the language menu
+    /// The program's entry: loads the language pack named by the LANGUAGE setting the way the language menu
     /// does, gives the library the main window and a DockPanel in SystemMdi style (Window.Close
     /// reads its DocumentStyle), then runs the main window.
     /// </summary>
@@ -23,7 +23,7 @@ namespace CALDERA
         }
 
         /// <summary>
-        /// 初始化: fills Globalspace and builds the main window; its Load applies the texts.
+        /// Fills Globalspace and builds the main window; its Load applies the texts.
         /// </summary>
         public static CALDERAMain ChuShiHua()
         {

@@ -63,8 +63,9 @@ namespace CALDERA
             //表格样式
             string[] DGName = { "CheckBox" };
             DataGridViewStyleHelper.SetGridStyle(dgv1, DGName);
-            //按顺序摆放. The grid's handle is made first: Mono binds the rows again when it makes
-            // it, which would drop the ticks set below.
+            //按顺序摆放
+            // The grid's handle is made first: Mono binds the rows again when it makes it, which
+            // would drop the ticks set below.
             IntPtr handle = dgv1.Handle;
             dgv1.DataSource = dt;
             txtXZCong.Text = "1";

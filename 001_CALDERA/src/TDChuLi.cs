@@ -162,8 +162,9 @@ namespace CALDERA
 
             DataGridViewStyleHelper.SetGridStyle(dgv1, new string[] { "CheckBox" });
 
-            //绑定控件. The grid's handle is made first: Mono binds the rows again when it makes it,
-            // which would drop the ticks set below.
+            //绑定控件
+            // The grid's handle is made first: Mono binds the rows again when it makes it, which
+            // would drop the ticks set below.
             IntPtr handle = dgv1.Handle;
             dgv1.DataSource = dttongdao;
 

@@ -3,7 +3,7 @@ using System;
 namespace CALDERA
 {
     /// <summary>
-    /// 示例曲线数据: the sample curves that the curve-fitting window QuXianChuLi fits (TDChuLi and
+    /// The sample curves that the curve-fitting window QuXianChuLi fits (TDChuLi and
     /// TongDaoXiangQing also copy Data). The recorded curves are not in the tree, so these are
     /// sampled from the Gaussian model that the windows fit (offset plus peak) with a small fixed
     /// ripple; each fit has a known answer.

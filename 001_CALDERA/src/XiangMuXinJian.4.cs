@@ -1047,8 +1047,8 @@ namespace CALDERA
         }
 
         /// <summary>
-        /// 新建: XinJianXiangMu creates the project and its channel rows, which load as 打开 loads
-        /// a picked one.
+        /// New project: XinJianXiangMu creates the project and its channel rows, which load as the
+        /// Open button loads a picked one.
         /// </summary>
         private void newToolStripButton_Click(object sender, EventArgs e)
         {
@@ -1077,7 +1077,7 @@ namespace CALDERA
         }
 
         /// <summary>
-        /// 加载项目: the project's channels, settings and stored readings, on page 1.
+        /// Loads a project: its channels, settings and stored readings, on page 1.
         /// </summary>
         private void JiaZaiXiangMu(string strxm)
         {

@@ -1089,21 +1089,21 @@ namespace CALDERA
 
         #region 字段
         /// <summary>
-        /// 语言包; the export reuses it for the sample rows.
+        /// The language pack; the export reuses it for the sample rows.
         /// </summary>
         public System.Data.DataTable dt = new System.Data.DataTable();
         /// <summary>
-        /// 采集数据: one row a sample, columns "0".."n" the fields of a reading. Static, with the
+        /// The recorded data: one row a sample, columns "0".."n" the fields of a reading. Static, with the
         /// axis settings below, because XiangMuXinJian.3.cs reads them through the class name.
         /// </summary>
         public static System.Data.DataTable dtShuJu;
         /// <summary>
-        /// 汇总图设置 (修改 in the summary detail view); null until then, when the summary scales
-        /// with the data.
+        /// The summary chart's settings, set from the summary detail view; null until then, when the
+        /// summary scales with the data.
         /// </summary>
         public static string TongDaoMingCheng, JianGe, YCong, YDao, XDanWei, YDanWei;
         /// <summary>
-        /// 项目的通道设置 (BD_YW_XMTongDao rows); null until a project is opened.
+        /// The project's channel settings (BD_YW_XMTongDao rows); null until a project is opened.
         /// </summary>
         public System.Data.DataTable dtTDSheZhi;
         System.Windows.Forms.DataVisualization.Charting.Chart[] charts;
@@ -1125,7 +1125,7 @@ namespace CALDERA
         string ERR = "";//最后一帧
 
         /// <summary>
-        /// 归零参数 and the parse buffers, one slot a channel (64 at most).
+        /// The zero-balance parameters and the parse buffers, one slot a channel (64 at most).
         /// </summary>
         double[] GLCanShu = new double[64];
         double[] d1 = new double[64], d2 = new double[64], d3 = new double[64], d4 = new double[64];
@@ -1139,7 +1139,7 @@ namespace CALDERA
         object tObj;
 
         /// <summary>
-        /// 演示模式: random source and each simulated channel's lag in samples (index 2..32).
+        /// Demo mode: the random source and each simulated channel's lag in samples (index 2..32).
         /// </summary>
         System.Random DemoMode_Rnd = new System.Random();
         double[] Tlag = { 0, 0, 40, 44, 48, 52, 56, 60, 64, 68, 72, 76, 80, 84, 88, 92, 96, 100,
@@ -1155,7 +1155,7 @@ namespace CALDERA
         protected string strMaxHb = System.Configuration.ConfigurationManager.AppSettings["SERIALPORT"].Split(',').Length >= 10 ? System.Configuration.ConfigurationManager.AppSettings["SERIALPORT"].Split(',')[9] : "0";
 
         /// <summary>
-        /// 提示信息, filled from the language pack.
+        /// Notice texts, filled from the language pack.
         /// </summary>
         string PXinJianXM = "", XiuGaiChengGong = "", ChuangKouDaKai = "", ChuangKouYiChang = "", HuiZongMC = "", WenDuMC = "";
         string TingZhiTS = "", MesDQXMYiWanCheng = "", MesPHSJZhengShu = "", BaoCunChengGong = "", MesQXZXJGuiYi = "";

@@ -99,8 +99,8 @@ namespace CALDERA
                     chartHuiZong.Series[i].Points.Clear();
                     chartHuiZong.Series[i].IsVisibleInLegend = (i < TongDaoShu);
                 }
-                // A finished project uses the fixed YCong..YDao range once the summary's 修改 has
-                // set it; otherwise the Y axis scales from zero with the data.
+                // A finished project uses the fixed YCong..YDao range once the summary detail view
+                // has set it; otherwise the Y axis scales from zero with the data.
                 if (XMShiFouJieShu && YCong != null)
                 {
                     chartHuiZong.ChartAreas[0].AxisY.Minimum = System.Convert.ToDouble(YCong); //设定Y轴最小值
@@ -276,8 +276,8 @@ namespace CALDERA
             YH = 1;
             XiangQing = 1;
             PingHengShiJian = 0;
-            // As with the device, the timer is set here and 开始 starts it (KZButton refuses a
-            // finished project).
+            // As with the device, the timer is set here and the Start button starts it (KZButton
+            // refuses a finished project).
             if (Globalspace.DemoMode != 0)
             {
                 Globalspace.SetDemoMode_t(0.0);

@@ -72,7 +72,7 @@ namespace SqlServerStandIn
         {
             ["bit"] = 104, ["tinyint"] = 48, ["smallint"] = 52, ["int"] = 56, ["bigint"] = 127, ["real"] = 59, ["float"] = 62, ["decimal"] = 106,
             ["numeric"] = 108, ["money"] = 60, ["datetime"] = 61, ["char"] = 175, ["varchar"] = 167, ["nchar"] = 239, ["nvarchar"] = 231,
-            ["sysname"] = 231, ["text"] = 35, ["ntext"] = 99, ["binary"] = 173, ["varbinary"] = 165, ["image"] = 34,
+            ["text"] = 35, ["ntext"] = 99, ["binary"] = 173, ["varbinary"] = 165, ["image"] = 34,
         };
 
         /// <summary>SQL Server's catalog as it reads a table's structure (sysobjects, syscolumns, systypes,

@@ -2,7 +2,7 @@
 // 127.0.0.1 that hands the T-SQL it receives to SQLite (Microsoft.Data.Sqlite). It stands in for a
 // SQL Server with one database; a new database file is filled from the schema script first.
 //   dotnet run --project stubs/SqlServer -- --port 11433 --user sa --password caldera --catalog CALDERA
-//       --file CALDERA.db --script 001_CALDERA/db/CALDERA.sql [--trace]
+//       --file CALDERA.db --script 001_CALDERA/db/CALDERA.sql
 using System;
 using System.IO;
 using System.Net;
@@ -29,7 +29,6 @@ namespace SqlServerStandIn
                     case "--catalog": opt.Catalog = v; i++; break;
                     case "--file": opt.File = Path.GetFullPath(v); i++; break;
                     case "--script": opt.Script = v; i++; break;
-                    case "--trace": opt.Trace = true; break;
                     default: Console.Error.WriteLine("unknown argument " + args[i]); return 2;
                 }
             }

@@ -16,7 +16,6 @@ namespace SqlServerStandIn
     {
         public int Port = 11433;
         public string User = "sa", Password = "caldera", Catalog = "CALDERA", File = "CALDERA.db", Script;
-        public bool Trace;
     }
 
     sealed class TdsSession
@@ -88,7 +87,6 @@ namespace SqlServerStandIn
                 data.Write(body, 0, body.Length);
                 if ((head[1] & 1) != 0) break;
             }
-            if (opt.Trace) Console.WriteLine("<- " + type + ": " + Convert.ToHexString(data.ToArray().Take(512).ToArray()));
             return data.ToArray();
         }
 
@@ -106,7 +104,6 @@ namespace SqlServerStandIn
 
         void Send(byte[] data)
         {
-            if (opt.Trace) Console.WriteLine("-> " + Convert.ToHexString(data.Take(512).ToArray()));
             int max = packetSize - 8, off = 0;
             byte id = 1;
             do

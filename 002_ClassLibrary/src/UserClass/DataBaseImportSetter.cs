@@ -84,9 +84,6 @@ namespace ClassLibrary.UserClass
             dbtablestructbuilder.AppendLine("LEFT OUTER JOIN sysproperties col_extend ON syscolumns.[id] = col_extend.[id] AND syscolumns.[colid] = col_extend.[smallid]");
             dbtablestructbuilder.AppendLine("LEFT OUTER JOIN syscomments ON syscolumns.[cdefault] = syscomments.[id]");
             dbtablestructbuilder.AppendLine("WHERE (sysobjects.[xtype] = 'U')");
-            // The sysname alias type shares its xtype with nvarchar; left in, every nvarchar
-            // column would show twice.
-            dbtablestructbuilder.AppendLine("       AND (systypes.[name] <> 'sysname')");
             dbtablestructbuilder.AppendLine("       AND sysobjects.[name] = @DBTable");
             dbtablestructbuilder.AppendLine("ORDER BY sysobjects.[name] ASC,syscolumns.[colorder] ASC");
 

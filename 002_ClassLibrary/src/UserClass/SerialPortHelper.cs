@@ -32,7 +32,7 @@ namespace ClassLibrary.UserClass
         }
 
         /// <summary>
-        /// 轮询串口，有数据时引发DataReceived。A port is watched once however often it is handed
+        /// Watches the port, raising DataReceived while data waits. A port is watched once however often it is handed
         /// in, until it is collected.
         /// </summary>
         public static void PollDataReceived(this SerialPort port)
