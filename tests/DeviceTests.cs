@@ -122,6 +122,32 @@ namespace CALDERA.Tests
         }
 
         [Fact]
+        public void ComTestWindowSendsATypedLineAndShowsTheReply()
+        {
+            // The hidden 系统管理 › COM测试: 读数 opens the port; a typed line ends with LF in
+            // Mono's box; 写数 sends it, and the device's echo shows.
+            using (CALDERAMain main = Program.ChuShiHua())
+            {
+                main.Show();
+                ((ToolStripMenuItem)Get(main, "MenuItemCOMCeShi")).PerformClick();
+                var window = main.MdiChildren.OfType<COMCeShi>().Single();
+                try
+                {
+                    Click(window, "button1_Click");
+                    ((TextBox)Get(window, "textBox1")).Text = "save\n";
+                    Click(window, "button2_Click");
+                    var shown = (RichTextBox)Get(window, "richTextBox1");
+                    PumpUntil(() => shown.Text != "");
+                    Assert.StartsWith("save", shown.Text);
+                }
+                finally
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void ReplyWithAWrongFieldCountIsRefused()
         {
             var form = new ChuShiHuaCanShu();

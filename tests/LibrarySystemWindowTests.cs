@@ -225,6 +225,17 @@ namespace CALDERA.Tests
                 Assert.Equal(new[] { "ToolStripMenuItem", "ToolStripSeparator", "ToolStripMenuItem" }, file.DropDownItems.Cast<ToolStripItem>().Select(i => i.GetType().Name).ToArray());
                 file.DropDownItems[0].PerformClick();
                 Assert.Equal(1, main.Opened);
+
+                // The row's MdiClient makes the window an MDI container: under SystemMdi the window
+                // manager opens a child in it.
+                Assert.True(main.IsMdiContainer);
+                SystemWindowManager.SwitchMode();
+                main.Show();
+                DocA a = new DocA();
+                a.Open();
+                Pump(100);
+                Assert.Equal(new Form[] { a }, main.MdiChildren);
+                Assert.Same(Globalspace.SystemMdiClient, a.Parent);
             }
         }
 

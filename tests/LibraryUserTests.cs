@@ -12,6 +12,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ClassLibrary;
@@ -369,6 +370,53 @@ namespace CALDERA.Tests
             over = tree.PointToScreen(new Point(a11.Bounds.X + 2, a11.Bounds.Y + 2));
             Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(tree.Nodes["a"]), 0, over.X, over.Y, DragDropEffects.Move, DragDropEffects.Move));
             Assert.Equal(1, tree.Nodes.Count);
+        }
+
+        [Fact]
+        public void AProgramEndsAfterAPendingExpandIsCancelled()
+        {
+            // A program that does with the library's pool what the tree's drag does: the delayed
+            // expand of the node under the pointer is queued, and cancelled while it runs when the
+            // pointer moves on to the next node, ten times; then it exits.
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Cancel.cs"), @"
+class Cancel
+{
+    static void Main()
+    {
+        ThreadManagement.IWorkItemResult expand = null;
+        for (int i = 0; i < 10; i++)
+        {
+            if (expand != null) expand.Cancel(true);
+            expand = ClassLibrary.Globalspace.SystemThreadPool.QueueWorkItem(() => { try { System.Threading.Thread.Sleep(1000); } catch { } });
+            System.Threading.Thread.Sleep(50);
+        }
+        expand.Cancel(true);
+        System.Environment.Exit(0);
+    }
+}");
+            string bin = Path.GetDirectoryName(typeof(Globalspace).Assembly.Location);
+            Func<string, string, Process> run = (program, arguments) =>
+            {
+                ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, WorkingDirectory = dir };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                return Process.Start(start);
+            };
+            Process compile = run("mcs", "-r:" + Path.Combine(bin, "ClassLibrary.dll") + " -r:" + Path.Combine(bin, "ThreadManagement.dll") + " Cancel.cs");
+            compile.WaitForExit();
+            Assert.Equal(0, compile.ExitCode);
+            // Whether the exit used to hang depended on timing: three runs.
+            for (int i = 0; i < 3; i++)
+            {
+                using (Process program = run("mono", "Cancel.exe"))
+                {
+                    bool ended = program.WaitForExit(20000);
+                    if (!ended) program.Kill();
+                    Assert.True(ended);
+                    Assert.Equal(0, program.ExitCode);
+                }
+            }
         }
 
         [Fact]
@@ -950,15 +998,46 @@ namespace CALDERA.Tests
             }
         }
 
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+
         [Fact]
-        public void FormDragHelperStartsAMoveOnMouseDown()
+        public void FormDragHelperMovesTheFormWithThePointer()
         {
-            Form form = Shown(new Form());
-            Label label = new Label { Parent = form };
+            Form form = Shown(new Form { FormBorderStyle = FormBorderStyle.None, Location = new Point(100, 100), Size = new Size(200, 150) });
+            Label label = new Label { Parent = form, Location = new Point(100, 0) };
             form.SetDragFormOnMouseDown();
             label.SetDragFormOnMouseDown();
-            Raise(form, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Raise(label, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            // A real drag with the left button, pressed on the given point, moved by 60, 40 in
+            // steps and let go; another thread moves and lets go, as the mouse would meanwhile.
+            Action<Point> drag = start =>
+            {
+                XTestFakeMotionEvent(display, -1, start.X, start.Y, UIntPtr.Zero);
+                XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
+                XFlush(display);
+                Thread mouse = new Thread(() =>
+                {
+                    for (int i = 1; i <= 4; i++)
+                    {
+                        Thread.Sleep(200);
+                        XTestFakeMotionEvent(display, -1, start.X + 15 * i, start.Y + 10 * i, UIntPtr.Zero);
+                        XFlush(display);
+                    }
+                    Thread.Sleep(200);
+                    XTestFakeButtonEvent(display, 1, false, UIntPtr.Zero);
+                    XFlush(display);
+                });
+                mouse.Start();
+                Pump(() => !mouse.IsAlive, 10000);
+                Pump(() => false, 500);
+            };
+            drag(form.PointToScreen(new Point(20, 20)));
+            Assert.Equal(new Point(160, 140), form.Location);
+            drag(label.PointToScreen(new Point(5, 5)));
+            Assert.Equal(new Point(220, 180), form.Location);
         }
 
         [Fact]

@@ -2,8 +2,9 @@
 """Stand-in for the program's measuring device (an ER832 on a serial port), not a rebuilt device.
 
 It serves a pseudo-terminal, linked at a stable path (--port) that SERIALPORT field 1 names, and
-answers the commands the program sends from its own state. Each command ends with CR; the reply
-is the echo with CRLF, any output lines with CRLF and the prompt "ER832> ", written at once.
+answers the commands the program sends from its own state. Each command ends with CR, LF or CRLF (a
+line typed in the COM test window ends with LF under Mono); the reply is the echo with CRLF, any
+output lines with CRLF and the prompt "ER832> ", written at once.
   version              "Version ER832 100"
   set temp V, set tc on|off, set hb N V, set ex V, set f N, save    stored, no output
   cal channel 1 get    a header, then one "CAL Channel 1 Point k, ..." line per stored point
@@ -14,7 +15,7 @@ is the echo with CRLF, any output lines with CRLF and the prompt "ER832> ", writ
                        while that block is off)
 Mono opens the pty as a serial port only with ioctlshim.so preloaded (see ioctlshim.c).
 """
-import argparse, math, os, pty, time, tty
+import argparse, math, os, pty, re, time, tty
 
 ap = argparse.ArgumentParser(description=__doc__.splitlines()[0])
 ap.add_argument("--port", default="/tmp/ttyCALDERA")
@@ -84,9 +85,9 @@ print("device on", opt.port, "->", os.ttyname(slave), flush=True)
 pending = b""
 while True:
     pending += os.read(master, 4096)
-    while b"\r" in pending:
-        line, pending = pending.split(b"\r", 1)
-        cmd = line.decode("ascii", "replace").strip("\n")
+    while end := re.search(b"\r\n?|\n", pending):
+        line, pending = pending[:end.start()], pending[end.end():]
+        cmd = line.decode("ascii", "replace")
         try:
             out = answer(cmd)
         except ValueError:

@@ -31,23 +31,25 @@ namespace ThreadManagement
         {
             internal Action Callback;
             internal Thread Worker;
-            internal bool Cancelled;
-            internal bool Done;
+            // 0 queued, 1 running, 2 done, 3 cancelled. The worker takes no lock while an abort
+            // may be on its way: Mono's Environment.Exit never returns while an aborted thread
+            // waits for a lock.
+            internal int State;
 
             public bool Cancel(bool abortExecution)
             {
-                lock (this)
-                {
-                    if (Done || Cancelled) return false;
-                    Cancelled = true;
-                    if (Worker != null && abortExecution) Worker.Abort();
-                    return Worker == null || abortExecution;
-                }
+                if (Interlocked.CompareExchange(ref State, 3, 0) == 0) return true;
+                if (!abortExecution || Interlocked.CompareExchange(ref State, 3, 1) != 1) return false;
+                Worker.Abort();
+                return true;
             }
         }
 
         private readonly ThreadPoolStartInfo startInfo;
         private readonly Queue<WorkItem> queue = new Queue<WorkItem>();
+        // One count a queued item. Idle threads wait on it rather than on the queue's monitor:
+        // Mono's Environment.Exit never returns while two threads wait in Monitor.Wait.
+        private readonly Semaphore waiting = new Semaphore(0, int.MaxValue);
         private int threads;
         private int idleThreads;
 
@@ -71,13 +73,13 @@ namespace ThreadManagement
                 queue.Enqueue(item);
                 // A woken idle thread counts as idle until it takes its item, so a new thread is
                 // started whenever more items wait than idle threads can take.
-                Monitor.Pulse(queue);
                 if (queue.Count > idleThreads && threads < startInfo.MaxWorkerThreads)
                 {
                     threads++;
                     new Thread(Work) { IsBackground = true, Name = "ThreadManagement.ThreadPool" }.Start();
                 }
             }
+            waiting.Release();
             return item;
         }
 
@@ -88,27 +90,25 @@ namespace ThreadManagement
                 WorkItem item;
                 lock (queue)
                 {
-                    while (queue.Count == 0)
+                    idleThreads++;
+                }
+                bool signalled = waiting.WaitOne(startInfo.IdleTimeout);
+                lock (queue)
+                {
+                    idleThreads--;
+                    if (!signalled)
                     {
-                        idleThreads++;
-                        bool signalled = Monitor.Wait(queue, startInfo.IdleTimeout);
-                        idleThreads--;
-                        if (!signalled && queue.Count == 0 && threads > startInfo.MinWorkerThreads)
-                        {
-                            threads--;
-                            OnThreadTermination?.Invoke();
-                            return;
-                        }
+                        if (queue.Count > 0 || threads <= startInfo.MinWorkerThreads) continue;
+                        threads--;
+                        OnThreadTermination?.Invoke();
+                        return;
                     }
                     item = queue.Dequeue();
                 }
                 try
                 {
-                    lock (item)
-                    {
-                        if (item.Cancelled) continue;
-                        item.Worker = Thread.CurrentThread;
-                    }
+                    item.Worker = Thread.CurrentThread;
+                    if (Interlocked.CompareExchange(ref item.State, 1, 0) != 0) continue;
                     try
                     {
                         item.Callback();
@@ -116,14 +116,8 @@ namespace ThreadManagement
                     catch
                     {
                     }
-                    finally
-                    {
-                        lock (item)
-                        {
-                            item.Done = true;
-                            item.Worker = null;
-                        }
-                    }
+                    // Cancelled as the callback ended: the abort is waited for here.
+                    if (Interlocked.CompareExchange(ref item.State, 2, 1) != 1) Thread.Sleep(Timeout.Infinite);
                 }
                 catch (ThreadAbortException)
                 {

@@ -12,7 +12,7 @@
  * - UpdateLayeredWindow cuts away the window's transparent pixels (a bounding shape) and draws
  *   the bitmap on it once (X has no per-pixel window alpha without a compositor, and Mono's own
  *   repaint may later draw over the picture);
- * - WM_SYSCOMMAND SC_MOVE asks the window manager to move the window (_NET_WM_MOVERESIZE);
+ * - WM_SYSCOMMAND SC_MOVE moves the window with the pointer until the button is let go, as on Windows;
  *   a horizontal scroll bar is drawn by Mono's TreeView itself, so ShowScrollBar only succeeds;
  * - there is no sound device: PlaySound checks that the sound is a WAVE file or data, and
  *   mciSendString keeps the open/play/stop/close/status state of each device name.
@@ -21,6 +21,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/shape.h>
@@ -295,23 +296,18 @@ void *SendMessage(void *hWnd, unsigned Msg, void *wParam, void *lParam)
 {
     if (Msg == WM_SYSCOMMAND && ((uintptr_t)wParam & 0xFFF0) == SC_MOVE && X())
     {
-        Window root = DefaultRootWindow(display), r, c;
-        int rx, ry, wx, wy;
+        /* As on Windows, the call moves the window with the pointer until the button is let go. */
+        Window root = DefaultRootWindow(display), r, c, top = TopLevel((Window)hWnd);
+        int x0, y0, rx0, ry0, rx, ry, wx, wy;
         unsigned mask;
-        XEvent e;
-        XQueryPointer(display, root, &r, &c, &rx, &ry, &wx, &wy, &mask);
-        memset(&e, 0, sizeof e);
-        e.xclient.type = ClientMessage;
-        e.xclient.window = TopLevel((Window)hWnd);
-        e.xclient.message_type = XInternAtom(display, "_NET_WM_MOVERESIZE", False);
-        e.xclient.format = 32;
-        e.xclient.data.l[0] = rx;
-        e.xclient.data.l[1] = ry;
-        e.xclient.data.l[2] = 8; /* _NET_WM_MOVERESIZE_MOVE */
-        e.xclient.data.l[3] = Button1;
-        e.xclient.data.l[4] = 1;
-        XSendEvent(display, root, False, SubstructureRedirectMask | SubstructureNotifyMask, &e);
-        XFlush(display);
+        XTranslateCoordinates(display, top, root, 0, 0, &x0, &y0, &c);
+        XQueryPointer(display, root, &r, &c, &rx0, &ry0, &wx, &wy, &mask);
+        while (XQueryPointer(display, root, &r, &c, &rx, &ry, &wx, &wy, &mask) && (mask & Button1Mask))
+        {
+            XMoveWindow(display, top, x0 + rx - rx0, y0 + ry - ry0);
+            XFlush(display);
+            usleep(10000);
+        }
     }
     return NULL;
 }

@@ -561,6 +561,12 @@ namespace ClassLibrary.SystemClass
                     // The control is added only after it is fully configured. If anything above
                     // throws, it is never added.
                     Parent.Controls.Add(MSControl);
+                    // On .NET a form whose controls gain an MdiClient becomes its MDI container;
+                    // Mono's form keeps its own field for that, which is set here.
+                    if (propertyType == typeof(MdiClient) && Parent is Form)
+                    {
+                        typeof(Form).GetField("mdi_container", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(Parent, MSControl);
+                    }
                 }
                 catch (Exception ex)
                 {
