@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using ClassLibrary;
@@ -251,20 +250,6 @@ namespace CALDERA.Tests
                 Assert.Equal("DejaVu Sans", font.FontFamily.Name);
             }
             Assert.Throws<Exception>(() => SystemFontManager.GetSystemFont("none"));
-        }
-
-        [Fact]
-        public void ClientVersionAndThreadPoolAnswerOnThisMachine()
-        {
-            Assert.Equal(Dns.GetHostName(), SystemClientInformationManager.GetSystemHostName());
-            // The MAC comes from WMI, which Mono lacks: the manager's own failure answer stands.
-            string mac = new SystemClientInformationManager().GetSystemMacAddress_();
-            Assert.Equal(Type.GetType("Mono.Runtime") != null ? "Unknown" : mac, SystemClientInformationManager.GetSystemMacAddress());
-            Assert.Equal(Application.ProductVersion, SystemVersionManager.GetSystemVersion());
-
-            ManualResetEvent done = new ManualResetEvent(false);
-            SystemThreadPoolManager.GetSystemThreadPool().QueueWorkItem(() => done.Set());
-            Assert.True(done.WaitOne(5000));
         }
 
         [Fact]

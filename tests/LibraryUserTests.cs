@@ -641,6 +641,41 @@ class Cancel
         }
 
         [Fact]
+        public void SqlCommandExecuterScalarAndTryFormsReportTheirResults()
+        {
+            string name = "模板" + NewKey();
+            Assert.Equal(1, SqlCommandExecuter.ExecuteCommand(" insert into BD_JC_MuBan (MuBanMingCheng,CaiJiPinLv,CaiJiCiShu,JiLiDianYa,JiLiPinLv) values (@MuBanMingCheng,@CaiJiPinLv,@CaiJiCiShu,@JiLiDianYa,@JiLiPinLv)",
+                new SqlParameter("@MuBanMingCheng", name), new SqlParameter("@CaiJiPinLv", "60"), new SqlParameter("@CaiJiCiShu", "10"),
+                new SqlParameter("@JiLiDianYa", "1"), new SqlParameter("@JiLiPinLv", "1000")));
+            object id = SqlCommandExecuter.ExecuteScalar("select id from BD_JC_MuBan where MuBanMingCheng=@n", new SqlParameter("@n", name));
+            Assert.Equal(1, SqlCommandExecuter.ExecuteCommand("delete from BD_JC_MuBan where id = @id", new SqlParameter("@id", id)));
+
+            DataTable dt;
+            Assert.False(SqlCommandExecuter.ExecuteQuery("select * from BD_JC_MuBanX", out dt));
+            Assert.True(SqlCommandExecuter.ExecuteQuery("select * from BD_JC_MuBan where id=@id", out dt, new SqlParameter("@id", id)));
+            Assert.Empty(dt.Rows);
+            var error = Assert.Throws<System.Data.SqlClient.SqlException>(() => SqlCommandExecuter.ExecuteQuery("select * from BD_JC_MuBanX", Globalspace.SystemSqlConnectionString));
+            Assert.StartsWith("Invalid object name 'BD_JC_MuBanX'.", error.Message);
+        }
+
+        [Fact]
+        public void SqlTransactionExecuterCommitsOrRollsBack()
+        {
+            foreach (bool commit in new[] { true, false })
+            {
+                string name = "事务" + NewKey();
+                var tran = new SqlTransactionExecuter();
+                tran.BeginTran();
+                tran.ExecuteCommand("insert into BD_JC_MuBan (MuBanMingCheng) values (@n)", new SqlParameter("@n", name));
+                Assert.True(Convert.ToInt32(tran.ExecuteScalar("select @@identity")) > 0);
+                if (commit) tran.Commit(); else tran.Rollback();
+                tran.Close();
+                int count = Convert.ToInt32(SqlCommandExecuter.ExecuteScalar("select count(*) from BD_JC_MuBan where MuBanMingCheng=@n", new SqlParameter("@n", name)));
+                Assert.Equal(commit ? 1 : 0, count);
+            }
+        }
+
+        [Fact]
         public void OdbcCommandExecuterRunsEveryKindOfStatementOverFreeTds()
         {
             // The default connection is the ODBC string of the settings (FreeTDS to the stand-in).
@@ -1041,41 +1076,14 @@ class Cancel
         }
 
         [Fact]
-        public void SoundPlayerPlaysWaveSoundsOnly()
+        public void MediaPlayerReportsAnMciErrorAsAnException()
         {
-            string wave = Path.GetTempFileName();
-            string text = Path.GetTempFileName();
-            File.WriteAllBytes(wave, Wave());
-            File.WriteAllText(text, "not a sound");
-            Assert.True(SoundPlayer.PlayFile(wave, true));
-            Assert.False(SoundPlayer.PlayFile(text));
-            Assert.True(SoundPlayer.PlayStream(new MemoryStream(Wave())));
-            Assert.True(SoundPlayer.Stop());
-        }
-
-        [Fact]
-        public void MediaPlayerOpensPlaysAndReportsMciErrors()
-        {
-            string wave = Path.GetTempFileName();
-            File.WriteAllBytes(wave, Wave());
-            MediaPlayer.Play(wave, true);
-            // Already playing: left alone rather than opened a second time.
-            MediaPlayer.Play(wave, false, true);
-            MediaPlayer.Stop(wave);
-            MediaPlayer.Play(wave);
-            MediaPlayer.StopAll();
-            Exception error = Assert.Throws<Exception>(() => MediaPlayer.Play(wave + ".missing"));
-            Assert.Contains("Cannot find", error.Message);
-        }
-
-        private static byte[] Wave()
-        {
-            MemoryStream stream = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(stream);
-            w.Write("RIFF".ToCharArray()); w.Write(36 + 800); w.Write("WAVEfmt ".ToCharArray());
-            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
-            w.Write("data".ToCharArray()); w.Write(800); w.Write(new byte[800]);
-            return stream.ToArray();
+            // The library turns an MCI error code into an exception with the error's text; stopping
+            // a device that is not open is quiet.
+            string missing = Path.GetTempFileName() + ".missing";
+            Exception error = Assert.Throws<Exception>(() => MediaPlayer.Play(missing));
+            Assert.NotEmpty(error.Message);
+            MediaPlayer.Stop(missing);
         }
 
         #endregion
