@@ -69,8 +69,8 @@ namespace CALDERA
         {
         }
         /// <summary>
-        /// Closes the port with the window, so the device settings and the project window can open it
-        /// again.
+        /// Closes the port with the window, so the device settings and the project window can open
+        /// it again.
         /// </summary>
         private void COMCeShi_FormClosing(object sender, FormClosingEventArgs e)
         {

@@ -26,7 +26,7 @@ namespace CALDERA
         /// For each grid row, the channel's place among all the project's channels by id, which is
         /// the place of its reading in the device's reply.
         /// </summary>
-        private int[] tongDaoWeiZhi = new int[0];
+        private int[] tongDaoWeiZhi;
         public DataTable dt = new DataTable();
 
         private string shifouguiyi;

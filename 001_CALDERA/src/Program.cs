@@ -8,9 +8,9 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace CALDERA
 {
     /// <summary>
-    /// The program's entry: loads the language pack named by the LANGUAGE setting the way the language menu
-    /// does, gives the library the main window and a DockPanel in SystemMdi style (Window.Close
-    /// reads its DocumentStyle), then runs the main window.
+    /// The program's entry: loads the language pack named by the LANGUAGE setting the way the
+    /// language menu does, gives the library the main window and a DockPanel in SystemMdi style
+    /// (Window.Close reads its DocumentStyle), then runs the main window.
     /// </summary>
     public static class Program
     {

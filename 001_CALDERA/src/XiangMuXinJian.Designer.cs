@@ -1093,13 +1093,14 @@ namespace CALDERA
         /// </summary>
         public System.Data.DataTable dt = new System.Data.DataTable();
         /// <summary>
-        /// The recorded data: one row a sample, columns "0".."n" the fields of a reading. Static, with the
-        /// axis settings below, because XiangMuXinJian.3.cs reads them through the class name.
+        /// The recorded data: one row a sample, columns "0".."n" the fields of a reading. Static,
+        /// with the axis settings below, because XiangMuXinJian.3.cs reads them through the class
+        /// name.
         /// </summary>
         public static System.Data.DataTable dtShuJu;
         /// <summary>
-        /// The summary chart's settings, set from the summary detail view; null until then, when the
-        /// summary scales with the data.
+        /// The summary chart's settings, set from the summary detail view; null until then, when
+        /// the summary scales with the data.
         /// </summary>
         public static string TongDaoMingCheng, JianGe, YCong, YDao, XDanWei, YDanWei;
         /// <summary>

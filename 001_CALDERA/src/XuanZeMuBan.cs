@@ -7,8 +7,9 @@ using System.Windows.Forms;
 namespace CALDERA
 {
     /// <summary>
-    /// The template picker: lists the templates of BD_JC_MuBan. OK, or a double-click on a row, closes it
-    /// with OK and leaves the template's id in MBCode, by which XinJianXiangMu reads the template.
+    /// The template picker: lists the templates of BD_JC_MuBan. OK, or a double-click on a row,
+    /// closes it with OK and leaves the template's id in MBCode, by which XinJianXiangMu reads the
+    /// template.
     /// </summary>
     public partial class XuanZeMuBan : ClassLibrary.UserClass.Window
     {

@@ -12,7 +12,8 @@
  * - UpdateLayeredWindow cuts away the window's transparent pixels (a bounding shape) and draws
  *   the bitmap on it once (X has no per-pixel window alpha without a compositor, and Mono's own
  *   repaint may later draw over the picture);
- * - WM_SYSCOMMAND SC_MOVE moves the window with the pointer until the button is let go, as on Windows;
+ * - WM_SYSCOMMAND SC_MOVE moves the window with the pointer until the button is let go, as on
+ *   Windows;
  *   a horizontal scroll bar is drawn by Mono's TreeView itself, so ShowScrollBar only succeeds;
  * - there is no sound device: PlaySound checks that the sound is a WAVE file or data, and
  *   mciSendString keeps the open/play/stop/close/status state of each device name.

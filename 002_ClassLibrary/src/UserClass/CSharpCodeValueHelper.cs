@@ -5,8 +5,8 @@ using System.Reflection;
 namespace ClassLibrary.UserClass
 {
     /// <summary>
-    /// Evaluates the value part of a "Name=Value" setting written as C# code: true, false, or an enum
-    /// member of a loaded type such as DocumentStyle.DockingMdi.
+    /// Evaluates the value part of a "Name=Value" setting written as C# code: true, false, or an
+    /// enum member of a loaded type such as DocumentStyle.DockingMdi.
     /// </summary>
     public static class CSharpCodeValueHelper
     {

@@ -32,8 +32,8 @@ namespace ClassLibrary.UserClass
         }
 
         /// <summary>
-        /// Watches the port, raising DataReceived while data waits. A port is watched once however often it is handed
-        /// in, until it is collected.
+        /// Watches the port, raising DataReceived while data waits. A port is watched once however
+        /// often it is handed in, until it is collected.
         /// </summary>
         public static void PollDataReceived(this SerialPort port)
         {
