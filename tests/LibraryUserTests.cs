@@ -1043,18 +1043,25 @@ class Cancel
         {
             Form form = Shown(new Form { FormBorderStyle = FormBorderStyle.None, Location = new Point(100, 100), Size = new Size(200, 150) });
             Label label = new Label { Parent = form, Location = new Point(100, 0) };
+            // Set as the press reaches the window, before the helper's own handler runs.
+            ManualResetEventSlim pressed = new ManualResetEventSlim();
+            form.MouseDown += (sender, e) => pressed.Set();
+            label.MouseDown += (sender, e) => pressed.Set();
             form.SetDragFormOnMouseDown();
             label.SetDragFormOnMouseDown();
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             // A real drag with the left button, pressed on the given point, moved by 60, 40 in
-            // steps and let go; another thread moves and lets go, as the mouse would meanwhile.
+            // steps once the window has the press, and let go; another thread moves and lets go,
+            // as the mouse would meanwhile.
             Action<Point> drag = start =>
             {
+                pressed.Reset();
                 XTestFakeMotionEvent(display, -1, start.X, start.Y, UIntPtr.Zero);
                 XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
                 XFlush(display);
                 Thread mouse = new Thread(() =>
                 {
+                    pressed.Wait(5000);
                     for (int i = 1; i <= 4; i++)
                     {
                         Thread.Sleep(200);
