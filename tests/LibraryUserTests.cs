@@ -39,7 +39,10 @@ namespace CALDERA.Tests
 
             public WindowManager()
             {
-                Thread.Sleep(1000);
+                // Until openbox holds the window manager's selection: a window mapped before that is
+                // taken over later, and moves.
+                IntPtr selection = XInternAtom(display, "WM_S0", false);
+                Assert.True(SpinWait.SpinUntil(() => XGetSelectionOwner(display, selection) != IntPtr.Zero, 10000));
             }
 
             public void Dispose()
@@ -56,8 +59,89 @@ namespace CALDERA.Tests
             forms.Add(form);
             form.StartPosition = FormStartPosition.Manual;
             form.Show();
-            Pump(() => form.Visible);
-            return form;
+            return Placed(form);
+        }
+
+        /// <summary>
+        /// Runs the message loop until X shows the control where the control has it, with its
+        /// children laid out. Under Mono a form is Visible before the window manager has put it at its
+        /// place, and a control added later is laid out in X after it is added: a screen point taken
+        /// before that lands elsewhere.
+        /// </summary>
+        private static T Placed<T>(T control) where T : Control
+        {
+            Assert.True(Pump(() => OnScreen(control), 10000), control + " is not on screen at its place");
+            return control;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct XWindowAttributes
+        {
+            public int x, y, width, height, border_width, depth;
+            public IntPtr visual, root;
+            public int c_class, bit_gravity, win_gravity, backing_store;
+            public UIntPtr backing_planes, backing_pixel;
+            public int save_under;
+            public IntPtr colormap;
+            public int map_installed, map_state;
+            public IntPtr all_event_masks, your_event_mask, do_not_propagate_mask;
+            public int override_redirect;
+            public IntPtr screen;
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, out XWindowAttributes attributes);
+        [DllImport("libX11.so.6")] private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] private static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] private static extern IntPtr XGetSelectionOwner(IntPtr display, IntPtr selection);
+        [DllImport("libX11.so.6")] private static extern bool XTranslateCoordinates(IntPtr display, IntPtr from, IntPtr to, int x, int y, out int toX, out int toY, out IntPtr child);
+
+        private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
+
+        /// <summary>
+        /// Whether the control's window is viewable (a child's at its client size), its outer window
+        /// (a form's window-manager frame) stands at the control's Location in its parent, a form is
+        /// the top window at the middle of its client area, and its visible children are on screen
+        /// alike.
+        /// </summary>
+        private static bool OnScreen(Control control)
+        {
+            XWindowAttributes attributes;
+            if (!control.Visible || !control.IsHandleCreated || XGetWindowAttributes(display, control.Handle, out attributes) == 0 || attributes.map_state != 2
+                || control.Parent != null && new Size(attributes.width, attributes.height) != control.ClientSize)
+            {
+                return false;
+            }
+            IntPtr root = XDefaultRootWindow(display), outside = control.Parent == null ? root : control.Parent.Handle;
+            IntPtr outer = control.Handle, parent, children, unused;
+            int count, x, y;
+            while (XQueryTree(display, outer, out unused, out parent, out children, out count) != 0 && parent != outside && parent != root)
+            {
+                XFree(children);
+                outer = parent;
+            }
+            XFree(children);
+            if (XGetWindowAttributes(display, outer, out attributes) == 0 || new Point(attributes.x, attributes.y) != control.Location)
+            {
+                return false;
+            }
+            if (control.Parent == null)
+            {
+                Point middle = control.PointToScreen(new Point(control.ClientSize.Width / 2, control.ClientSize.Height / 2));
+                IntPtr under = root;
+                bool top = false;
+                while (XTranslateCoordinates(display, root, under, middle.X, middle.Y, out x, out y, out under) && under != IntPtr.Zero)
+                {
+                    top |= under == control.Handle;
+                }
+                if (!top)
+                {
+                    return false;
+                }
+            }
+            return control.Controls.Cast<Control>().Where(c => c.Visible && c.Width > 0 && c.Height > 0).All(OnScreen);
         }
 
         public void Dispose()
@@ -356,7 +440,7 @@ namespace CALDERA.Tests
         [Fact]
         public void TreeViewDragHelperMovesANodeButNeverIntoItsOwnBranch()
         {
-            TreeView tree = Tree(Shown(new Form { Size = new Size(300, 300) }));
+            TreeView tree = Placed(Tree(Shown(new Form { Size = new Size(300, 300) })));
             tree.SetTreeViewDragStyle();
             Assert.True(tree.AllowDrop);
             TreeNode a = tree.Nodes["a"], b = tree.Nodes["b"], a11 = a.Nodes["a1"].Nodes["a11"];
@@ -1033,7 +1117,6 @@ class Cancel
             }
         }
 
-        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
         [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
         [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
         [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
@@ -1042,14 +1125,13 @@ class Cancel
         public void FormDragHelperMovesTheFormWithThePointer()
         {
             Form form = Shown(new Form { FormBorderStyle = FormBorderStyle.None, Location = new Point(100, 100), Size = new Size(200, 150) });
-            Label label = new Label { Parent = form, Location = new Point(100, 0) };
+            Label label = Placed(new Label { Parent = form, Location = new Point(100, 0) });
             // Set as the press reaches the window, before the helper's own handler runs.
             ManualResetEventSlim pressed = new ManualResetEventSlim();
             form.MouseDown += (sender, e) => pressed.Set();
             label.MouseDown += (sender, e) => pressed.Set();
             form.SetDragFormOnMouseDown();
             label.SetDragFormOnMouseDown();
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
             // A real drag with the left button, pressed on the given point, moved by 60, 40 in
             // steps once the window has the press, and let go; another thread moves and lets go,
             // as the mouse would meanwhile.
