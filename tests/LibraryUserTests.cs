@@ -58,19 +58,29 @@ namespace CALDERA.Tests
         {
             forms.Add(form);
             form.StartPosition = FormStartPosition.Manual;
+            Point place = form.Location;
             form.Show();
-            return Placed(form);
+            return Placed(form, form.TopLevel ? place : (Point?)null);
         }
 
         /// <summary>
         /// Runs the message loop until X shows the control where the control has it, with its
         /// children laid out. Under Mono a form is Visible before the window manager has put it at its
         /// place, and a control added later is laid out in X after it is added: a screen point taken
-        /// before that lands elsewhere.
+        /// before that lands elsewhere. As the window manager's frame takes a borderless form over,
+        /// Mono may take the window's place in the frame (0, 0) for the form's place, though X shows it
+        /// at its place: a top-level form is put at its place again once it is viewable.
         /// </summary>
-        private static T Placed<T>(T control) where T : Control
+        private static T Placed<T>(T control, Point? place = null) where T : Control
         {
-            Assert.True(Pump(() => OnScreen(control), 10000), control + " is not on screen at its place");
+            Assert.True(Pump(() =>
+            {
+                if (place.HasValue && control.Location != place.Value && Viewable(control))
+                {
+                    control.Location = place.Value;
+                }
+                return OnScreen(control);
+            }, 10000), control + " is not on screen at its place");
             return control;
         }
 
@@ -100,20 +110,26 @@ namespace CALDERA.Tests
 
         private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
 
+        /// <summary>Whether the control's window is viewable, a child's at its client size.</summary>
+        private static bool Viewable(Control control)
+        {
+            XWindowAttributes attributes;
+            return control.Visible && control.IsHandleCreated && XGetWindowAttributes(display, control.Handle, out attributes) != 0 && attributes.map_state == 2
+                && (control.Parent == null || new Size(attributes.width, attributes.height) == control.ClientSize);
+        }
+
         /// <summary>
-        /// Whether the control's window is viewable (a child's at its client size), its outer window
-        /// (a form's window-manager frame) stands at the control's Location in its parent, a form is
-        /// the top window at the middle of its client area, and its visible children are on screen
-        /// alike.
+        /// Whether the control's window is viewable, its outer window (a form's window-manager frame)
+        /// stands at the control's Location in its parent, a form is the top window at the middle of
+        /// its client area, and its visible children are on screen alike.
         /// </summary>
         private static bool OnScreen(Control control)
         {
-            XWindowAttributes attributes;
-            if (!control.Visible || !control.IsHandleCreated || XGetWindowAttributes(display, control.Handle, out attributes) == 0 || attributes.map_state != 2
-                || control.Parent != null && new Size(attributes.width, attributes.height) != control.ClientSize)
+            if (!Viewable(control))
             {
                 return false;
             }
+            XWindowAttributes attributes;
             IntPtr root = XDefaultRootWindow(display), outside = control.Parent == null ? root : control.Parent.Handle;
             IntPtr outer = control.Handle, parent, children, unused;
             int count, x, y;
