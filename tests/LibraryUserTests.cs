@@ -217,9 +217,7 @@ namespace CALDERA.Tests
                 {
                     return;
                 }
-                Func<Control, IEnumerable<Control>> all = null;
-                all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-                ComboBox name = all(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+                ComboBox name = Descendants(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
                 if (name != null)
                 {
                     answered = dialog;
