@@ -110,39 +110,31 @@ namespace CALDERA.Tests
         [Fact]
         public void NoticeReaderFeedsTheTickerWithTheUsersNotices()
         {
-            // The signed-in user is left as it is: the notice reader keeps polling for that user.
+            // The program's reader polls for the tests' signed-in user.
             int uid = Globalspace.UID;
             Scalar("delete from MD_Sys_UserNotice where UID=@0", uid);
             object id = Scalar("insert into MD_Sys_Notice(NoticeTitle) values(N'系统维护通知'); select scope_identity()");
             Scalar("insert into MD_Sys_UserNotice(NoticeID,UID) values(@0,@1)", Convert.ToInt32(id), uid);
-            using (Form main = new Form { Size = new Size(600, 200) })
-            {
-                StatusStrip strip = new StatusStrip();
-                ToolStripStatusLabel notice = new ToolStripStatusLabel { Spring = true };
-                ToolStripButton button = new ToolStripButton();
-                strip.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel("用户"), notice, button });
-                main.Controls.Add(strip);
-                main.Show();
-                Globalspace.SystemMainForm = main;
-                Globalspace.SystemStatusStrip = strip;
-                Globalspace.SystemNoticeText = notice;
-                Globalspace.SystemNoticeButton = button;
+            string report = LibraryUserTests.OwnProgram(LibrarySystemWindowTests.NoticeProgram + @"
+class Program
+{
+    static void Main(string[] args)
+    {
+        Globalspace.UID = int.Parse(args[0]);
+        Form main = new Form { Size = new Size(600, 200) };
+        ToolStripStatusLabel notice = new ToolStripStatusLabel { Spring = true };
+        ToolStripButton button = new ToolStripButton();
+        NoticeWindow.Show(main, notice, button, new ToolStripStatusLabel(""用户""), notice, button);
 
-                SystemThreadManager.NoticeCount = 0;
-                SystemThreadManager.RunShowSystemNoticeThread();
-                SystemThreadManager.RunReadSystemNoticeThread();
-                // The notice enters at the right edge and scrolls in.
-                Func<bool> drawn = () =>
-                {
-                    Bitmap frame = (Bitmap)notice.BackgroundImage;
-                    return frame != null && Enumerable.Range(0, frame.Width).Any(x => Enumerable.Range(0, frame.Height).Any(y => frame.GetPixel(x, y).A != 0));
-                };
-                LibrarySystemWindowTests.Pump(8000, () => SystemThreadManager.NoticeCount == 1 && drawn());
+        SystemThreadManager.RunShowSystemNoticeThread();
+        SystemThreadManager.RunReadSystemNoticeThread();
+        // The notice enters at the right edge and scrolls in.
+        NoticeWindow.Run(main, 8000, () => SystemThreadManager.NoticeCount == 1 && NoticeWindow.Drawn(notice),
+            () => ""count "" + SystemThreadManager.NoticeCount + ""\nhave "" + SystemThreadManager.HaveNotice + ""\ndrawn "" + NoticeWindow.Drawn(notice) + ""\n"");
+    }
+}")(uid.ToString());
 
-                Assert.Equal(1, SystemThreadManager.NoticeCount);
-                Assert.True(SystemThreadManager.HaveNotice);
-                Assert.True(drawn());
-            }
+            Assert.Equal("count 1\nhave True\ndrawn True\n", report);
         }
 
         // Its trees' scroll-bar helper calls user32 on every resize: it needs the Windows API stand-in (stubs/Win32).

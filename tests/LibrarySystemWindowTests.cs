@@ -252,40 +252,91 @@ namespace CALDERA.Tests
             Assert.Throws<Exception>(() => SystemFontManager.GetSystemFont("none"));
         }
 
+        /// <summary>
+        /// The start of a program of its own that runs the library's notice loops: they never end, and
+        /// they draw on pool threads, so they stay out of the test host. NoticeWindow.Run runs the main
+        /// window until the check holds or the time is up, writes the report and closes the window; the
+        /// program must then end by itself.
+        /// </summary>
+        internal const string NoticeProgram = @"
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ClassLibrary;
+using ClassLibrary.SystemClass;
+
+static class NoticeWindow
+{
+    /// <summary>Shows the main window over a status strip of the items, published as the library expects.</summary>
+    public static void Show(Form main, ToolStripStatusLabel notice, ToolStripButton button, params ToolStripItem[] items)
+    {
+        StatusStrip strip = new StatusStrip();
+        strip.Items.AddRange(items);
+        main.Controls.Add(strip);
+        main.Show();
+        Globalspace.SystemMainForm = main;
+        Globalspace.SystemStatusStrip = strip;
+        Globalspace.SystemNoticeText = notice;
+        Globalspace.SystemNoticeButton = button;
+    }
+
+    public static bool Drawn(ToolStripStatusLabel notice)
+    {
+        Bitmap frame = (Bitmap)notice.BackgroundImage;
+        return frame != null && Enumerable.Range(0, frame.Width).Any(x => Enumerable.Range(0, frame.Height).Any(y => frame.GetPixel(x, y).A != 0));
+    }
+
+    public static void Run(Form main, int ms, Func<bool> done, Func<string> report)
+    {
+        Console.OutputEncoding = new System.Text.UTF8Encoding(false);
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        Timer timer = new Timer { Interval = 10 };
+        timer.Tick += (sender, e) =>
+        {
+            if (DateTime.Now < end && !done()) return;
+            timer.Stop();
+            Console.Write(report());
+            main.Close();
+        };
+        timer.Start();
+        Application.Run(main);
+    }
+}
+";
+
         [Fact]
         public void NoticeTickerClockFlashAndFadeInRunOnTheMainWindow()
         {
-            using (Form main = new Form { Size = new Size(600, 200), Opacity = 0 })
-            {
-                StatusStrip strip = new StatusStrip();
-                ToolStripStatusLabel notice = new ToolStripStatusLabel { Spring = true };
-                ToolStripButton button = new ToolStripButton();
-                ToolStripStatusLabel clock = new ToolStripStatusLabel();
-                strip.Items.AddRange(new ToolStripItem[] { notice, button, clock });
-                main.Controls.Add(strip);
-                main.Show();
-                Globalspace.SystemMainForm = main;
-                Globalspace.SystemStatusStrip = strip;
-                Globalspace.SystemNoticeText = notice;
-                Globalspace.SystemNoticeButton = button;
-                Globalspace.SystemDateTimeText = clock;
+            string report = LibraryUserTests.OwnProgram(NoticeProgram + @"
+class Program
+{
+    static void Main()
+    {
+        Form main = new Form { Size = new Size(600, 200), Opacity = 0 };
+        ToolStripStatusLabel notice = new ToolStripStatusLabel { Spring = true };
+        ToolStripButton button = new ToolStripButton();
+        ToolStripStatusLabel clock = new ToolStripStatusLabel();
+        NoticeWindow.Show(main, notice, button, notice, button, clock);
+        Globalspace.SystemDateTimeText = clock;
 
-                SystemThreadManager.RunShowSystemNoticeThread();
-                SystemThreadManager.SystemNoticeManager.AddNotice(new SystemNoticeManager.Notice(1, SystemIcons.Information.ToBitmap(), "通知"), true);
-                SystemThreadManager.HaveNotice = true;
-                SystemThreadManager.AllowFlash = true;
-                SystemThreadManager.RunShowSystemNoticeImageThread();
-                SystemThreadManager.RunShowSystemDateTimeThread();
-                SystemThreadManager.RunShowSystemMainFormThread();
-                Pump(3000, () => notice.BackgroundImage != null && button.Image != null && clock.Text != "" && main.Opacity == 1);
+        SystemThreadManager.RunShowSystemNoticeThread();
+        SystemThreadManager.SystemNoticeManager.AddNotice(new SystemNoticeManager.Notice(1, SystemIcons.Information.ToBitmap(), ""通知""), true);
+        SystemThreadManager.HaveNotice = true;
+        SystemThreadManager.AllowFlash = true;
+        SystemThreadManager.RunShowSystemNoticeImageThread();
+        SystemThreadManager.RunShowSystemDateTimeThread();
+        SystemThreadManager.RunShowSystemMainFormThread();
+        NoticeWindow.Run(main, 3000, () => notice.BackgroundImage != null && button.Image != null && clock.Text != """" && main.Opacity == 1,
+            () => ""drawn "" + NoticeWindow.Drawn(notice) + ""\nbutton "" + button.Visible + ""\nclock "" + clock.Text + ""\nopacity "" + main.Opacity + ""\n"");
+    }
+}")("");
 
-                Bitmap frame = (Bitmap)notice.BackgroundImage;
-                Assert.NotNull(frame);
-                Assert.Contains(Enumerable.Range(0, frame.Width), x => Enumerable.Range(0, frame.Height).Any(y => frame.GetPixel(x, y).A != 0));
-                Assert.True(button.Visible);
-                Assert.StartsWith(DateTime.Now.ToString("yyyy年"), clock.Text);
-                Assert.Equal(1, main.Opacity);
-            }
+            string[] lines = report.Split('\n');
+            Assert.Equal("drawn True", lines[0]);
+            Assert.Equal("button True", lines[1]);
+            Assert.StartsWith("clock " + DateTime.Now.ToString("yyyy年"), lines[2]);
+            Assert.Equal("opacity 1", lines[3]);
         }
     }
 }

@@ -470,15 +470,51 @@ namespace CALDERA.Tests
             Assert.Equal(1, tree.Nodes.Count);
         }
 
+        /// <summary>
+        /// A program of the test's own, compiled by mcs against the library and its pool in the build
+        /// folder, with the tests' settings. Each run gives what the program wrote, and fails unless it
+        /// ended by itself, with exit code 0, within 20 s.
+        /// </summary>
+        internal static Func<string, string> OwnProgram(string source)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Program.cs"), source);
+            string bin = Path.GetDirectoryName(typeof(Globalspace).Assembly.Location);
+            File.Copy(Path.Combine(bin, "CALDERA.Tests.dll.config"), Path.Combine(dir, "Program.exe.config"));
+            Func<string, string, Process> run = (program, arguments) =>
+            {
+                ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, WorkingDirectory = dir, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                return Process.Start(start);
+            };
+            using (Process compile = run("mcs", "-r:System.Drawing -r:System.Windows.Forms -r:" + Path.Combine(bin, "ClassLibrary.dll") + " -r:" + Path.Combine(bin, "ThreadManagement.dll") + " Program.cs"))
+            {
+                string errors = compile.StandardOutput.ReadToEnd();
+                compile.WaitForExit();
+                Assert.True(compile.ExitCode == 0, errors);
+            }
+            return arguments =>
+            {
+                using (Process program = run("mono", "Program.exe " + arguments))
+                {
+                    System.Threading.Tasks.Task<string> output = program.StandardOutput.ReadToEndAsync();
+                    bool ended = program.WaitForExit(20000);
+                    if (!ended) program.Kill();
+                    Assert.True(ended, "the program did not end by itself");
+                    Assert.Equal(0, program.ExitCode);
+                    return output.Result;
+                }
+            };
+        }
+
         [Fact]
         public void AProgramEndsAfterAPendingExpandIsCancelled()
         {
             // A program that does with the library's pool what the tree's drag does: the delayed
             // expand of the node under the pointer is queued, and cancelled while it runs when the
             // pointer moves on to the next node, ten times; then it exits.
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "Cancel.cs"), @"
+            Func<string, string> run = OwnProgram(@"
 class Cancel
 {
     static void Main()
@@ -494,27 +530,8 @@ class Cancel
         System.Environment.Exit(0);
     }
 }");
-            string bin = Path.GetDirectoryName(typeof(Globalspace).Assembly.Location);
-            Func<string, string, Process> run = (program, arguments) =>
-            {
-                ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, WorkingDirectory = dir };
-                start.EnvironmentVariables["MONO_PATH"] = bin;
-                return Process.Start(start);
-            };
-            Process compile = run("mcs", "-r:" + Path.Combine(bin, "ClassLibrary.dll") + " -r:" + Path.Combine(bin, "ThreadManagement.dll") + " Cancel.cs");
-            compile.WaitForExit();
-            Assert.Equal(0, compile.ExitCode);
             // Whether the exit used to hang depended on timing: three runs.
-            for (int i = 0; i < 3; i++)
-            {
-                using (Process program = run("mono", "Cancel.exe"))
-                {
-                    bool ended = program.WaitForExit(20000);
-                    if (!ended) program.Kill();
-                    Assert.True(ended);
-                    Assert.Equal(0, program.ExitCode);
-                }
-            }
+            for (int i = 0; i < 3; i++) run("");
         }
 
         [Fact]

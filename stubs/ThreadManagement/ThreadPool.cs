@@ -121,9 +121,10 @@ namespace ThreadManagement
                 }
                 catch (ThreadAbortException)
                 {
-                    // An abort is raised again at the end of every catch and finally, until it is
-                    // reset here; the worker then takes the next item.
-                    Thread.ResetAbort();
+                    // An abort is raised again at the end of every catch and finally. Only the one
+                    // that Cancel(true) sent is reset, and the worker takes the next item; any other
+                    // (Mono aborts background threads as a program ends) ends the thread.
+                    if (item.State == 3) Thread.ResetAbort();
                 }
             }
         }
