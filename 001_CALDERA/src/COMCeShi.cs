@@ -340,9 +340,9 @@ namespace CALDERA
                 }
                 str = str.Substring(0, str.Length - 1);
 
-                // Throws if the project has no earlier row, because cishu stays empty; it also
-                // throws if the stored value is not an integer.
-                cishu = (int.Parse(cishu) + 1).ToString();
+                // Starts from 1 if the project has no earlier row; throws if the stored value is
+                // not an integer.
+                cishu = ((string.IsNullOrEmpty(cishu) ? 0 : int.Parse(cishu)) + 1).ToString();
                 // The SELECT and every INSERT are sent as one batch. Example: shuliang 100 appends
                 // 100 inserts to the query text.
                 strSql= strSql + "insert into BD_YW_XMCanShu (XiangMuCode,CiShu,CanShuZhi,adddatetime) values (@XiangMuCode,'"+cishu+"','" +str+"',getdate()) ";
@@ -358,8 +358,13 @@ namespace CALDERA
         /// </summary>
         private void s_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // BytesToWrite counts the output buffer, yet the result is used as the read length.
-            int n = com1.BytesToWrite;                              //返回可写入缓冲区中的字节数
+            // Nothing is read while the port is closed.
+            if (!com1.IsOpen)
+            {
+                return;
+            }
+            // BytesToRead counts the receive buffer and is used as the read length.
+            int n = com1.BytesToRead;                               //返回接收缓冲区中的字节数
             string recvstring = null;
             if (n == 8)
             {
@@ -380,7 +385,7 @@ namespace CALDERA
 
         private void PortGet(object sender, SerialDataReceivedEventArgs e)
         {
-            int n = com1.BytesToWrite;
+            int n = com1.BytesToRead;
             byte[] buf = new byte[n];
             com1.Read(buf, 0, n);
         }
