@@ -213,7 +213,7 @@ namespace CALDERA {
 			if(folderBrowserDialog1.ShowDialog() != DialogResult.OK) {
 				return;
 			}
-            TableToCsv(dtOut, folderBrowserDialog1.SelectedPath + "\\" + MRFilePath + ".csv");
+            TableToCsv(dtOut, folderBrowserDialog1.SelectedPath + "\\" + MRFilePath.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
             SystemMessageManager.ShowSystemMessage(DCChengGong);
         }
         private void btn_DaoRu_Click(object sender, EventArgs e) {
@@ -229,7 +229,7 @@ namespace CALDERA {
                 //文件初始路径
                 openFileDialog.InitialDirectory = @"D:\";
                 //文件选择格式
-                openFileDialog.Filter = "MicroSoft Excel文件(*.xlsx)|*.xlsx|所有文件(*.*)|*.*";
+                openFileDialog.Filter = "CSV文件(*.csv)|*.csv|所有文件(*.*)|*.*";
                 //如果有帮助按钮，设为true按钮就会显示帮助
                 openFileDialog.ShowHelp = true;
                 if(openFileDialog.ShowDialog() == DialogResult.OK) {
@@ -244,7 +244,7 @@ namespace CALDERA {
                 string strLine = "";
                 bool IsColumns = true;
                 while((strLine = sr.ReadLine()) != null) {
-                    string[] aryLine = strLine.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] aryLine = strLine.Split(new char[] { ',' }, StringSplitOptions.None);
                     if(IsColumns) {
                         //创建Datatable表的列
                         foreach(string tableColumn in aryLine) {
@@ -293,16 +293,14 @@ namespace CALDERA {
                     this.plJiaZai.Visible = false;
                     return;
                 }
-                string sql = "begin tran    ";
+                string sql = "set xact_abort on begin tran    ";
                 sql += " insert into BD_YW_PHTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime)( ";
                 for(int j = 0; j < dtOut.Rows.Count; j++) {
                     sql = sql + " select '" + dtOut.Rows[j]["TongDaoID"].ToString().Replace("'", "''") + "','" + dtOut.Rows[j]["XiangMuMingCheng"].ToString().Replace("'", "''") +
                         "','" + dtOut.Rows[j]["TongDaoMingCheng"].ToString().Replace("'", "''") + "',getdate() union all ";
                 }
                 sql = sql.Substring(0, sql.Length - 10);
-                sql += " )  commit ";
-                SqlCommandExecuter.ExecuteQuery(sql);
-                sql = "begin tran    ";
+                sql += " ) ";
                 sql += " insert into BD_YW_PHTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
                 for(int j = 0; j < Dt.Rows.Count; j++) {
                     sql = sql + " select '" + (Dt.Rows[j]["TongDaoID"].ToString() + tmpPH).Replace("'", "''") + "','" + Dt.Rows[j]["XuHao"].ToString().Replace("'", "''") +
