@@ -330,7 +330,7 @@ namespace CALDERA
             {
                 return;
             }
-            TableToCsv(DtTi1, folderBrowserDialog1.SelectedPath + "\\" + WenJianMingChengtxt + ".csv");
+            TableToCsv(DtTi1, folderBrowserDialog1.SelectedPath + "\\" + WenJianMingChengtxt.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
             SystemMessageManager.ShowSystemMessage(DCChengGong);
         }
         #endregion
@@ -349,7 +349,7 @@ namespace CALDERA
                 OpenFileDialog1.Multiselect = true;
                 OpenFileDialog1.Title = QXZWenJian;
                 OpenFileDialog1.InitialDirectory = "D:\\";
-                OpenFileDialog1.Filter = "MicroSoft Excel文件(*.xlsx)|*.xlsx|所有文件(*.*)|*.*";
+                OpenFileDialog1.Filter = "CSV文件(*.csv)|*.csv|所有文件(*.*)|*.*";
                 OpenFileDialog1.ShowHelp = true;
 
                 if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
@@ -373,7 +373,7 @@ namespace CALDERA
                 bool isFirst = true;
                 while ((str = sr.ReadLine()) != null)
                 {
-                    string[] fields = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fields = str.Split(new char[] { ',' }, StringSplitOptions.None);
                     if (isFirst)
                     {
                         foreach (string item in fields)
@@ -455,7 +455,7 @@ namespace CALDERA
 
 
                 #region 存储数据到数据表
-                string SqStr = "begin tran    ";
+                string SqStr = "set xact_abort on begin tran    ";
                 SqStr += " insert into BD_YW_QDTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime)( ";
                 for (int i = 0; i < DtTi.Rows.Count; i++)
                 {
@@ -464,15 +464,14 @@ namespace CALDERA
                 // Cuts the last "union all " (10 characters) so the select chain ends cleanly
                 // before the closing parenthesis.
                 SqStr = SqStr.Substring(0, SqStr.Length - 10);
-                SqStr += " )  commit ";
-                // Headers and details are sent as two separate batches. If the detail batch fails,
-                // the header rows written here stay in the table.
-                SqlCommandExecuter.ExecuteQuery(SqStr);
+                SqStr += " )  ";
+                // Headers and details are sent as one batch in one transaction. If the detail insert
+                // fails, the header rows are rolled back as well.
                 #endregion
 
                 #region 存储明细数据
 
-                SqStr = "begin tran    ";
+                SqStr += "    ";
                 SqStr += " insert into BD_YW_QDTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
                 for (int i = 0; i < DtWenJian.Rows.Count; i++)
                 {
