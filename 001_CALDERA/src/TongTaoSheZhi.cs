@@ -61,7 +61,7 @@ namespace CALDERA
 				// Everything goes in one batch inside a transaction. The old rows are deleted and
 				// the grid rows inserted, so the table ends up holding exactly the grid's
 				// contents.
-				string strsql = "begin tran  delete from  BD_JC_TongDao  ";
+				string strsql = "set xact_abort on  begin tran  delete from  BD_JC_TongDao  ";
 				strsql += " insert into BD_JC_TongDao (XuHao,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao)( ";
 				List<SqlParameter> parameters = new List<SqlParameter>();
 
