@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -348,7 +349,7 @@ namespace CALDERA
 
                         // The header row and all of its detail rows are written in one
                         // transaction, so a channel is stored with all its values or none.
-                        string strSql = "begin tran    ";
+                        string strSql = "set xact_abort on begin tran    ";
                         strSql += " insert into BD_YW_YSTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime) values (@TongDaoID,@XiangMuMingCheng,@TongDaoMingCheng,getdate()) ";
 
                         //把原始数据提取到 数据表 用于达到  只分析 通道数据
@@ -360,12 +361,12 @@ namespace CALDERA
                             // CanShuZhi holds one value per channel, separated by '*'. PaiXu is
                             // 1-based, so "1.2*3.4*5.6" with PaiXu 2 reads element 1, giving 3.4.
                             // A row with fewer parts than PaiXu throws here.
-                            Shuzhi = double.Parse(dt1.Rows[i]["CanShuZhi"].ToString().Split('*')[(int.Parse(TongDaoPaiXu) - 1)]);
+                            Shuzhi = double.Parse(dt1.Rows[i]["CanShuZhi"].ToString().Split('*')[(int.Parse(TongDaoPaiXu) - 1)], CultureInfo.InvariantCulture);
 
 
                             // Each parameter row becomes one detail row. XuHao is the 0-based
                             // position in CiShu order, so the first collection is stored as 0.
-                            strSql = strSql + " select @TongDaoID,'" + i.ToString() + "',	'" + Shuzhi.ToString() + "' union all ";
+                            strSql = strSql + " select @TongDaoID,'" + i.ToString() + "',	'" + Shuzhi.ToString(CultureInfo.InvariantCulture) + "' union all ";
                         }
                         // Cuts the trailing "union all " (10 characters) left by the loop so the
                         // last select closes the list. If dt1 has no rows, this cuts into the
