@@ -77,7 +77,7 @@ namespace CALDERA
                     // The second temperature column sits page columns after the first. The series
                     // is drawn only when that cell is non-zero.
                     string wenduqiHB = (int.Parse(wenduqi) + page).ToString();
-                    if (Convert.ToDouble(dtShuJu.Rows[CiShu - 1][wenduqiHB]) != 0)
+                    if (!dtShuJu.Rows[CiShu - 1][wenduqiHB].Equals(System.DBNull.Value) && Convert.ToDouble(dtShuJu.Rows[CiShu - 1][wenduqiHB], System.Globalization.CultureInfo.InvariantCulture) != 0)
                     {
                         tObj = dtShuJu.Rows[CiShu - 1][wenduqiHB];
                         if (tObj != null)
@@ -263,7 +263,7 @@ namespace CALDERA
                     // Whether the second temperature series is drawn is decided by the current row
                     // CiShu-1, not by row z1. The DBNull check avoids a conversion exception on an
                     // empty cell.
-                    if (!dtShuJu.Rows[CiShu - 1][wenduqiHB].Equals(System.DBNull.Value) && Convert.ToDouble(dtShuJu.Rows[CiShu - 1][wenduqiHB]) != 0)
+                    if (!dtShuJu.Rows[CiShu - 1][wenduqiHB].Equals(System.DBNull.Value) && Convert.ToDouble(dtShuJu.Rows[CiShu - 1][wenduqiHB], System.Globalization.CultureInfo.InvariantCulture) != 0)
                     {
                         tObj = dtShuJu.Rows[z1][wenduqiHB];
                         if (tObj != null)
@@ -403,11 +403,11 @@ namespace CALDERA
                         {
                             if (GLDBCanShu)
                             {
-                                // double.Parse uses the current culture here, unlike the
+                                // double.Parse uses the invariant culture here, like the
                                 // invariant-culture TryParse in ShuaXinShuJu. A bad cell throws
                                 // and ends the whole rebuild.
-                                Double s = double.Parse(XiangMuXinJian.dtShuJu.Rows[i][j.ToString()].ToString());
-                                Double DMCanShu = double.Parse(XiangMuXinJian.dtShuJu.Rows[i][DMChMap[DMIndex]].ToString());
+                                Double s = double.Parse(XiangMuXinJian.dtShuJu.Rows[i][j.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                                Double DMCanShu = double.Parse(XiangMuXinJian.dtShuJu.Rows[i][DMChMap[DMIndex]].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                                 // X is i+1 here, while the reload in ShuaXinShuJu uses i for the
                                 // same rows.
                                 chartHuiZong.Series[j].Points.AddXY(i + 1, s - GLCanShu[j] - (DMCanShu - GLCanShu[DMChMap[DMIndex]]));
@@ -415,7 +415,7 @@ namespace CALDERA
                             }
                             else
                             {
-                                chartHuiZong.Series[j].Points.AddXY(i + 1, double.Parse(XiangMuXinJian.dtShuJu.Rows[i][j.ToString()].ToString()) - GLCanShu[j]);
+                                chartHuiZong.Series[j].Points.AddXY(i + 1, double.Parse(XiangMuXinJian.dtShuJu.Rows[i][j.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[j]);
                             }
 
                         }
