@@ -361,7 +361,7 @@ namespace CALDERA
             }
             // Any existing file with the same name in the chosen folder is overwritten, because
             // TableToCsv opens it with FileMode.Create.
-            TableToCsv(dtnew, this.folderBrowserDialog1.SelectedPath + "\\" + wjmc + ".csv");
+            TableToCsv(dtnew, this.folderBrowserDialog1.SelectedPath + "\\" + wjmc.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
             SystemMessageManager.ShowSystemMessage(this.DCChengGong);
         }
         /// <summary>
@@ -379,7 +379,7 @@ namespace CALDERA
                 dialog.Multiselect = true;
                 dialog.Title = QXZWenJian;
                 dialog.InitialDirectory = "D:\\";
-                dialog.Filter = "MicroSoft Excel文件(*.xlsx)|*.xlsx|所有文件(*.*)|*.*";
+                dialog.Filter = "CSV文件(*.csv)|*.csv|所有文件(*.*)|*.*";
                 dialog.ShowHelp = true;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -391,8 +391,8 @@ namespace CALDERA
                 }
 
                 FileStream fs = new System.IO.FileStream(cFilePath, System.IO.FileMode.Open);
-                // The file is read as GB2312. The filter offers .xlsx, but the parser below treats
-                // every line as comma-separated text.
+                // The file is read as GB2312, and the parser below treats every line as
+                // comma-separated text.
                 StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("gb2312"));
                 //记录每次读取的一行记录
                 string strLine = "";
@@ -403,9 +403,8 @@ namespace CALDERA
                 //逐行读取CSV中的数据
                 while ((strLine = sr.ReadLine()) != null)
                 {
-                    // RemoveEmptyEntries drops blank fields, so an empty cell moves every later
-                    // value one column to the left.
-                    aryLine = strLine.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Blank fields are kept, so an empty cell stays in its own column.
+                    aryLine = strLine.Split(new char[] { ',' }, StringSplitOptions.None);
                     if (IsFirst == true)
                     {
                         IsFirst = false;
@@ -481,61 +480,76 @@ namespace CALDERA
                 }
                 string sql = "";
                 List<SqlParameter> ps = new List<SqlParameter>();
-                for (int i = 0; i < dt.Rows.Count; i++)
+                // Every batch runs in one transaction on one connection, so a failure in a later
+                // batch rolls back the channel and detail rows of the earlier ones as well.
+                SqlTransactionExecuter transaction = new SqlTransactionExecuter();
+                transaction.BeginTran();
+                try
                 {
-                    if (sql == "")
+                    for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        sql = @"begin tran    ";
-                        sql = sql + @" insert into BD_YW_YSTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime)( ";
+                        if (sql == "")
+                        {
+                            sql = @"begin tran    ";
+                            sql = sql + @" insert into BD_YW_YSTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime)( ";
+                        }
+                        // Each row adds three parameters. Flushing at 1800 keeps a batch at 600 rows,
+                        // under SQL Server's limit of 2100 parameters per command. For example, 1000
+                        // channels are sent as 600 rows, then 400.
+                        sql = sql + @" select @a" + i + ",@b" + i + ",@c" + i + ",getdate() union all ";
+                        ps.Add(new SqlParameter("@a" + i, dt.Rows[i]["TongDaoID"].ToString()));
+                        ps.Add(new SqlParameter("@b" + i, dt.Rows[i]["XiangMuMingCheng"].ToString()));
+                        ps.Add(new SqlParameter("@c" + i, dt.Rows[i]["TongDaoMingCheng"].ToString()));
+                        // The last index forces a final flush, so a partial batch is never left
+                        // unsent.
+                        if (ps.Count >= 1800 || i == dt.Rows.Count - 1)
+                        {
+                            // This cuts the trailing " union all" so the select list ends cleanly
+                            // before the closing bracket.
+                            sql = sql.Substring(0, sql.Length - 10);
+                            sql = sql + @" )  commit ";
+                            transaction.ExecuteQuery(sql, ps.ToArray());
+                            sql = "";
+                            // Parameter names keep the global index i, so names stay unique within a
+                            // batch after the list is reset.
+                            ps = new List<SqlParameter>();
+                        }
                     }
-                    // Each row adds three parameters. Flushing at 1800 keeps a batch at 600 rows,
-                    // under SQL Server's limit of 2100 parameters per command. For example, 1000
-                    // channels are sent as 600 rows, then 400.
-                    sql = sql + @" select @a" + i + ",@b" + i + ",@c" + i + ",getdate() union all ";
-                    ps.Add(new SqlParameter("@a" + i, dt.Rows[i]["TongDaoID"].ToString()));
-                    ps.Add(new SqlParameter("@b" + i, dt.Rows[i]["XiangMuMingCheng"].ToString()));
-                    ps.Add(new SqlParameter("@c" + i, dt.Rows[i]["TongDaoMingCheng"].ToString()));
-                    // The last index forces a final flush, so a partial batch is never left
-                    // unsent.
-                    if (ps.Count >= 1800 || i == dt.Rows.Count - 1)
-                    {
-                        // This cuts the trailing " union all" so the select list ends cleanly
-                        // before the closing bracket.
-                        sql = sql.Substring(0, sql.Length - 10);
-                        sql = sql + @" )  commit ";
-                        // Each batch runs in its own transaction, so a failure in a later batch
-                        // leaves the earlier batches committed.
-                        SqlCommandExecuter.ExecuteQuery(sql, ps.ToArray());
-                        sql = "";
-                        // Parameter names keep the global index i, so names stay unique within a
-                        // batch after the list is reset.
-                        ps = new List<SqlParameter>();
-                    }
-                }
 
-                // Detail rows are inserted only after every channel row exists, and they reuse the
-                // emptied sql and ps left by the channel loop.
-                for (int i = 0; i < dtCsv.Rows.Count; i++)
+                    // Detail rows are inserted only after every channel row exists, and they reuse the
+                    // emptied sql and ps left by the channel loop.
+                    for (int i = 0; i < dtCsv.Rows.Count; i++)
+                    {
+                        if (sql == "")
+                        {
+                            sql = @"begin tran    ";
+                            sql = sql + @" insert into BD_YW_YSTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
+                        }
+                        sql = sql + @" select @a" + i + ",@b" + i + ",@c" + i + " union all ";
+                        // The suffix must match the one added to the channel IDs, or the detail rows
+                        // will not join to their channel.
+                        ps.Add(new SqlParameter("@a" + i, dtCsv.Rows[i]["TongDaoID"].ToString() + YS));
+                        ps.Add(new SqlParameter("@b" + i, dtCsv.Rows[i]["XuHao"].ToString()));
+                        ps.Add(new SqlParameter("@c" + i, dtCsv.Rows[i]["ShuZhi"].ToString()));
+                        if (ps.Count >= 1800 || i == dtCsv.Rows.Count - 1)
+                        {
+                            sql = sql.Substring(0, sql.Length - 10);
+                            sql = sql + @" )  commit ";
+                            transaction.ExecuteQuery(sql, ps.ToArray());
+                            sql = "";
+                            ps = new List<SqlParameter>();
+                        }
+                    }
+                    transaction.Commit();
+                }
+                catch
                 {
-                    if (sql == "")
-                    {
-                        sql = @"begin tran    ";
-                        sql = sql + @" insert into BD_YW_YSTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
-                    }
-                    sql = sql + @" select @a" + i + ",@b" + i + ",@c" + i + " union all ";
-                    // The suffix must match the one added to the channel IDs, or the detail rows
-                    // will not join to their channel.
-                    ps.Add(new SqlParameter("@a" + i, dtCsv.Rows[i]["TongDaoID"].ToString() + YS));
-                    ps.Add(new SqlParameter("@b" + i, dtCsv.Rows[i]["XuHao"].ToString()));
-                    ps.Add(new SqlParameter("@c" + i, dtCsv.Rows[i]["ShuZhi"].ToString()));
-                    if (ps.Count >= 1800 || i == dtCsv.Rows.Count - 1)
-                    {
-                        sql = sql.Substring(0, sql.Length - 10);
-                        sql = sql + @" )  commit ";
-                        SqlCommandExecuter.ExecuteQuery(sql, ps.ToArray());
-                        sql = "";
-                        ps = new List<SqlParameter>();
-                    }
+                    transaction.Rollback();
+                    throw;
+                }
+                finally
+                {
+                    transaction.Close();
                 }
 
                 SystemMessageManager.ShowSystemMessage(this.SJDaoRuCG);
