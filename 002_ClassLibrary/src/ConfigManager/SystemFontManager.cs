@@ -99,9 +99,11 @@ namespace ClassLibrary.ConfigManager
             @private.AddFontFile(fontFilePath);
             for (int i = 0; i < @private.Families.Count<FontFamily>(); i++)
             {
-                // Add throws on a duplicate family name; inside the static constructor that aborts
-                // loading and disables the whole library.
-                SystemFonts.Add(@private.Families[i].Name, @private.Families[i]);
+                // A family name that is already present keeps the entry loaded first.
+                if (!SystemFonts.ContainsKey(@private.Families[i].Name))
+                {
+                    SystemFonts.Add(@private.Families[i].Name, @private.Families[i]);
+                }
             }
         }
         /// <summary>
