@@ -78,39 +78,44 @@ namespace ClassLibrary.ConfigManager
                     // a cost when threads end often.
                     GC.Collect();
                 };
-                // Creating a counter throws if the ThreadPool category is not registered on the
-                // machine, and that disables the pool even though it was already built.
-                PerformanceCounter counterIdleThread = new PerformanceCounter("ThreadPool", "Overhead threads", "SystemThreadPoolManager");
-                PerformanceCounter counterInUseThreadOrRunningWorkItem = new PerformanceCounter("ThreadPool", "In use threads", "SystemThreadPoolManager");
-                PerformanceCounter counterActiveThread = new PerformanceCounter("ThreadPool", "Active threads", "SystemThreadPoolManager");
-                PerformanceCounter counterInQueueWorkItem = new PerformanceCounter("ThreadPool", "Work Items in queue", "SystemThreadPoolManager");
-                PerformanceCounter counterCompletedWorkItem = new PerformanceCounter("ThreadPool", "Work Items processed", "SystemThreadPoolManager");
-                // These delegates stay null if construction fails, so check Enabled before calling
-                // them. NextValue returns a float, and the cast to long truncates it.
-                GetSystemThreadPoolIdleThreadCount = delegate
-                {
-                    return (long)counterIdleThread.NextValue();
-                };
-                GetSystemThreadPoolInUseThreadOrRunningWorkItemCount = delegate
-                {
-                    return (long)counterInUseThreadOrRunningWorkItem.NextValue();
-                };
-                GetSystemThreadPoolAcitveThreadCount = delegate
-                {
-                    return (long)counterActiveThread.NextValue();
-                };
-                GetSystemThreadPoolInQueueWorkItemCount = delegate
-                {
-                    return (long)counterInQueueWorkItem.NextValue();
-                };
-                GetSystemThreadPoolCompletedWorkItemCount = delegate
-                {
-                    return (long)counterCompletedWorkItem.NextValue();
-                };
-                // Started last, so a counter failure above leaves the pool created but never
-                // started.
                 SystemThreadPool.Start();
                 Enabled = true;
+                // Creating a counter throws if the ThreadPool category is not registered on the
+                // machine; the pool then stays enabled and the error is traced.
+                try
+                {
+                    PerformanceCounter counterIdleThread = new PerformanceCounter("ThreadPool", "Overhead threads", "SystemThreadPoolManager");
+                    PerformanceCounter counterInUseThreadOrRunningWorkItem = new PerformanceCounter("ThreadPool", "In use threads", "SystemThreadPoolManager");
+                    PerformanceCounter counterActiveThread = new PerformanceCounter("ThreadPool", "Active threads", "SystemThreadPoolManager");
+                    PerformanceCounter counterInQueueWorkItem = new PerformanceCounter("ThreadPool", "Work Items in queue", "SystemThreadPoolManager");
+                    PerformanceCounter counterCompletedWorkItem = new PerformanceCounter("ThreadPool", "Work Items processed", "SystemThreadPoolManager");
+                    // These delegates stay null if the counters cannot be created, so check them
+                    // for null before calling them. NextValue returns a float, and the cast to long truncates it.
+                    GetSystemThreadPoolIdleThreadCount = delegate
+                    {
+                        return (long)counterIdleThread.NextValue();
+                    };
+                    GetSystemThreadPoolInUseThreadOrRunningWorkItemCount = delegate
+                    {
+                        return (long)counterInUseThreadOrRunningWorkItem.NextValue();
+                    };
+                    GetSystemThreadPoolAcitveThreadCount = delegate
+                    {
+                        return (long)counterActiveThread.NextValue();
+                    };
+                    GetSystemThreadPoolInQueueWorkItemCount = delegate
+                    {
+                        return (long)counterInQueueWorkItem.NextValue();
+                    };
+                    GetSystemThreadPoolCompletedWorkItemCount = delegate
+                    {
+                        return (long)counterCompletedWorkItem.NextValue();
+                    };
+                }
+                catch (Exception ex)
+                {
+                    Trace.TraceError(ex.ToString());
+                }
             }
             catch
             {
