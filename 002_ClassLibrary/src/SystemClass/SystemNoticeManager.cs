@@ -78,6 +78,8 @@ namespace ClassLibrary.SystemClass
         /// </summary>
         private List<Notice> NoticeList { get; set; }
 
+        private readonly object NoticeLock = new object();
+
         /// <summary>
         /// 显示的公告
         /// </summary>
@@ -272,6 +274,7 @@ namespace ClassLibrary.SystemClass
         /// <param name="showNow"></param>
         public void AddNotice(Notice notice, bool showNow)
         {
+            lock (NoticeLock)
             if (showNow)
             {
                 // Each batch ends with one pause entry (Id int.MinValue). Older pause entries are
@@ -457,6 +460,7 @@ namespace ClassLibrary.SystemClass
                     // When nothing is on screen, the ticker starts again from NoticeList[0].
                     if (DisplayNoticeList.Count <= 0)
                     {
+                        lock (NoticeLock)
                         if (NoticeList.Count > 0)
                         {
                             AddDisplayNotice(0);
@@ -465,6 +469,7 @@ namespace ClassLibrary.SystemClass
                     }
                     else
                     {
+                        var previousImage = BackgroundImage;
                         BackgroundImage = new Bitmap(Width, Height);
                         var graphics = Graphics.FromImage(BackgroundImage);
 
@@ -494,12 +499,14 @@ namespace ClassLibrary.SystemClass
                             width = width + DisplayNoticeList[i].Width;
                         }
                         SetBackgroud(BackgroundImage);
+                        if (previousImage != null) previousImage.Dispose();
                         graphics.Dispose();
 
                         // Once the last item's right edge is inside the label, the next enabled
                         // notice is appended. The loop tries at most one full turn of the ring.
                         if ((DisplayNoticeList[0].Left + width) < Width)
                         {
+                            lock (NoticeLock)
                             for (int i = 0, _to = NoticeList.Count; i < _to; i++)
                             {
                                 // Disabled notices are purged only when the cursor is at 0, so
@@ -533,6 +540,7 @@ namespace ClassLibrary.SystemClass
 
                         // Items still waiting beyond the right edge are taken back, and the cursor
                         // steps back so they are appended again later.
+                        lock (NoticeLock)
                         for (int i = DisplayNoticeList.Count - 1; i >= 0; i--)
                         {
                             if (DisplayNoticeList[i].Left <= Width)
@@ -610,6 +618,7 @@ namespace ClassLibrary.SystemClass
         {
             // Inserting the batch in reverse at a fixed index keeps the original order in
             // NoticeList.
+            lock (NoticeLock)
             if (showNow)
             {
                 UnEnabledPauseNotice();
@@ -640,6 +649,7 @@ namespace ClassLibrary.SystemClass
         {
             // An empty list disables everything, and clearing NextFallow makes the next shown item
             // enter at the right edge.
+            lock (NoticeLock)
             if (noticeList.Count <= 0)
             {
                 NextFallow = false;
