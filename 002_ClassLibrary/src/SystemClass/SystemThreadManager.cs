@@ -89,9 +89,12 @@ namespace ClassLibrary.SystemClass
                 {
                     try
                     {
-                        // The text is set directly from a pool thread; any exception here is
+                        // The text is set on the main form's UI thread; any exception here is
                         // swallowed.
-                        Globalspace.SystemDateTimeText.Text = Globalspace.SystemDateTime.ToString("yyyy年MM月dd日 dddd HH:mm");
+                        Globalspace.SystemMainForm.Invoke(new MethodInvoker(() =>
+                        {
+                            Globalspace.SystemDateTimeText.Text = Globalspace.SystemDateTime.ToString("yyyy年MM月dd日 dddd HH:mm");
+                        }));
                         
                         //垃圾回收
                         GC.Collect();
