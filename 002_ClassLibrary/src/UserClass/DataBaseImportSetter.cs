@@ -83,7 +83,7 @@ namespace ClassLibrary.UserClass
             dbtablestructbuilder.AppendLine("LEFT OUTER JOIN sysproperties tab_extend ON sysobjects.[id] = tab_extend.[id] AND tab_extend.[smallid] = 0");
             dbtablestructbuilder.AppendLine("LEFT OUTER JOIN sysproperties col_extend ON syscolumns.[id] = col_extend.[id] AND syscolumns.[colid] = col_extend.[smallid]");
             dbtablestructbuilder.AppendLine("LEFT OUTER JOIN syscomments ON syscolumns.[cdefault] = syscomments.[id]");
-            dbtablestructbuilder.AppendLine("WHERE (sysobjects.[xtype] = 'U')");
+            dbtablestructbuilder.AppendLine("WHERE (sysobjects.[xtype] = 'U') AND (systypes.[name] <> 'sysname')");
             dbtablestructbuilder.AppendLine("       AND sysobjects.[name] = @DBTable");
             dbtablestructbuilder.AppendLine("ORDER BY sysobjects.[name] ASC,syscolumns.[colorder] ASC");
 
@@ -489,7 +489,7 @@ namespace ClassLibrary.UserClass
                     }
                     sqltransaction.Commit();
                     SystemMessageManager.ShowSuccessSystemMessage("导入数据成功!");
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(this.Close));
                 }
                 catch (Exception exp)
                 {
