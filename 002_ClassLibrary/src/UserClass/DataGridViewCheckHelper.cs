@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace ClassLibrary.UserClass
@@ -22,9 +23,14 @@ namespace ClassLibrary.UserClass
 
         /// <summary>
         /// Holds only the most recently configured check column; configuring a second column on the
-        /// same instance redirects the handlers and the private CheckAll to that one.
+        /// same instance redirects the single-select handlers and the private CheckAll to that one.
         /// </summary>
         private int CheckBoxColumnIndex { get; set; }
+
+        /// <summary>
+        /// Every column configured in the multi-select mode, across all grids.
+        /// </summary>
+        private readonly List<DataGridViewColumn> notCancelColumns = new List<DataGridViewColumn>();
 
         /// <summary>
         /// Shortcut that applies CheckAll to the remembered column index.
@@ -83,9 +89,11 @@ namespace ClassLibrary.UserClass
         /// <param name="checkall">是否将设置的多列默认选择</param>
         public void SetCheckStyleNotCancelOtherRowCheckedOnClickUnCheckBoxColumns(DataGridView dgvw, string column, bool checkall)
         {
-            // Each call adds another CellMouseDown subscription, so calling twice with the same
-            // grid makes a click toggle twice and cancel itself out.
+            // The CellMouseDown handler is subscribed once per grid and serves every configured
+            // column of that grid.
             CheckBoxColumnIndex = dgvw.Columns[column].Index;
+            bool subscribed = notCancelColumns.Exists(c => c.DataGridView == dgvw);
+            notCancelColumns.Add(dgvw.Columns[CheckBoxColumnIndex]);
             dgvw.Columns[CheckBoxColumnIndex].HeaderText = "全选";
             dgvw.Columns[CheckBoxColumnIndex].Width = 40;
             dgvw.Columns[CheckBoxColumnIndex].Frozen = true;
@@ -103,32 +111,33 @@ namespace ClassLibrary.UserClass
                 // reset.
                 IsAllChecked = false;
             }
-            dgvw.CellMouseDown += new DataGridViewCellMouseEventHandler(DataGridViewOnCellMouseDownNotCancelOtherRowCheckedOnClickUnCheckBoxColumns);
+            if (!subscribed)
+                dgvw.CellMouseDown += new DataGridViewCellMouseEventHandler(DataGridViewOnCellMouseDownNotCancelOtherRowCheckedOnClickUnCheckBoxColumns);
         }
 
         private void DataGridViewOnCellMouseDownNotCancelOtherRowCheckedOnClickUnCheckBoxColumns(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            // Only a left click on the check column reacts; every other click is ignored.
-            if (e.Button == System.Windows.Forms.MouseButtons.Left && e.ColumnIndex == CheckBoxColumnIndex)
+            // Only a left click on a check column reacts; every other click is ignored.
+            if (e.Button == System.Windows.Forms.MouseButtons.Left && e.ColumnIndex >= 0 && notCancelColumns.Contains(dgv.Columns[e.ColumnIndex]))
             {
                 // RowIndex -1 is the column header, which flips every row at once.
                 if (e.RowIndex == -1)
                 {
                     if (IsAllChecked)
                     {
-                        CheckAll(dgv, false);
+                        CheckAll(dgv, e.ColumnIndex, false);
                     }
                     else
                     {
-                        CheckAll(dgv, true);
+                        CheckAll(dgv, e.ColumnIndex, true);
                     }
                 }
                 else
                 {
-                    // Convert.ToBoolean treats a null cell value as false, so an empty cell
+                    // A null or database null cell value counts as false, so an empty cell
                     // becomes checked.
-                    if (Convert.ToBoolean(dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
+                    if (!(dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is DBNull) && Convert.ToBoolean(dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
                     {
                         dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                     }
@@ -253,7 +262,7 @@ namespace ClassLibrary.UserClass
                     }
                     // Toggling here lets several rows be checked by clicking the check column
                     // directly, unlike row navigation.
-                    if (Convert.ToBoolean(dgv.Rows[e.RowIndex].Cells[CheckBoxColumnIndex].Value))
+                    if (!(dgv.Rows[e.RowIndex].Cells[CheckBoxColumnIndex].Value is DBNull) && Convert.ToBoolean(dgv.Rows[e.RowIndex].Cells[CheckBoxColumnIndex].Value))
                     {
                         dgv.Rows[e.RowIndex].Cells[CheckBoxColumnIndex].Value = false;
                     }
