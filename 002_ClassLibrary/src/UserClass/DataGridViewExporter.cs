@@ -93,16 +93,19 @@ namespace ClassLibrary.UserClass
                     if (totalRows < 1 || visibleColumns.Count < 1)
                     {
                         SystemMessageManager.ShowWarningSystemMessage("导出数据终止:无数据 请确定有可导出的数据。");
+                        fileStreamWriter.Close();
                         return;
                     }
                     else if (totalRows > 65536)
                     {
                         SystemMessageManager.ShowWarningSystemMessage("导出数据终止:数据行数太多 请确定数据行数不超过65536。");
+                        fileStreamWriter.Close();
                         return;
                     }
                     else if (visibleColumns.Count > 255)
                     {
                         SystemMessageManager.ShowWarningSystemMessage("导出数据终止:数据列数太多 请确定数据列数不超过255。");
+                        fileStreamWriter.Close();
                         return;
                     }
                     else
@@ -134,7 +137,7 @@ namespace ClassLibrary.UserClass
                                         tempStr = tempStr + "            <td>";
                                         // The mso-data-placement style keeps a line break inside
                                         // the same cell instead of starting a new sheet row.
-                                        tempStr = tempStr + dgvw.Columns[visibleColumns[i]].HeaderText.Replace("\n", "<br style='mso-data-placement:same-cell;'/>");
+                                        tempStr = tempStr + dgvw.Columns[visibleColumns[i]].HeaderText.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\n", "<br style='mso-data-placement:same-cell;'/>");
                                         tempStr = tempStr + "</td>\r\n";
                                     }
                                     tempStr = tempStr + "        </tr>";
@@ -149,7 +152,7 @@ namespace ClassLibrary.UserClass
                                         tempStr = tempStr + "            <td>";
                                         // Convert.ToString turns a null value into an empty
                                         // string, so empty cells export as blank.
-                                        tempStr = tempStr + Convert.ToString(dgvw.Rows[visibleRows[i]].Cells[visibleColumns[j]].Value).Replace("\n", "<br style='mso-data-placement:same-cell;'/>");
+                                        tempStr = tempStr + Convert.ToString(dgvw.Rows[visibleRows[i]].Cells[visibleColumns[j]].Value).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\n", "<br style='mso-data-placement:same-cell;'/>");
                                         tempStr = tempStr + "</td>\r\n";
                                     }
                                     tempStr = tempStr + "        </tr>";
