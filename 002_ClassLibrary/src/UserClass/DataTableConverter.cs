@@ -142,9 +142,10 @@ namespace ClassLibrary.UserClass
 
                 //加载数据到DataTable
                 DbCommand dbCommand = inputContext.GetCommand(inputQuery);
-                // A connection that is already open is used as is, but it is always closed in the
-                // finally block below, even when the caller had opened it beforehand.
-                if (inputContext.Connection.State == ConnectionState.Closed)
+                // A connection that is already open is used as is and left open; only a connection
+                // opened here is closed in the finally block below.
+                bool openedHere = inputContext.Connection.State == ConnectionState.Closed;
+                if (openedHere)
                     inputContext.Connection.Open();
 
                 try
@@ -159,7 +160,8 @@ namespace ClassLibrary.UserClass
                 }
                 finally
                 {
-                    inputContext.Connection.Close();
+                    if (openedHere)
+                        inputContext.Connection.Close();
                 }
 
                 return dtResult;
@@ -184,7 +186,8 @@ namespace ClassLibrary.UserClass
             {
                 dtResult = new DataTable();
                 DbCommand dbCommand = inputContext.GetCommand(inputQuery);
-                if (inputContext.Connection.State == ConnectionState.Closed)
+                bool openedHere = inputContext.Connection.State == ConnectionState.Closed;
+                if (openedHere)
                     inputContext.Connection.Open();
 
                 try
@@ -193,13 +196,14 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
-                    // A return inside catch still runs the finally block, so the connection is
-                    // closed on failure too.
+                    // A return inside catch still runs the finally block, so a connection opened
+                    // here is closed on failure too.
                     return false;
                 }
                 finally
                 {
-                    inputContext.Connection.Close();
+                    if (openedHere)
+                        inputContext.Connection.Close();
                 }
 
                 return true;
