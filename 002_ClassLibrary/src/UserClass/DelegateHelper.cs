@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ClassLibrary.UserClass
@@ -50,9 +51,9 @@ namespace ClassLibrary.UserClass
             }
             else
             {
-                // GetMethod with only a name finds public methods. An overloaded name matches more
-                // than one method, which makes the lookup ambiguous.
-                sender.GetType().GetMethod(method).Invoke(sender, parameters);
+                // InvokeMember finds public methods by name and picks the overload that matches
+                // the supplied parameters.
+                sender.GetType().InvokeMember(method, BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static, null, sender, parameters);
             }
         }
 
