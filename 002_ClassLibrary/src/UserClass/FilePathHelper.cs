@@ -200,7 +200,7 @@ namespace ClassLibrary.UserClass
             RelativePath = string.Empty;
             try
             {
-                RelativePath = new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString().Replace('/', '\\');
+                RelativePath = Uri.UnescapeDataString(new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString()).Replace('/', '\\');
                 return true;
             }
             catch (Exception e)
@@ -232,7 +232,7 @@ namespace ClassLibrary.UserClass
             // A silent variant: any failure gives an empty string, with no message.
             try
             {
-                return new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString().Replace('/', '\\');
+                return Uri.UnescapeDataString(new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString()).Replace('/', '\\');
             }
             catch
             {
