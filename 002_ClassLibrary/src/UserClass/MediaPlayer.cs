@@ -47,10 +47,10 @@ namespace ClassLibrary.UserClass
         {
             try
             {
-                // The file name goes into the MCI command as is. A name containing spaces is split
-                // into separate arguments.
-                SendString(string.Format("stop {0}", filename));
-                SendString(string.Format("close {0}", filename));
+                // The file name goes into the MCI command in quotes, so a name containing spaces
+                // stays one argument.
+                SendString(string.Format("stop \"{0}\"", filename));
+                SendString(string.Format("close \"{0}\"", filename));
             }
             catch
             {
@@ -89,7 +89,7 @@ namespace ClassLibrary.UserClass
             if (nostop)
             {
                 StringBuilder sb = new StringBuilder(64);
-                Api.mciSendString(string.Format("status {0} mode", filename), sb, (uint)sb.Capacity, IntPtr.Zero);
+                Api.mciSendString(string.Format("status \"{0}\" mode", filename), sb, (uint)sb.Capacity, IntPtr.Zero);
                 if (sb.ToString().ToLower() == "playing")
                 {
                     return;
@@ -98,8 +98,8 @@ namespace ClassLibrary.UserClass
             // Stops and closes any earlier instance before opening again, so open does not fail on
             // an alias that is still open.
             Stop(filename);
-            SendString(string.Format("open {0}", filename));
-            SendString(string.Format("play {0} {1}", filename, loop ? "repeat" : string.Empty));
+            SendString(string.Format("open \"{0}\"", filename));
+            SendString(string.Format("play \"{0}\" {1}", filename, loop ? "repeat" : string.Empty));
         }
     }
 }
