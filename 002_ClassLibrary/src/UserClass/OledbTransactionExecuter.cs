@@ -128,7 +128,10 @@ namespace ClassLibrary.UserClass
                 DataTable OledbTable = new DataTable();
                 // The reader is consumed entirely into the table before the call returns, so the
                 // connection is free for the next call.
-                OledbTable.Load(OledbCmd.ExecuteReader());
+                using (OleDbDataReader reader = OledbCmd.ExecuteReader())
+                {
+                    OledbTable.Load(reader);
+                }
 
                 return OledbTable;
             }
