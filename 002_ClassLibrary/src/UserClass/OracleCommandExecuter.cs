@@ -2704,8 +2704,8 @@ namespace ClassLibrary.UserClass
                 if (conn.State == ConnectionState.Closed)
                     conn.Open();
 
-                // CommandBehavior.CloseConnection hands the connection to the reader, so the
-                // reader's Close is the only place it gets closed.
+                // CommandBehavior.CloseConnection hands the connection to the reader, so once the
+                // reader is returned its Close is the only place the connection gets closed.
                 try
                 {
                     //execute query
@@ -2713,6 +2713,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     throw ex;
                 }
                 finally
@@ -2774,6 +2775,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     throw ex;
                 }
                 finally
@@ -3024,6 +3026,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     throw ex;
                 }
                 finally
@@ -3076,6 +3079,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     throw ex;
                 }
                 finally
@@ -3136,6 +3140,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    conn.Close();
                     return false;
                 }
                 finally
@@ -3189,6 +3194,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    conn.Close();
                     return false;
                 }
                 finally
@@ -3436,6 +3442,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    conn.Close();
                     return false;
                 }
                 finally
@@ -3488,6 +3495,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    conn.Close();
                     return false;
                 }
                 finally
