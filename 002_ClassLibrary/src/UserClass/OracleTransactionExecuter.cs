@@ -409,10 +409,10 @@ namespace ClassLibrary.UserClass
         {
             try
             {
-                // TableDirect treats the command text as a table name rather than as a SQL
-                // statement.
-                OracleCmd.CommandType = CommandType.TableDirect;
-                OracleCmd.CommandText = strTableName;
+                // The table name is wrapped in a SELECT statement that reads every row of the
+                // table.
+                OracleCmd.CommandType = CommandType.Text;
+                OracleCmd.CommandText = "SELECT * FROM " + strTableName;
                 OracleCmd.Parameters.AddRange(paras);
                 DataTable datatable = new DataTable();
                 datatable.Load(OracleCmd.ExecuteReader());
