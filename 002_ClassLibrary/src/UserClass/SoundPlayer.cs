@@ -29,6 +29,25 @@ namespace ClassLibrary.UserClass
             return flags;
         }
 
+        // Pinned buffer of the sound last started from memory; kept until a later sound replaces it.
+        private static GCHandle playingData;
+
+        private static bool PlayMemory(byte[] data, Win32.SoundFlags flags)
+        {
+            GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
+            if (!Win32.Api.PlaySound(handle.AddrOfPinnedObject(), System.IntPtr.Zero, (uint)flags))
+            {
+                handle.Free();
+                return false;
+            }
+            if (playingData.IsAllocated)
+            {
+                playingData.Free();
+            }
+            playingData = handle;
+            return true;
+        }
+
         public static bool Stop()
         {
             // SND_PURGE with a null sound stops the sound currently playing.
@@ -53,7 +72,7 @@ namespace ClassLibrary.UserClass
             WebClient webclient = new WebClient();
             // SND_MEMORY makes the first argument a pointer to the sound data in memory rather
             // than a name.
-            return Win32.Api.PlaySound(Marshal.UnsafeAddrOfPinnedArrayElement(webclient.DownloadData(url), 0), System.IntPtr.Zero, (uint)GetSoundFlags(Win32.SoundFlags.SND_MEMORY | Win32.SoundFlags.SND_ASYNC, loop, nostop));
+            return PlayMemory(webclient.DownloadData(url), GetSoundFlags(Win32.SoundFlags.SND_MEMORY | Win32.SoundFlags.SND_ASYNC, loop, nostop));
         }
 
 
@@ -95,7 +114,7 @@ namespace ClassLibrary.UserClass
             stream.Dispose();
             stream.Close();
             // The bytes are played from memory with the same flags that PlayUrl uses.
-            return Win32.Api.PlaySound(Marshal.UnsafeAddrOfPinnedArrayElement(data, 0), System.IntPtr.Zero, (uint)GetSoundFlags(Win32.SoundFlags.SND_MEMORY | Win32.SoundFlags.SND_ASYNC, loop, nostop));
+            return PlayMemory(data, GetSoundFlags(Win32.SoundFlags.SND_MEMORY | Win32.SoundFlags.SND_ASYNC, loop, nostop));
         }
 
 
