@@ -62,12 +62,12 @@ namespace ClassLibrary.UserClass
                 // Each part is trimmed of spaces and line breaks before joining, so the padding
                 // added by Append does not show.
                 string sql = _sqlStringBuilder.ToString().Trim(' ', '\r', '\n');
-                // The "where " keyword is added once any where method has been used, even if what
-                // it added was only blank; clearing keeps the builder, so "where" stays after a
-                // clear.
-                if (_whereStringBuilder != null)
+                // The "where " keyword is added only when the where part holds more than blank, so
+                // a cleared or blank where part adds nothing.
+                string where = _whereStringBuilder == null ? "" : _whereStringBuilder.ToString().Trim(' ', '\r', '\n');
+                if (where.Length > 0)
                 {
-                    sql += Environment.NewLine + "where " + WhereStringBuilder.ToString().Trim(' ', '\r', '\n');
+                    sql += Environment.NewLine + "where " + where;
                 }
                 if (_otherStringBuilder != null)
                 {
@@ -347,7 +347,7 @@ namespace ClassLibrary.UserClass
             {
                 WhereStringBuilder.Append(" ");
             }
-            else if (WhereStringBuilder.Length > 0)
+            else if (WhereStringBuilder.ToString().Trim(' ', '\r', '\n').Length > 0)
             {
                 // Each condition is put in parentheses so that a mix of and/or keeps the right
                 // grouping.
@@ -411,7 +411,7 @@ namespace ClassLibrary.UserClass
             {
                 throw new ArgumentNullException((format == null) ? "format" : "args");
             }
-            if (WhereStringBuilder.Length > 0)
+            if (WhereStringBuilder.ToString().Trim(' ', '\r', '\n').Length > 0)
             {
                 WhereStringBuilder.Append("and (").AppendFormat(provider, format, args).Append(") ");
             }
@@ -433,7 +433,7 @@ namespace ClassLibrary.UserClass
             {
                 WhereStringBuilder.Append(" ");
             }
-            else if (WhereStringBuilder.Length > 0)
+            else if (WhereStringBuilder.ToString().Trim(' ', '\r', '\n').Length > 0)
             {
                 // Or joins the new condition to everything before it. For example, a, b and then
                 // or c gives "(a) and (b) or (c)", and SQL evaluates the and first.
@@ -497,7 +497,7 @@ namespace ClassLibrary.UserClass
             {
                 throw new ArgumentNullException((format == null) ? "format" : "args");
             }
-            if (WhereStringBuilder.Length > 0)
+            if (WhereStringBuilder.ToString().Trim(' ', '\r', '\n').Length > 0)
             {
                 WhereStringBuilder.Append("or (").AppendFormat(provider, format, args).Append(") ");
             }
