@@ -14,8 +14,11 @@ namespace ClassLibrary.UserClass
 {
     public static class SqlCommandExecuter
     {
+        static bool exitRequested;
+
         public static void ApplicationExit()
         {
+            exitRequested = true;
            
             // Application.Exit returns to its caller after posting the close request, while
             // Environment.Exit ends the process with exit code 1 and does not return.
@@ -81,9 +84,10 @@ namespace ClassLibrary.UserClass
 
 
                 bool ok = false;
-                // This loops until a test query succeeds. An empty password from the dialog skips
-                // the test and prompts again. Cancel in the error box goes to ApplicationExit.
-                while (!ok)
+                // This loops until a test query succeeds or ApplicationExit has been called. An
+                // empty password from the dialog skips the test and prompts again. Cancel in the
+                // error box goes to ApplicationExit.
+                while (!ok && !exitRequested)
                 {
                     // These are the field defaults, used when SplitConnectionString cannot parse
                     // the stored string, for example because it does not have exactly four
@@ -158,8 +162,8 @@ namespace ClassLibrary.UserClass
 
         /// <summary>
         /// The connection is opened in place and retried until it is no longer Closed. Each failure
-        /// shows the error in a box with only an OK button, and the same connection string is tried
-        /// again.
+        /// shows the error in a box with Retry and Cancel buttons. Retry tries the same connection
+        /// string again, and Cancel passes the error on to the caller.
         /// </summary>
         public static void CheckSqlOpen(ref SqlConnection sqlConn,
             
@@ -177,20 +181,20 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex2)
                 {
-                    MessageBox.Show("SQL Server open: " + ex2.Message);
-                    // After a failure, the placeholder-password string replaces the stored one
-                    // once the open finally succeeds. The next CheckSQLsetup call then asks the
-                    // user for credentials.
+                    if (MessageBox.Show("SQL Server open: " + ex2.Message, "SQL Server open", MessageBoxButtons.RetryCancel, MessageBoxIcon.Stop) == DialogResult.Cancel)
+                        throw;
+                    // After a failure, the placeholder-password string can replace the stored one
+                    // once the open finally succeeds, if the user agrees. The next CheckSQLsetup
+                    // call then asks the user for credentials.
                     changedConnStr = "Data Source=.;Initial Catalog=CALDERA;User ID=sa;Password=PASSWORD";
                     bChange = true;
                 }
             }
 
-            // This is reached only after an open has succeeded. The box only informs the user,
-            // because it offers no choice and the change is always applied.
-            if (bChange)
+            // This is reached only after an open has succeeded. The change is applied only when
+            // the user answers Yes in the box.
+            if (bChange && MessageBox.Show("SQL Server open: make \"$" + changedConnStr + "\" permanent?", "SQL Server open", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                MessageBox.Show("SQL Server open: make \"$" + changedConnStr + "\" permanent?");
                 defaultConnectionString = changedConnStr;
 
                 ConfigManager.AppSettings.changeValue("SQLCONNECTIONSTRING", defaultConnectionString);
@@ -2027,6 +2031,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (DbException ex)
                 {
+                    sqlConn.Close();
                     throw ex;
                 }
                 finally
@@ -2074,6 +2079,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (DbException ex)
                 {
+                    sqlConn.Close();
                     throw ex;
                 }
                 finally
@@ -2288,6 +2294,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (DbException ex)
                 {
+                    sqlConn.Close();
                     throw ex;
                 }
                 finally
@@ -2332,6 +2339,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (DbException ex)
                 {
+                    sqlConn.Close();
                     throw ex;
                 }
                 finally
@@ -2382,6 +2390,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    sqlConn.Close();
                     return false;
                 }
                 finally
@@ -2426,6 +2435,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    sqlConn.Close();
                     return false;
                 }
                 finally
@@ -2632,6 +2642,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    sqlConn.Close();
                     return false;
                 }
                 finally
@@ -2675,6 +2686,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    sqlConn.Close();
                     return false;
                 }
                 finally
