@@ -312,8 +312,8 @@ namespace ClassLibrary.UserClass
                 case TypeOfSqlDbType.BaseType:
                     return System.Convert.ToString(parameter.SqlDbType).ToLower();
                 case TypeOfSqlDbType.VarType:
-                    // Size is printed as stored, so a size of -1 gives "nvarchar(-1)".
-                    return System.Convert.ToString(parameter.SqlDbType).ToLower() + "(" + System.Convert.ToString(parameter.Size) + ")";
+                    // Size is printed as stored, except that a size of -1 gives "nvarchar(max)".
+                    return System.Convert.ToString(parameter.SqlDbType).ToLower() + "(" + (parameter.Size == -1 ? "max" : System.Convert.ToString(parameter.Size)) + ")";
                 case TypeOfSqlDbType.DecType:
                     // For example Decimal with Precision 18 and Scale 2 gives "decimal(18,2)".
                     return System.Convert.ToString(parameter.SqlDbType).ToLower() + "(" + System.Convert.ToString(parameter.Precision) + "," + System.Convert.ToString(parameter.Scale) + ")";
@@ -333,9 +333,9 @@ namespace ClassLibrary.UserClass
             switch (GetTypeOfSqlDbValue(parameter.SqlDbType))
             {
                 case TypeOfSqlDbValue.BitType:
-                    // Convert.ToBoolean turns DBNull into false here, so a null bit is written as
+                    // A null or DBNull value is treated as false here, so a null bit is written as
                     // "0".
-                    if (!System.Convert.ToBoolean(parameter.Value))
+                    if (parameter.Value is System.DBNull || !System.Convert.ToBoolean(parameter.Value))
                     {
                         return "0";
                     }
