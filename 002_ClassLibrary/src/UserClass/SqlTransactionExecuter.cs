@@ -417,8 +417,8 @@ namespace ClassLibrary.UserClass
         {
             try
             {
-                SqlCmd.CommandType = CommandType.TableDirect;
-                SqlCmd.CommandText = strTableName;
+                SqlCmd.CommandType = CommandType.Text;
+                SqlCmd.CommandText = "SELECT * FROM " + strTableName;
                 SqlCmd.Parameters.AddRange(paras);
 
                 DataTable dt = new DataTable();
