@@ -177,13 +177,16 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
-                    TreeViewDragHelper.Cur = new Cursor((Bitmap)node.TreeView.ImageList.Images[treeView.ImageIndex], node.Text, treeView.Font);
+                    TreeViewDragHelper.Cur = treeView.ImageList == null ? null : new Cursor((Bitmap)node.TreeView.ImageList.Images[treeView.ImageIndex], node.Text, treeView.Font);
                 }
                 // Cur is a child control of the tree, not a top-level window, so its Location
                 // below is in tree client coordinates.
-                TreeViewDragHelper.Cur.TopLevel = false;
-                TreeViewDragHelper.Cur.Hide();
-                treeView.Controls.Add(TreeViewDragHelper.Cur);
+                if (TreeViewDragHelper.Cur != null)
+                {
+                    TreeViewDragHelper.Cur.TopLevel = false;
+                    TreeViewDragHelper.Cur.Hide();
+                    treeView.Controls.Add(TreeViewDragHelper.Cur);
+                }
                 // Clearing this makes the first DragOver treat the node under the mouse as new and
                 // schedule its auto-expand.
                 TreeViewDragHelper.LastOverNode = null;
@@ -196,12 +199,20 @@ namespace ClassLibrary.UserClass
         {
             TreeView tree = (TreeView)sender;
             TreeNode node = (TreeNode)e.Data.GetData(typeof(TreeNode));
+            if (node == null)
+            {
+                e.Effect = DragDropEffects.None;
+                return;
+            }
             Point ftPt = tree.PointToClient(new Point(e.X, e.Y));
             // 指向的点
             TreeNode overNode = tree.GetNodeAt(ftPt);
             // 改变光标
-            TreeViewDragHelper.Cur.Location = new Point(ftPt.X - tree.ImageList.ImageSize.Width - 2, ftPt.Y - TreeViewDragHelper.Cur.Height / 2);
-            TreeViewDragHelper.Cur.Visible = true;
+            if (TreeViewDragHelper.Cur != null)
+            {
+                TreeViewDragHelper.Cur.Location = new Point(ftPt.X - tree.ImageList.ImageSize.Width - 2, ftPt.Y - TreeViewDragHelper.Cur.Height / 2);
+                TreeViewDragHelper.Cur.Visible = true;
+            }
             // 改变选中的节点
             tree.SelectedNode = overNode;
 
@@ -327,7 +338,10 @@ namespace ClassLibrary.UserClass
         {
             // Only hides the cursor. The control is removed on the next MouseMove after the drag
             // ends.
-            TreeViewDragHelper.Cur.Visible = false;
+            if (TreeViewDragHelper.Cur != null)
+            {
+                TreeViewDragHelper.Cur.Visible = false;
+            }
         }
 
         private static void TreeViewOnQueryContinueDrag(object sender, QueryContinueDragEventArgs e)
