@@ -29,7 +29,7 @@ namespace UserControls.AutoComplete
         {
             // ODBC binds "?" by position, so the parameter name plays no part. The type goes into
             // the SQL text as the enum's integer value in quotes.
-            return OdbcCommandExecuter.ExecuteQueryOdbc("select id,YuZhiBianHao,YuZhiMingCheng,KuaiJieBianMa,PaiXu,LeiXingBianHao,LeiXingMingCheng from DB_JiChu_YuZhiCiZuMingXi where LeiXingBianHao='" + ((int)_cizuODBC).ToString() + "' and (KuaiJieBianMa like ?) Order by PaiXu ", new OdbcParameter[] { new OdbcParameter("@Keyword", keyword + "%") });
+            return OdbcCommandExecuter.ExecuteQueryOdbc("select id,YuZhiBianHao,YuZhiMingCheng,KuaiJieBianMa,PaiXu,LeiXingBianHao,LeiXingMingCheng from DB_JiChu_YuZhiCiZuMingXi where LeiXingBianHao='" + ((int)_cizuODBC).ToString() + "' and (" + (defaultvalue ? "YuZhiMingCheng = ?" : "KuaiJieBianMa like ?") + ") Order by PaiXu ", new OdbcParameter[] { new OdbcParameter("@Keyword", defaultvalue ? keyword : keyword + "%") });
         }
     }
 }
