@@ -141,7 +141,7 @@ namespace SqlServerStandIn
                     {
                         if (Starters.Contains(t.Text))
                             starts = !(t.Is("set") && string.Equals(kind, "update", StringComparison.OrdinalIgnoreCase))
-                                && !(prev != null && (prev.Is("on") || prev.Is("for")));
+                                && !(prev != null && (prev.Is("on") || prev.Is("for")) && !string.Equals(kind, "set", StringComparison.OrdinalIgnoreCase));
                         else if (t.Is("select"))
                             starts = !(prev != null && (prev.Is("union") || prev.Is("all") || prev.Is("except") || prev.Is("intersect") || prev.Is("as")))
                                 && !(string.Equals(kind, "insert", StringComparison.OrdinalIgnoreCase) && !insertHasSource);
