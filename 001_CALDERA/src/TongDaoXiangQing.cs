@@ -90,7 +90,7 @@ namespace CALDERA
                 ChuShiPoints = new double[list_YW_XMDH.Rows.Count];
                 for (int i = 0; i < list_YW_XMDH.Rows.Count; i++)
                 {
-                    double a = double.Parse(list_YW_XMDH.Rows[i]["CanShuZhi"].ToString().Split('*')[int.Parse(strXuHao) - 1]);
+                    double a = double.Parse(list_YW_XMDH.Rows[i]["CanShuZhi"].ToString().Split('*')[int.Parse(strXuHao) - 1], System.Globalization.CultureInfo.InvariantCulture);
                     SelectedPoints[i] = a;
                     ChuShiPoints[i] = a;
                 }
@@ -556,7 +556,7 @@ namespace CALDERA
                 SelectedPoints = new double[BD_YW_XMCanShu.Rows.Count];
                 for (int i = 0; i < BD_YW_XMCanShu.Rows.Count; i++)
                 {
-                    double a = double.Parse(BD_YW_XMCanShu.Rows[i]["CanShuZhi"].ToString().Split('*')[int.Parse(XuHao) - 1]);
+                    double a = double.Parse(BD_YW_XMCanShu.Rows[i]["CanShuZhi"].ToString().Split('*')[int.Parse(XuHao) - 1], System.Globalization.CultureInfo.InvariantCulture);
                     SelectedPoints[i] = a;
                 }
                 HuiTu();
@@ -815,7 +815,7 @@ namespace CALDERA
             // The ID is the current Unix time in seconds followed by the channel number. For
             // 1700000000 seconds and channel 3 it is "17000000003".
             string TongDaoID =( Convert.ToInt64(ts.TotalSeconds).ToString())+XuHao;
-            string sqla = "begin tran    ";
+            string sqla = "set xact_abort on begin tran    ";
             sqla += " insert into BD_YW_YSTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime) values (@TongDaoID,@XiangMuMingCheng,@TongDaoMingCheng,getdate()) ";
             sqla += " insert into BD_YW_YSTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
 
