@@ -563,7 +563,7 @@ namespace CALDERA
                 paras.Add(new SqlParameter("@PingHengTime", PingHengShiJian));
                 // The header insert and the channel insert go in one batch inside begin
                 // tran/commit, so they are submitted together.
-                string sql = "begin tran    ";
+                string sql = "set xact_abort on begin tran    ";
                 sql += " insert into BD_YW_XiangMu (XiangMuCode,XiangMuName,MuBanName,KaiShiTime,WenDu,CaiJiPinLv,CaiJiCiShu,JiLiDianYa,JiLiPinLv,PingHengTime) values (@XiangMuCode,@XiangMuName,@MuBanName,getdate(),@WenDu,@CaiJiPinLv,@CaiJiCiShu,@JiLiDianYa,@JiLiPinLv,@PingHengTime) ";
                 // Channel rows are added as one INSERT ... SELECT built from per-row "select ...
                 // union all" parts. Every value is parameterized, with the row index as a suffix
@@ -795,7 +795,7 @@ namespace CALDERA
                 this.folderBrowserDialog1.ShowNewFolderButton = true;
                 if (this.folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
 
-                TableToCsv(table, this.folderBrowserDialog1.SelectedPath + "\\" + MingCheng + ".csv");
+                TableToCsv(table, this.folderBrowserDialog1.SelectedPath + "\\" + MingCheng.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
 
                 SystemMessageManager.ShowSystemMessage(DCChengGong);//导出成功
             }
