@@ -344,7 +344,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -369,7 +369,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -395,7 +395,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -421,7 +421,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -447,7 +447,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -471,7 +471,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -495,7 +495,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -519,7 +519,7 @@ namespace CALDERA
 
                 for (int i = 0; i < dtShuJu.Rows.Count; i++)
                 {
-                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString()) - GLCanShu[XiangQing]);
+                    chartXiangQing.Series[0].Points.AddXY(i + 1, double.Parse(dtShuJu.Rows[i][XiangQing.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[XiangQing]);
                 }
             }
             catch (Exception Ex)
@@ -578,15 +578,15 @@ namespace CALDERA
                         // (5.0-1.0)-(3.0-0.5)=1.5.
                         if (GLDBCanShu)
                         {
-                            double num1 = double.Parse(dtShuJu.Rows[i][j.ToString()].ToString());
-                            double num2 = double.Parse(dtShuJu.Rows[i][DMChMap[DMIndex]].ToString());
+                            double num1 = double.Parse(dtShuJu.Rows[i][j.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                            double num2 = double.Parse(dtShuJu.Rows[i][DMChMap[DMIndex]].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                             chartXiangQing.Series[j].Points.AddXY(i + 1,
                                 (num1 - GLCanShu[j])- (num2 - GLCanShu[DMChMap[DMIndex]]));    
                         }
                         else
                         {
                             chartXiangQing.Series[j].Points.AddXY(i + 1,
-                                (double.Parse(dtShuJu.Rows[i][j.ToString()].ToString()) - GLCanShu[j])); 
+                                (double.Parse(dtShuJu.Rows[i][j.ToString()].ToString(), System.Globalization.CultureInfo.InvariantCulture) - GLCanShu[j])); 
                         }
                     }
                 }
@@ -671,7 +671,7 @@ namespace CALDERA
                 // channel count and the length of GLCanShu, so neither index can overflow.
                 for (int i = 0; i < Math.Min(TongDaoShu, GLCanShu.Length); i++)
                 {
-                    GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString());
+                    GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 GLDBCanShu = false;
@@ -703,7 +703,7 @@ namespace CALDERA
 
                 for (int i = 0; i < Math.Min(TongDaoShu, GLCanShu.Length); i++)
                 {
-                    GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString());
+                    GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 // This mode is the same as zeroing except that it also subtracts the reference
@@ -1283,7 +1283,7 @@ namespace CALDERA
                     // take them.
                     for (int i = 0; i < Math.Min(TongDaoShu, GLCanShu.Length); i++)
                     {
-                        GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString());
+                        GLCanShu[i] = double.Parse(dtShuJu.Rows[PingHengShiJian][i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     intit(dtTDSheZhi, page);
