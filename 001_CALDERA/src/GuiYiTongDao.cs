@@ -254,7 +254,7 @@ namespace CALDERA
                 // All updates go in one command between begin tran and commit. Each row's
                 // parameter names get the row index appended, so row 2 uses @DianYaOne2 up to @id2
                 // and names never clash. With no rows only the empty transaction runs.
-                string sql = "begin tran    ";
+                string sql = "set xact_abort on begin tran    ";
                 List<SqlParameter> parameters = new List<SqlParameter>();
                 if (dgv1.Rows.Count > 0)
                 {
