@@ -1407,7 +1407,7 @@ namespace CALDERA
                         TimeSpan sp = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                         string strNewTongDaoId = Convert.ToInt64(sp.TotalSeconds).ToString() + i.ToString();
 
-                        string strSql = "begin tran    ";
+                        string strSql = "set xact_abort on begin tran    ";
                         strSql += " insert into BD_YW_PHTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime) values ('" + strNewTongDaoId + "',@XiangMuMingCheng,@TongDaoMingCheng,getdate()) ";
                         strSql += " insert into BD_YW_PHTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
 
@@ -1482,7 +1482,7 @@ namespace CALDERA
                         TimeSpan sp = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                         string strNewTongDaoId = Convert.ToInt64(sp.TotalSeconds).ToString() + i.ToString();
 
-                        string strSql = "begin tran    ";
+                        string strSql = "set xact_abort on begin tran    ";
                         strSql += " insert into BD_YW_QDTongDao (TongDaoID,XiangMuMingCheng,TongDaoMingCheng,AddDateTime) values ('" + strNewTongDaoId + "',@XiangMuMingCheng,@TongDaoMingCheng,getdate()) ";
                         strSql += " insert into BD_YW_QDTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
 
