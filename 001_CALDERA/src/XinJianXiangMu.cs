@@ -231,7 +231,7 @@ namespace CALDERA
             parameters.Add(new SqlParameter("@JiLiDianYa", JiLiDianYa));
             parameters.Add(new SqlParameter("@JiLiPinLv", JiLiPinLv));
              
-            string sql = "begin tran    ";
+            string sql = "set xact_abort on begin tran    ";
             sql += " insert into BD_YW_XiangMu (XiangMuCode,XiangMuName,MuBanName,KaiShiTime,CaiJiPinLv,CaiJiCiShu,JiLiDianYa,JiLiPinLv) values (@XiangMuCode,@XiangMuName,@MuBanName,getdate(),@CaiJiPinLv,@CaiJiCiShu,@JiLiDianYa,@JiLiPinLv) ";
             sql += " insert into BD_YW_XMTongDao (XiangMuCode,TongDaoMingCheng,YanSe,XianDuan,KuanDu,JianGe,XDanWei,XCong,XDao,YDanWei,YCong,YDao,ShiFouQiYong)( ";
             if (dt.Rows.Count > 0)
