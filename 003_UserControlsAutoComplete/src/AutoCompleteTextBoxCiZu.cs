@@ -32,14 +32,14 @@ namespace UserControls.AutoComplete
             SqlBuilder sb = new SqlBuilder();
             sb.AppendLine("select id,YuZhiBianHao,YuZhiMingCheng,KuaiJieBianMa,PaiXu,LeiXingBianHao,LeiXingMingCheng");
             sb.AppendLine("from DB_JiChu_YuZhiCiZuMingXi");
-            sb.AppendLine("where LeiXingBianHao=@LeiXingBianHao and (KuaiJieBianMa like @Keyword)");
+            sb.AppendLine("where LeiXingBianHao=@LeiXingBianHao and (" + (defaultvalue ? "YuZhiMingCheng=@Keyword" : "KuaiJieBianMa like @Keyword") + ")");
             sb.AppendLine("Order by PaiXu");
 
             SqlParameterBuilder pb = new SqlParameterBuilder();
-            // defaultvalue is ignored, so an exact lookup also matches by prefix. For example,
-            // "ab" is sent as "ab%".
+            // A default value must equal YuZhiMingCheng exactly. Otherwise the keyword is a prefix
+            // of KuaiJieBianMa, so "ab" is sent as "ab%".
             pb.AddParameter("@LeiXingBianHao", SqlDbType.Int, _cizu);
-            pb.AddParameter("@Keyword", SqlDbType.VarChar, 200, keyword + "%");
+            pb.AddParameter("@Keyword", SqlDbType.VarChar, 200, defaultvalue ? keyword : keyword + "%");
 
             return SqlCommandExecuter.ExecuteQuery(sb.Sql, pb.Parameters);
         }
