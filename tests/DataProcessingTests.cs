@@ -189,6 +189,8 @@ namespace CALDERA.Tests
             string project = "导出测试" + Guid.NewGuid().ToString("N").Substring(0, 6);
             double[] values = { 0.5, 1.25, -0.0625 };
             string id = Channel(table, project, "通道一", values);
+            // An empty field keeps its own column on the way back.
+            string unnamed = Channel(table, project, "", new[] { 2.5 });
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var form = Manager(window, project);
@@ -200,7 +202,8 @@ namespace CALDERA.Tests
                 Action named = WhenShown<WenJianMingCheng>(prompt =>
                 {
                     title = prompt.Text;
-                    Get<TextBox>(prompt, "txtWenJianMC").Text = "channels";
+                    // A slash in the name is written as its full-width form.
+                    Get<TextBox>(prompt, "txtWenJianMC").Text = "channels/1";
                     Click(prompt, "btnXiuGai_Click");
                 });
                 Action chosen = WhenShown(f => f.Text == "Browse For Folder", f => Controls(f).OfType<Button>().First(c => c.Text == "OK").PerformClick());
@@ -209,7 +212,7 @@ namespace CALDERA.Tests
                 chosen();
                 Assert.Equal("文件名称", title);
                 Assert.Equal(new[] { "导出成功" }, Notices());
-                string file = Path.Combine(folder, "channels.csv");
+                string file = Path.Combine(folder, "channels／1.csv");
                 // Written in GB2312, the encoding the import reads (whatever the system's own).
                 using (var written = new StreamReader(file, System.Text.Encoding.GetEncoding("gb2312"), false))
                     Assert.StartsWith("TongDaoID,XiangMuMingCheng,TongDaoMingCheng,XuHao,ShuZhi\n" + id + "," + project + ",通道一,0,0.5\n", written.ReadToEnd());
@@ -230,6 +233,8 @@ namespace CALDERA.Tests
                 Assert.Equal(project, imported["XiangMuMingCheng"]);
                 Assert.Equal("通道一", imported["TongDaoMingCheng"]);
                 Assert.Equal(values, Points(table, id + table));
+                Assert.Equal("", SqlCommandExecuter.ExecuteQuery("select TongDaoMingCheng from BD_YW_" + table + "TongDao where TongDaoID=@id", new SqlParameter("@id", unnamed + table)).Rows[0][0]);
+                Assert.Equal(new[] { 2.5 }, Points(table, unnamed + table));
             }
             finally
             {
