@@ -362,9 +362,19 @@ static int Device(const char *name)
 int mciSendString(const char *lpstrCommand, char *lpstrReturnString, unsigned uReturnLength, void *hwndCallback)
 {
     char verb[16] = "", name[512] = "", rest[64] = "";
-    int i, d, all;
+    const char *p, *q;
+    int i, d, all, n = 0;
     if (lpstrReturnString && uReturnLength) lpstrReturnString[0] = 0;
-    if (sscanf(lpstrCommand, "%15s %511s %63s", verb, name, rest) < 2) return MCIERR_UNRECOGNIZED_COMMAND;
+    /* the device name may stand in double quotes, so that it can hold spaces */
+    if (sscanf(lpstrCommand, "%15s %n", verb, &n) < 1 || n == 0) return MCIERR_UNRECOGNIZED_COMMAND;
+    p = lpstrCommand + n;
+    if (*p == '"' && (q = strchr(p + 1, '"')) != NULL && q - p - 1 < (int)sizeof name)
+    {
+        memcpy(name, p + 1, q - p - 1);
+        name[q - p - 1] = 0;
+        sscanf(q + 1, "%63s", rest);
+    }
+    else if (sscanf(p, "%511s %63s", name, rest) < 1) return MCIERR_UNRECOGNIZED_COMMAND;
     all = strcmp(name, "all") == 0;
     d = Device(name);
     if (strcmp(verb, "open") == 0)
