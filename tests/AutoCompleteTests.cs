@@ -181,6 +181,9 @@ namespace CALDERA.Tests
             AutoCompleteTextBoxDictionary dictionary = new AutoCompleteTextBoxDictionary { Dictionary = Dictionary.检索字段 };
             Assert.Equal(new[] { "档案号" }, Column(GetData(dictionary, "档案号", true), "DicValue"));
             Assert.Empty(Column(GetData(dictionary, "d", true), "DicValue"));
+            // The phrase boxes find a default by its whole phrase name, not as a shortcut prefix.
+            Assert.Equal(new[] { "合格" }, Column(GetData(new AutoCompleteTextBoxCiZu(), "合格", true), "YuZhiMingCheng"));
+            Assert.Equal(new[] { "合格" }, Column(GetData(new AutoCompleteTextBoxCiZuODBC(), "合格", true), "YuZhiMingCheng"));
             // The SAP box matches code or name, exactly or anywhere inside.
             AutoCompleteTextBoxSAPCard card = new AutoCompleteTextBoxSAPCard();
             Assert.Equal(new[] { "C0001" }, Column(GetData(card, "北京客户", true), "CardCode"));

@@ -139,6 +139,14 @@ namespace CALDERA.Tests
                     var shown = (RichTextBox)Get(window, "richTextBox1");
                     PumpUntil(() => shown.Text != "");
                     Assert.StartsWith("save", shown.Text);
+
+                    // 生成 numbers the made-up readings of a project that has none yet from 1.
+                    string code = "COM" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                    ((TextBox)Get(window, "txtXiangMuBianHao")).Text = code;
+                    ((TextBox)Get(window, "txtShuLiang")).Text = "2";
+                    Click(window, "button5_Click");
+                    Assert.Equal(new[] { "1", "2" }, SqlCommandExecuter.ExecuteQuery("select CiShu from BD_YW_XMCanShu where XiangMuCode=@XiangMuCode order by id",
+                        new SqlParameter("@XiangMuCode", code)).Rows.Cast<DataRow>().Select(r => r["CiShu"].ToString()));
                 }
                 finally
                 {

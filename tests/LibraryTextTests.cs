@@ -18,6 +18,11 @@ namespace CALDERA.Tests
             sb.AppendWhereOr("id={0}", 3);
             sb.AppendOther("order by id");
             Assert.Equal("select * from BD_JC_MuBan" + Environment.NewLine + "where (ShiFouQiYong='是') or (id=3)" + Environment.NewLine + "order by id", sb.Sql);
+            // After a clear, a where part that is only blank adds neither "where" nor a leading "and".
+            sb.Clear().AppendLine("select * from BD_JC_MuBan");
+            Assert.Equal("select * from BD_JC_MuBan", sb.Sql.TrimEnd());
+            sb.AppendWhere().AppendWhereAnd("id={0}", 3);
+            Assert.Equal("select * from BD_JC_MuBan" + Environment.NewLine + "where (id=3)", sb.Sql.TrimEnd());
         }
 
         [Fact]
