@@ -2451,7 +2451,7 @@ namespace ClassLibrary.UserClass
                         // nothing else in this method closes it.
                         returnValue = odbcCmd.ExecuteReader(CommandBehavior.CloseConnection);
                     }
-                    catch (Exception ex) { throw ex; }
+                    catch (Exception ex) { odbcConn.Close(); throw ex; }
                 }
                 finally
                 {
@@ -2507,7 +2507,7 @@ namespace ClassLibrary.UserClass
                     {
                         returnValue = odbcCmd.ExecuteReader(CommandBehavior.CloseConnection);
                     }
-                    catch (Exception ex) { throw ex; }
+                    catch (Exception ex) { odbcConn.Close(); throw ex; }
                 }
                 finally
                 {
@@ -2746,7 +2746,7 @@ namespace ClassLibrary.UserClass
                     {
                         returnValue = odbcCmd.ExecuteReader(CommandBehavior.CloseConnection);
                     }
-                    catch (Exception ex) { throw ex; }
+                    catch (Exception ex) { odbcConn.Close(); throw ex; }
                 }
                 finally
                 {
@@ -2794,7 +2794,7 @@ namespace ClassLibrary.UserClass
                     {
                         returnValue = odbcCmd.ExecuteReader(CommandBehavior.CloseConnection);
                     }
-                    catch (Exception ex) { throw ex; }
+                    catch (Exception ex) { odbcConn.Close(); throw ex; }
                 }
                 finally
                 {
@@ -2846,7 +2846,7 @@ namespace ClassLibrary.UserClass
 
                     return true;
                 }
-                catch { return false; }
+                catch { odbcConn.Close(); return false; }
                 finally
                 {
                     odbcCmd.Parameters.Clear();
@@ -2895,7 +2895,7 @@ namespace ClassLibrary.UserClass
 
                     return true;
                 }
-                catch { return false; }
+                catch { odbcConn.Close(); return false; }
                 finally
                 {
                     odbcCmd.Parameters.Clear();
@@ -3118,7 +3118,7 @@ namespace ClassLibrary.UserClass
 
                     return true;
                 }
-                catch { return false; }
+                catch { odbcConn.Close(); return false; }
                 finally
                 {
                     odbcCmd.Parameters.Clear();
@@ -3166,7 +3166,7 @@ namespace ClassLibrary.UserClass
 
                     return true;
                 }
-                catch { return false; }
+                catch { odbcConn.Close(); return false; }
                 finally
                 {
                     odbcCmd.Parameters.Clear();
