@@ -2221,6 +2221,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    oledbConn.Close();
                     throw ex;
                 }
                 finally
@@ -2267,6 +2268,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    oledbConn.Close();
                     throw ex;
                 }
                 finally
@@ -2484,6 +2486,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    oledbConn.Close();
                     throw ex;
                 }
                 finally
@@ -2528,6 +2531,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch (Exception ex)
                 {
+                    oledbConn.Close();
                     throw ex;
                 }
                 finally
@@ -2575,6 +2579,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    oledbConn.Close();
                     return false;
                 }
                 finally
@@ -2617,6 +2622,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    oledbConn.Close();
                     return false;
                 }
                 finally
@@ -2822,6 +2828,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    oledbConn.Close();
                     return false;
                 }
                 finally
@@ -2863,6 +2870,7 @@ namespace ClassLibrary.UserClass
                 }
                 catch
                 {
+                    oledbConn.Close();
                     return false;
                 }
                 finally
