@@ -2,7 +2,7 @@ namespace CALDERA
 {
     /// <summary>
     /// Designer part of the project run window: its controls, the state the other parts share,
-    /// and the constructor. Dispose is in XiangMuXinJian.5.cs.
+    /// and the constructor. Dispose is in XiangMuXinJian.Export.cs.
     /// </summary>
     partial class XiangMuXinJian
     {
@@ -1094,7 +1094,7 @@ namespace CALDERA
         public System.Data.DataTable dt = new System.Data.DataTable();
         /// <summary>
         /// The recorded data: one row a sample, columns "0".."n" the fields of a reading. Static,
-        /// with the axis settings below, because XiangMuXinJian.3.cs reads them through the class
+        /// with the axis settings below, because XiangMuXinJian.Charts.cs reads them through the class
         /// name.
         /// </summary>
         public static System.Data.DataTable dtShuJu;
