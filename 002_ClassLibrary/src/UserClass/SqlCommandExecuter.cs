@@ -114,18 +114,18 @@ namespace ClassLibrary.UserClass
 
                         try
                         {
-                            System.Data.SqlClient.SqlConnection nsqlliteConn = new System.Data.SqlClient.SqlConnection();
-                            nsqlliteConn.ConnectionString = newConnStr;
+                            System.Data.SqlClient.SqlConnection testConn = new System.Data.SqlClient.SqlConnection();
+                            testConn.ConnectionString = newConnStr;
 
                             string query = "select 1";
                             Console.WriteLine(where+":Executing: " + query);
 
-                            SqlCommand cmd = new SqlCommand(query, nsqlliteConn);
+                            SqlCommand cmd = new SqlCommand(query, testConn);
 
                             // Open checks the server, catalog and login, and ExecuteScalar then
                             // checks that a query can run. The string is stored only if both
                             // succeed.
-                            nsqlliteConn.Open();
+                            testConn.Open();
                             Console.WriteLine(where+"SQL Connection successful.");
 
                             object o = cmd.ExecuteScalar();
