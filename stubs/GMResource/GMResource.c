@@ -1,6 +1,6 @@
 /*
  * Stand-in for GMResource.dll, the Windows-only native fitting library that
- * 001_CALDERA/src/GM.cs calls through DllImport. Built with gcc into libGMResource.so, which Mono
+ * CALDERA/src/GM.cs calls through DllImport. Built with gcc into libGMResource.so, which Mono
  * finds beside the program for DllImport("GMResource.dll"). Only the functions the program calls:
  *
  *   PolyMax                              length of a Chebyshev coefficient buffer

@@ -2,7 +2,7 @@
 // 127.0.0.1 that hands the T-SQL it receives to SQLite (Microsoft.Data.Sqlite). It stands in for a
 // SQL Server with one database; a new database file is filled from the schema script first.
 //   dotnet run --project stubs/SqlServer -- --port 11433 --user sa --password caldera --catalog CALDERA
-//       --file CALDERA.db --script 001_CALDERA/db/CALDERA.sql
+//       --file CALDERA.db --script CALDERA/db/CALDERA.sql
 using System;
 using System.IO;
 using System.Net;

@@ -1,5 +1,5 @@
--- CALDERA database: every table that the program (001_CALDERA), its library (002_ClassLibrary)
--- and its controls (003_UserControlsAutoComplete) read or write, and the rows that no screen
+-- CALDERA database: every table that the program (CALDERA), its library (ClassLibrary)
+-- and its controls (UserControlsAutoComplete) read or write, and the rows that no screen
 -- creates: the language pack BD_JC_YuYanBao (every BianHao the forms look up, Chinese and English)
 -- and the default channel table BD_JC_TongDao (one row per channel, up to 64).
 -- On SQL Server: create database CALDERA collate Chinese_PRC_CI_AS, then run this script in it.
@@ -278,7 +278,7 @@ create table dbo.DB_JiChu_YuSheFanWeiMingXi (
 )
 GO
 
--- The tables that the auto-complete boxes (003_UserControlsAutoComplete) read, with sample rows.
+-- The tables that the auto-complete boxes (UserControlsAutoComplete) read, with sample rows.
 -- Chinese values are sent as varchar parameters: on a real SQL Server the database collation must be
 -- a code page 936 one (Chinese_PRC_CI_AS).
 
