@@ -471,7 +471,6 @@ namespace CALDERA
 
                 #region 存储明细数据
 
-                SqStr += "    ";
                 SqStr += " insert into BD_YW_QDTongDaoMX (TongDaoID,XuHao,ShuZhi)( ";
                 for (int i = 0; i < DtWenJian.Rows.Count; i++)
                 {
