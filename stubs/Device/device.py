@@ -10,12 +10,13 @@ output lines with CRLF and the prompt "ER832> ", written at once.
   cal channel 1 get    a header, then one "CAL Channel 1 Point k, ..." line per stored point
   cal set N V          stores calibration point N (1 or 2), its prompt 250 ms after the echo
   cal remove N         drops point N (point 2 moves to 1)
-  r                    one line: the channel readings (rising curves, channel k from 0.1*k to
-                       0.1*k + 0.05), the temperature, then each heat block's set point ("0.0"
+  r                    one line: the channel readings (rising lines, channel k from 0.1*k to
+                       0.1*k + 0.05, starting again every 50 reads, so that no two reads in a row
+                       are equal), the temperature, then each heat block's set point ("0.0"
                        while that block is off)
 Mono opens the pty as a serial port only with ioctlshim.so preloaded (see ioctlshim.c).
 """
-import argparse, math, os, pty, re, time, tty
+import argparse, os, pty, re, time, tty
 
 ap = argparse.ArgumentParser(description=__doc__.splitlines()[0])
 ap.add_argument("--port", default="/tmp/ttyCALDERA")
@@ -29,7 +30,7 @@ cal = [None, None]
 
 
 def channel(i):
-    return "%.4f" % (0.1 * (i + 1) + 0.05 / (1 + math.exp((8 + i - state["n"]) / 3)))
+    return "%.4f" % (0.1 * (i + 1) + 0.001 * (state["n"] % 50))
 
 
 def reading():
