@@ -41,11 +41,12 @@ namespace CALDERA.Tests
         static void Click(object form, string handler) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 
-        /// <summary>Texts of the notices shown so far, which are then closed.</summary>
+        /// <summary>Texts of the notices shown so far, which are then disposed: under Mono, Close
+        /// leaves a notice open while a modal dialog keeps it disabled.</summary>
         static List<string> Notices()
         {
             var boxes = Application.OpenForms.OfType<MessageBoxDIY>().ToList();
-            boxes.ForEach(b => b.Close());
+            boxes.ForEach(b => b.Dispose());
             return boxes.Select(b => Get<Label>(b, "laberr").Text).ToList();
         }
 

@@ -28,9 +28,10 @@ namespace CALDERA.Tests
 
         public void Dispose()
         {
-            // The notices (MessageBoxDIY) that the jobs leave open.
+            // The notices (MessageBoxDIY) that the jobs leave open; disposed, as Close leaves one
+            // that a modal dialog has disabled open under Mono.
             foreach (Form notice in Application.OpenForms.OfType<MessageBoxDIY>().ToArray())
-                notice.Close();
+                notice.Dispose();
         }
 
         static object Get(object form, string name) =>
