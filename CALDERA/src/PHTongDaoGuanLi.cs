@@ -213,7 +213,7 @@ namespace CALDERA {
 			if(folderBrowserDialog1.ShowDialog() != DialogResult.OK) {
 				return;
 			}
-            TableToCsv(dtOut, folderBrowserDialog1.SelectedPath + "\\" + MRFilePath.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
+            TableToCsv(dtOut, folderBrowserDialog1.SelectedPath, MRFilePath + ".csv");
             SystemMessageManager.ShowSystemMessage(DCChengGong);
         }
         private void btn_DaoRu_Click(object sender, EventArgs e) {
@@ -359,10 +359,7 @@ namespace CALDERA {
                 dgv1.Rows[i].Cells["CheckBox"].Value = "True";
             }
         }
-        public static void TableToCsv(DataTable dt, string filePath) {
-            FileInfo objFileInfo = new FileInfo(filePath);
-            string mFilePath = objFileInfo.DirectoryName;  //文件的欲保存所到该目录
-            string mFileName = objFileInfo.Name;  //文件名
+        public static void TableToCsv(DataTable dt, string mFilePath, string mFileName) {
             mFileName = mFileName.Replace(@"\", @"＼");
             mFileName = mFileName.Replace(@"/", @"／");
             mFileName = mFileName.Replace(@":", @"：");

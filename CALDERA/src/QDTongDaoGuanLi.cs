@@ -330,7 +330,7 @@ namespace CALDERA
             {
                 return;
             }
-            TableToCsv(DtTi1, folderBrowserDialog1.SelectedPath + "\\" + WenJianMingChengtxt.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
+            TableToCsv(DtTi1, folderBrowserDialog1.SelectedPath, WenJianMingChengtxt + ".csv");
             SystemMessageManager.ShowSystemMessage(DCChengGong);
         }
         #endregion
@@ -568,14 +568,8 @@ namespace CALDERA
         }
         #endregion
 
-        public static void TableToCsv(DataTable dt, string filePath)
+        public static void TableToCsv(DataTable dt, string directoryName, string fileName)
         {
-
-            FileInfo MyFileInfo = new FileInfo(filePath);
-
-            string directoryName = MyFileInfo.DirectoryName;  //文件夹
-            string fileName = MyFileInfo.Name;
-
 
             // Only the file name is changed: characters not allowed in Windows file names become
             // full-width lookalikes, e.g. a?b becomes a？b. The directory part is used as given.

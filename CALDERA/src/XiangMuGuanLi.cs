@@ -795,7 +795,7 @@ namespace CALDERA
                 this.folderBrowserDialog1.ShowNewFolderButton = true;
                 if (this.folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
 
-                TableToCsv(table, this.folderBrowserDialog1.SelectedPath + "\\" + MingCheng.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
+                TableToCsv(table, this.folderBrowserDialog1.SelectedPath, MingCheng + ".csv");
 
                 SystemMessageManager.ShowSystemMessage(DCChengGong);//导出成功
             }
@@ -810,14 +810,12 @@ namespace CALDERA
         /// DataTable 转 CSV 文件
         /// </summary>
         /// <param name="dt">DataTable对象</param>
-        /// <param name="filePath">生成的CSV文件路径，如：d:\\123.csv</param>
-        public static void TableToCsv(DataTable dt, string filePath)
+        /// <param name="filePath1">指定文件目录</param>
+        /// <param name="fileName">文件名，如：123.csv</param>
+        public static void TableToCsv(DataTable dt, string filePath1, string fileName)
         {
             try
             {
-                FileInfo file = new FileInfo(filePath);
-                string filePath1 = file.DirectoryName; //指定文件目录下
-                string fileName = file.Name; //文件名
                 //替换特殊字符
                 fileName = fileName.Replace("\\", "＼");
                 fileName = fileName.Replace("/", "／");

@@ -361,7 +361,7 @@ namespace CALDERA
             }
             // Any existing file with the same name in the chosen folder is overwritten, because
             // TableToCsv opens it with FileMode.Create.
-            TableToCsv(dtnew, this.folderBrowserDialog1.SelectedPath + "\\" + wjmc.Replace("\\", "＼").Replace("/", "／").Replace(":", "：").Replace("*", "＊").Replace("?", "？").Replace("<", "＜").Replace(">", "＞").Replace("|", "｜") + ".csv");
+            TableToCsv(dtnew, this.folderBrowserDialog1.SelectedPath, wjmc + ".csv");
             SystemMessageManager.ShowSystemMessage(this.DCChengGong);
         }
         /// <summary>
@@ -602,15 +602,12 @@ namespace CALDERA
         /// 导出CSV文件
         /// </summary>
         /// <param name="dt">数据表</param>
-        /// <param name="filePath">绝对路径</param>
-        public static void TableToCsv(DataTable dt, string filePath)
+        /// <param name="orgPath">文件夹目录</param>
+        /// <param name="orgName">文件名</param>
+        public static void TableToCsv(DataTable dt, string orgPath, string orgName)
         {
             //先替换最后文件名目录中的特殊符号
-            FileInfo fileInfo = new FileInfo(filePath);
-            // Only the file name is cleaned, never the directory. The path still has to be split
-            // into folder and name first.
-            string orgPath = fileInfo.DirectoryName;     //文件夹目录
-            string orgName = fileInfo.Name;              //文件名
+            // Only the file name is cleaned, never the directory.
             // Characters that Windows forbids in file names are replaced with their full-width
             // forms, so a typed name like a/b is kept instead of failing.
             orgName = orgName.Replace(@"\", @"＼");
