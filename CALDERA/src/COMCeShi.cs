@@ -117,7 +117,8 @@ namespace CALDERA
         }
         #region 读数
         /// <summary>
-        /// Runs on a SerialPort worker thread, so every control access below goes through Invoke.
+        /// Runs on a SerialPort worker thread, so every control access below goes through
+        /// BeginInvoke, which does not wait while the window closes the port.
         /// </summary>
         private void JieShouComShuJu1(object sender, SerialDataReceivedEventArgs ee)            //jieshouCom1shuju
         {// 定义发过来的数据变量为strJieShouShuJu1
@@ -131,7 +132,7 @@ namespace CALDERA
                 strJieShouShuJu1 = com1.ReadExisting();// 读最新的数据
 
                 // 增加委托。
-                base.Invoke(new EventHandler(delegate
+                base.BeginInvoke(new EventHandler(delegate
                 {
                     
                     string readout = strJieShouShuJu1.ToString();

@@ -800,8 +800,9 @@ namespace CALDERA
                 Thread.Sleep(100);
                 strJieShouShuJu1 = com1.ReadExisting();
                 // DataReceived runs on a pool thread, so all parsing and control updates are
-                // marshalled to the UI thread.
-                this.Invoke(new EventHandler(delegate {
+                // posted to the UI thread. BeginInvoke does not wait, so a port closed on the UI
+                // thread meanwhile does not wait on this one.
+                this.BeginInvoke(new EventHandler(delegate {
                     int loopvar = -1;
                     int nheatblock = -1;
                     string temp = "";

@@ -385,8 +385,8 @@ namespace CALDERA
                 string[] readings = Regex.Replace(Regex.Replace(Regex.Replace(StrJieShouShuJu1, @"^r\r\n\s*", ""), @"\s*\r\n.*$", ""), @"\s+", "*").Split('*');
                 sendbuff = tongDaoWeiZhi.Select(p => readings.ElementAtOrDefault(p)).ToArray();
                 // DataReceived fires on a worker thread, so anything touching the form must go
-                // through Invoke.
-                this.Invoke(new EventHandler(delegate
+                // through BeginInvoke, which does not wait while OK closes the port.
+                this.BeginInvoke(new EventHandler(delegate
                 {
                     StrJieShouShuJu1.ToString();
                 }));
