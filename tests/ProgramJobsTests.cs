@@ -472,6 +472,20 @@ namespace CALDERA.Tests
                 Assert.Equal(120, txt.Count(l => l.StartsWith("A1\t")));
                 Assert.Equal(name, txt[0].Split('\t')[1]);
                 Assert.Equal("B4\t" + Reading(0).Split('*')[15], txt[21]);
+
+                // A CSV export that cannot write its file says so: a folder there has its name.
+                Dispose();
+                string blocked = Path.Combine(folder, "blocked");
+                Directory.CreateDirectory(Path.Combine(blocked, name + ".csv"));
+                Answer<WenJianMingCheng>(d => true, d =>
+                {
+                    Type(d, "txtWenJianMC", name);
+                    dialog.SelectedPath = blocked;
+                    AcceptFolder();
+                    Click(d, "btnXiuGai_Click");
+                });
+                Click(list, "DaoChuStripButton_Click");
+                Assert.StartsWith("导出失败;", Get<Label>(Application.OpenForms.OfType<MessageBoxDIY>().Single(), "laberr").Text);
             }
             finally
             {

@@ -862,6 +862,8 @@ namespace CALDERA
             }
             catch
             {
+                // The caller shows export failed, with the error, in place of export success.
+                throw;
             }
         }
 
