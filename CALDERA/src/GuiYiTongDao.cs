@@ -298,9 +298,10 @@ namespace CALDERA
                 // On a modal dialog this also closes the form, which raises FormClosing.
                 this.DialogResult = DialogResult.OK;
             }
-            catch
+            catch (Exception ex)
             {
-
+                // The error is shown and the dialog stays open.
+                SystemMessageManager.ShowSystemMessage(ex.ToString());
             }
         }
 
