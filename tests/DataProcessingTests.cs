@@ -285,6 +285,14 @@ namespace CALDERA.Tests
                 Get<TextBox>(dialog, "txtPingHengShiJianDao").Text = "4";
                 Click(dialog, "btn_GuiLing_Click");
                 Assert.Equal(new[] { "请选择正确范围" }, Notices());
+                // Balanced from 1, two points are left: too few for the derivative's five-point formula.
+                Get<TextBox>(dialog, "txtPingHengShiJianDao").Text = "";
+                Click(dialog, "btn_GuiLing_Click");
+                Get<RadioButton>(dialog, "rabDuoXiangShi").Checked = true;
+                Get<TextBox>(dialog, "txtJieShu").Text = "1";
+                Click(dialog, "btn_PHChuLi_Click");
+                Click(dialog, "btn_QiuDao_Click");
+                Assert.Equal(new[] { "请选择正确范围" }, Notices());
             }
             finally
             {

@@ -1360,6 +1360,13 @@ namespace CALDERA
                     {
                         SelectedPoints[s] = double.Parse(dsPH.Tables["dt" + a.ToString()].Rows[s]["ShuZhi"].ToString());
                     }
+                    // The five-point formula needs five points: a shorter balance range is refused.
+                    if (SelectedPoints.Length < 5)
+                    {
+                        //选择正确范围
+                        SystemMessageManager.ShowSystemMessage(QXZZhengQueFW);
+                        return;
+                    }
 
                     QiuDaoFunc = null;
                     QiuDaoFunc = Differential((double[])SelectedPoints, (int)SelectedPoints.Length);
@@ -1765,6 +1772,13 @@ namespace CALDERA
                     for (int s = 0; s < dsQD.Tables["dt" + a.ToString()].Rows.Count; s++)
                     {
                         SelectedPoints[s] = double.Parse(dsQD.Tables["dt" + a.ToString()].Rows[s]["ShuZhi"].ToString());
+                    }
+                    // The five-point formula needs five points: a shorter balance range is refused.
+                    if (SelectedPoints.Length < 5)
+                    {
+                        //选择正确范围
+                        SystemMessageManager.ShowSystemMessage(QXZZhengQueFW);
+                        return;
                     }
 
                     QiuDaoFunc = null;
