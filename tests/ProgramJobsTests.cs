@@ -277,6 +277,11 @@ namespace CALDERA.Tests
                 });
                 Click(run, "openToolStripButton_Click");
                 Assert.Equal("200", Get<TextBox>(run, "txtCaiJiCiShu").Text);
+                // 导出txt before any reading has nothing to export, and asks for a record.
+                Dispose();
+                Click(run, "daoChuToolStripButton_Click");
+                Assert.Equal("请选择记录", Get<Label>(Application.OpenForms.OfType<MessageBoxDIY>().Single(), "laberr").Text);
+                Dispose();
                 var temperatureAxis = Get<Chart>(run, "chartWenDu").ChartAreas[0].AxisY;
                 Assert.True(temperatureAxis.Minimum < temperatureAxis.Maximum);
                 // 打开 sets the timer up; 开始 starts it.

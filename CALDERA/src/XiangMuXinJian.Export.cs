@@ -156,8 +156,13 @@ namespace CALDERA
 
             dt = SqlCommandExecuter.ExecuteQuery(sql, new SqlParameter("@XiangMuCode", XiangMuCodeStr));
 
-            // The channel count is fixed from the first record only, ordered by AddDateTime. If
-            // the query returns no rows, Rows[0] throws.
+            // The channel count is fixed from the first record only, ordered by AddDateTime. With
+            // no records there is nothing to export, and the user is asked to pick a record.
+            if (dt.Rows.Count == 0)
+            {
+                SystemMessageManager.ShowSystemMessage(MessageXuanZeJiLu);
+                return;
+            }
             string[] canshuStr = dt.Rows[0]["CanShuZhi"].ToString().Split('*');
 
             int maxChannels = -1;
