@@ -999,6 +999,10 @@ class Cancel
             Assert.Equal(0, table.Rows.Count);
             Assert.True(spliter.SplitAllString("ab\ncd", out table));
             Assert.Equal(new[] { "ab", "cd" }, table.Rows.Cast<DataRow>().Select(r => (string)r["substring"]).ToArray());
+            // A double-byte character across the last piece's start stays whole in one row, with no blank row after it.
+            Assert.True(spliter.Init(out table));
+            Assert.True(spliter.SplitAllString("123456789中", out table));
+            Assert.Equal(new[] { "123456789中" }, table.Rows.Cast<DataRow>().Select(r => (string)r["substring"]).ToArray());
         }
 
         [Fact]

@@ -281,6 +281,9 @@ namespace ClassLibrary.UserClass
                     // skips its second byte. A piece may therefore hold bytesPerLine + 1 bytes,
                     // but no character is split or repeated.
                     string single = ByteSubstring(strInput, i, bytesPerLine);
+                    // A piece left empty because the one before took its last character whole
+                    // adds no row.
+                    if (single.Length == 0) continue;
 
                     //主分割表添加行.
                     DataRow mainRow = resultTable.NewRow();
@@ -344,6 +347,9 @@ namespace ClassLibrary.UserClass
                     #region 单行分割
 
                     string single = ByteSubstring(strInput, i, bytesPerLine);
+                    // A piece left empty because the one before took its last character whole
+                    // adds no row.
+                    if (single.Length == 0) continue;
 
                     //主分割表添加行.
                     DataRow mainRow = resultTable.NewRow();
