@@ -167,7 +167,8 @@ namespace CALDERA
                     if (dtTDSheZhi == null)
                     {
                         //取通道设置值
-                        dtTDSheZhi = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XMTongDao where XiangMuCode='1646760651'");
+                        dtTDSheZhi = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XMTongDao where XiangMuCode=@XiangMuCode",
+                            new SqlParameter[] { new SqlParameter("@XiangMuCode", txtId.Text) });
 
                         //通道个数    先给通道个数赋值根据项目里设置的来确定（这边默认为33个通道）
                         TongDaoShu = dtTDSheZhi.Rows.Count;
@@ -178,7 +179,8 @@ namespace CALDERA
                         intit(dtTDSheZhi, page);
 
                         //取7跟8通道设置值
-                        DataTable dt78TongDao = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XiangMu where XiangMuCode='1646760651'");
+                        DataTable dt78TongDao = SqlCommandExecuter.ExecuteQuery("select  * from  dbo.BD_YW_XiangMu where XiangMuCode=@XiangMuCode",
+                            new SqlParameter[] { new SqlParameter("@XiangMuCode", txtId.Text) });
 
                         //通道个数 7跟8
                         intitFZ(dt78TongDao);
