@@ -688,7 +688,9 @@ class Cancel
         [Fact]
         public void UITypeEditeHelperPicksAnImageAsAPathBesideTheProgram()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            // A space in the path stays a space in the relative path, not %20.
+            string name = "picked " + Guid.NewGuid().ToString();
+            string folder = Path.Combine(Path.GetTempPath(), name);
             string file = Path.Combine(folder, "picked.png");
             Directory.CreateDirectory(folder);
             try
@@ -697,7 +699,9 @@ class Cancel
                 AnswerFileDialog(file);
                 EditContext context = new EditContext();
                 // The picked file is kept as its path relative to the program.
-                Assert.Equal(FilePathHelper.GetRelativePath(file), new UITypeEditeHelper.ImageSelectorTypeEditor().EditValue(context, context, null));
+                string relative = (string)new UITypeEditeHelper.ImageSelectorTypeEditor().EditValue(context, context, null);
+                Assert.Equal(FilePathHelper.GetRelativePath(file), relative);
+                Assert.EndsWith("\\" + name + "\\picked.png", relative);
             }
             finally
             {

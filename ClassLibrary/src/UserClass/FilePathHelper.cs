@@ -164,9 +164,9 @@ namespace ClassLibrary.UserClass
             try
             {
                 // The Uri route needs absolute paths on both sides. If BasePath lacks a trailing
-                // separator, its last segment is treated as a file and dropped. The result stays
-                // URI-escaped; for example, spaces come back as %20.
-                return new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString().Replace('/', '\\');
+                // separator, its last segment is treated as a file and dropped. The result is
+                // unescaped, so a space comes back as a space, not %20.
+                return Uri.UnescapeDataString(new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString()).Replace('/', '\\');
             }
             catch (Exception e)
             {
@@ -264,7 +264,7 @@ namespace ClassLibrary.UserClass
             RelativePath = string.Empty;
             try
             {
-                RelativePath = new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString().Replace('/', '\\');
+                RelativePath = Uri.UnescapeDataString(new Uri(BasePath).MakeRelativeUri(new Uri(AbsolutePath)).ToString()).Replace('/', '\\');
                 return true;
             }
             catch
