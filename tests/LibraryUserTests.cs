@@ -850,6 +850,10 @@ class Cancel
             tran.ExecuteCommand("insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, 'b')", p(form));
             Assert.Single(tran.ExecuteTable("MD_Sys_Grid").Select("GridForm='" + form + "'"));
             tran.Commit();
+            // Another transaction on the same executer, as Commit's summary says.
+            tran.BeginTran();
+            tran.ExecuteCommand("insert into MD_Sys_Grid (UID, GridForm, GridName) values (1, ?, 'c')", p(form));
+            tran.Rollback();
             tran.Close();
             Assert.Equal(1, count());
         }

@@ -40,9 +40,10 @@ namespace ClassLibrary.UserClass
         #region TRANSACTION
         public void BeginTran()
         {
-            // Open must come before BeginTransaction. Both the connection and the transaction are
-            // attached to the command, so every later Execute joins the transaction.
-            OdbcConn.Open();
+            // Open must come before BeginTransaction; after a Commit or Rollback the connection is
+            // still open and is reused. Both the connection and the transaction are attached to
+            // the command, so every later Execute joins the transaction.
+            if (OdbcConn.State != ConnectionState.Open) OdbcConn.Open();
             OdbcTran = OdbcConn.BeginTransaction();
             OdbcCmd.Connection = OdbcConn;
             OdbcCmd.Transaction = OdbcTran;
