@@ -134,9 +134,12 @@ namespace ClassLibrary.SystemClass
 
                     for (int index = 0, _to = fonts.Families.Count(); index < _to; index++)
                     {
-                        // Dictionary.Add throws if two font files contain a family with the same
-                        // name.
-                        dict.Add(fonts.Families[index].Name, fonts.Families[index]);
+                        // A family name that is already present, as from a regular and a bold
+                        // file of one typeface, keeps the entry loaded first.
+                        if (!dict.ContainsKey(fonts.Families[index].Name))
+                        {
+                            dict.Add(fonts.Families[index].Name, fonts.Families[index]);
+                        }
                     }
 
                     // The families read the collection and the pinned bytes for as long as they
